@@ -1,0 +1,17 @@
+namespace ValroRo.SiteModel
+{
+    /// <summary>
+    /// Panel type
+    /// </summary>
+    public enum PanelType
+    {
+        /// <summary>
+        /// Gaps in values leave room for other kinds; simple is 0.
+        /// </summary>
+        simple,
+        simple_contactform = 10,
+        news = 100,
+        news_blog = 110,
+        gallery = 200
+    }
+}

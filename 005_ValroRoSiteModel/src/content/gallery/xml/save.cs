@@ -1,0 +1,18 @@
+using System;
+using System.Xml.Serialization;
+
+using ValroRo.SiteModel.Attributes;
+using ValroRo.SiteModel.ComponentModelReflection;
+using ValroRo.SiteModel.content.zalranor.common.entityDescription;
+
+namespace ValroRo.SiteModel.content.gallery.xml
+{
+    /// <summary>
+    /// Only an enable switch inherited from Enable; it adds no fields of its own.
+    /// </summary>
+    [System.SerializableAttribute()]
+    [FCTypeAttributes(AttributeType.FC_Subclass, "Save settings")]
+    public class save : Enable
+    {
+    }
+}

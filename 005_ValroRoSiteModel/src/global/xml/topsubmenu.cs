@@ -1,0 +1,21 @@
+using System;
+using System.Xml.Serialization;
+
+using ValroRo.SiteModel.Attributes;
+using ValroRo.SiteModel.ComponentModelReflection;
+using ValroRo.SiteModel.content.zalranor.common.entityDescription;
+
+namespace ValroRo.SiteModel.@global.xml
+{
+    #region topsubmenu
+    /// <summary>
+    /// Only an enable switch for the top submenu.
+    /// </summary>
+    [System.SerializableAttribute()]
+    [FCTypeAttributes(AttributeType.FC_Subclass, "Top submenu")]
+    public class topsubmenu : Enable
+    {
+
+    }
+    #endregion
+}

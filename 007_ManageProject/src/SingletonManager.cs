@@ -1,0 +1,46 @@
+using ManageProject.Editors;
+using ValroRo.BusinessObjects;
+using ManageProject.UI.Choice;
+
+namespace ManageProject
+{
+    /// <summary>
+    /// Lazily created, process-wide instances. Creation is not locked, so they are meant to be used
+    /// from the UI thread.
+    /// </summary>
+    public static class SingletonManager
+    {
+        private static IRenveZo renveZo = null;
+        public static IRenveZo RenveZo
+        {
+            get
+            {
+                if (renveZo == null)
+                    renveZo = new ValroRo.BusinessObjects.RenveZo();
+                return renveZo;
+            }
+        }
+
+        private static ChoiceController choiceController = null;
+        public static ChoiceController ChoiceController
+        {
+            get
+            {
+                if (choiceController == null)
+                    choiceController = new ChoiceController();
+                return choiceController;
+            }
+        }
+
+        private static IProjectEditorController projectEditorController = null;
+        public static IProjectEditorController ProjectEditorController
+        {
+            get
+            {
+                if (projectEditorController == null)
+                    projectEditorController = new ProjectEditorController2();
+                return projectEditorController;
+            }
+        }
+    }
+}
