@@ -6,6 +6,7 @@ namespace ValroRo.SiteModel.Attributes
     {
         public AttributeType attrType { get; set; }
         public string  AttributeName { get; set; }
+        public string Name { get { return AttributeName; } set { AttributeName = value; } }
         public int MinValue { get; set; }
         public int MaxValue { get; set; }
 
@@ -33,6 +34,8 @@ namespace ValroRo.SiteModel.Attributes
         /// Defaults: range 0 to 1000, collections up to 1000 items, editing allowed, image filters
         /// for dialogs; named arguments override them.
         /// </summary>
+        public FCTypeAttributes(AttributeType _attrType) : this(_attrType, null) { }
+
         public FCTypeAttributes(AttributeType _attrType, string _attributeName)
         {
             this.attrType = _attrType;

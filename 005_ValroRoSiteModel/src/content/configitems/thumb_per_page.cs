@@ -3,8 +3,6 @@ using System.Xml;
 using System.Xml.Serialization;
 
 using ValroRo.SiteModel.Attributes;
-using ValroRo.SiteModel.ComponentModelReflection;
-using ValroRo.SiteModel.content.zalranor.common.entityDescription;
 
 namespace ValroRo.SiteModel.content.configitems
 {

@@ -1,7 +1,6 @@
 using System;
 
 using ValroRo.SiteModel.Attributes;
-using ValroRo.SiteModel.content.zalranor.common.entityDescription;
 
 namespace ValroRo.SiteModel.@global.xml
 {

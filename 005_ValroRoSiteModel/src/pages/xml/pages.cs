@@ -5,8 +5,6 @@ using System.Xml.Serialization;
 using System.Collections;
 
 using ValroRo.SiteModel.Attributes;
-using ValroRo.SiteModel.ComponentModelReflection;
-using ValroRo.SiteModel.content.zalranor.common.entityDescription;
 
 namespace ValroRo.SiteModel.pages.xml
 {

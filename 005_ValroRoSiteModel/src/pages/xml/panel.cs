@@ -6,12 +6,8 @@ using System.ComponentModel;
 using System.Xml.Schema;
 
 using ValroRo.SiteModel.Attributes;
-using ValroRo.SiteModel.content.BackEndServices;
-using ValroRo.SiteModel.ComponentModelReflection;
-using ValroRo.SiteModel.content.zalranor.common.entityDescription;
 using ValroRo.SiteModel.content.gallery.xml;
 using ValroRo.SiteModel.content.news.xml;
-using ValroRo.SiteModel.config.classes;
 
 namespace ValroRo.SiteModel.pages.xml
 {

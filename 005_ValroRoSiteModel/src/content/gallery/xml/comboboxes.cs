@@ -4,8 +4,6 @@ using System.Xml.Serialization;
 using System.Collections;
 
 using ValroRo.SiteModel.Attributes;
-using ValroRo.SiteModel.ComponentModelReflection;
-using ValroRo.SiteModel.content.zalranor.common.entityDescription;
 
 namespace ValroRo.SiteModel.content.gallery.xml
 {

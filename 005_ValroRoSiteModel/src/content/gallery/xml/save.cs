@@ -2,8 +2,6 @@ using System;
 using System.Xml.Serialization;
 
 using ValroRo.SiteModel.Attributes;
-using ValroRo.SiteModel.ComponentModelReflection;
-using ValroRo.SiteModel.content.zalranor.common.entityDescription;
 
 namespace ValroRo.SiteModel.content.gallery.xml
 {

@@ -5,9 +5,6 @@ using System.ComponentModel;
 using System.Collections;
 
 using ValroRo.SiteModel.Attributes;
-using ValroRo.SiteModel.ComponentModelReflection;
-using ValroRo.SiteModel.content.zalranor.common.entityDescription;
-using ValroRo.SiteModel.config.classes;
 
 namespace ValroRo.SiteModel.content.gallery2.xml
 {

@@ -5,8 +5,6 @@ using System.Collections;
 
 using ValroRo.SiteModel.Attributes;
 using ValroRo.SiteModel.@global.xml;
-using ValroRo.SiteModel.sections.xml;
-using ValroRo.SiteModel.users.xml;
 
 
 

@@ -1,6 +1,5 @@
 using System.Xml.Serialization;
 
-using ValroRo.SiteModel.content.basemodule.xml;
 using ValroRo.SiteModel.content.configitems;
 using ValroRo.SiteModel.Attributes;
 
