@@ -9,13 +9,10 @@ using Ionic.Zip;
 using ValroRo.BusinessObjects.DAO;
 
 using ValroRo.SiteModel;
-using ValroRo.SiteModel.analytics.xml;
-using ValroRo.SiteModel.copyright.xml;
 using ValroRo.SiteModel.footer.xml;
 using ValroRo.SiteModel.@global.xml;
 using ValroRo.SiteModel.pages.xml;
 using ValroRo.SiteModel.playlist.xml;
-using ValroRo.SiteModel.socSharing.xml;
 
 
 namespace ValroRo.BusinessObjects

@@ -232,9 +232,9 @@ namespace ValroRo.BusinessObjects
             if (panel.value == string.Empty) return result;
             switch (panel.type)
             {
-                case PanelType._100: //news
+                case PanelType.news: //news
                     {
-                        ValroRo.SiteModel.content.news.xml.news _panel = (ValroRo.SiteModel.content.news.xml.news)ValroRo.BusinessObjects.DAO.DAOManager.panelcontentdao.Load(PanelType._100, PathToProjectTemporaryRoot, panel.value);
+                        ValroRo.SiteModel.content.news.xml.news _panel = (ValroRo.SiteModel.content.news.xml.news)ValroRo.BusinessObjects.DAO.DAOManager.panelcontentdao.Load(PanelType.news, PathToProjectTemporaryRoot, panel.value);
                         if (_panel != null)
                         {
                             foreach (ValroRo.SiteModel.content.news.xml.news_item item in _panel.News)
@@ -244,9 +244,9 @@ namespace ValroRo.BusinessObjects
                         }
                         break;
                     }
-                case PanelType._110: //blog
+                case PanelType.news_blog: //blog
                     {
-                        ValroRo.SiteModel.content.news.xml.news_blog _panel = (ValroRo.SiteModel.content.news.xml.news_blog)ValroRo.BusinessObjects.DAO.DAOManager.panelcontentdao.Load(PanelType._110, PathToProjectTemporaryRoot, panel.value);
+                        ValroRo.SiteModel.content.news.xml.news_blog _panel = (ValroRo.SiteModel.content.news.xml.news_blog)ValroRo.BusinessObjects.DAO.DAOManager.panelcontentdao.Load(PanelType.news_blog, PathToProjectTemporaryRoot, panel.value);
                         if (_panel != null)
                         {
                             foreach (ValroRo.SiteModel.content.news.xml.news_item_blog item in _panel.News)
@@ -256,9 +256,9 @@ namespace ValroRo.BusinessObjects
                         }
                         break;
                     }
-                case PanelType._200: //gallery
+                case PanelType.gallery: //gallery
                     {
-                        ValroRo.SiteModel.content.gallery2.xml.gallery _panel = (ValroRo.SiteModel.content.gallery2.xml.gallery)ValroRo.BusinessObjects.DAO.DAOManager.panelcontentdao.Load(PanelType._200, PathToProjectTemporaryRoot, panel.value);
+                        ValroRo.SiteModel.content.gallery2.xml.gallery _panel = (ValroRo.SiteModel.content.gallery2.xml.gallery)ValroRo.BusinessObjects.DAO.DAOManager.panelcontentdao.Load(PanelType.gallery, PathToProjectTemporaryRoot, panel.value);
                         if (_panel != null && _panel.Categoryes != null)
                         {
                             for (int i=0; i< _panel.Categoryes.Count; i++)
@@ -653,9 +653,9 @@ namespace ValroRo.BusinessObjects
                     {
                         switch (panel.type)
                         {
-                            case PanelType._100: //news
+                            case PanelType.news: //news
                                 {
-                                    ValroRo.SiteModel.content.news.xml.news _panel = (ValroRo.SiteModel.content.news.xml.news)ValroRo.BusinessObjects.DAO.DAOManager.panelcontentdao.Load(PanelType._100, PathToProjectTemporaryRoot, panel.value);
+                                    ValroRo.SiteModel.content.news.xml.news _panel = (ValroRo.SiteModel.content.news.xml.news)ValroRo.BusinessObjects.DAO.DAOManager.panelcontentdao.Load(PanelType.news, PathToProjectTemporaryRoot, panel.value);
                                     if (_panel != null)
                                     {
                                         foreach (ValroRo.SiteModel.content.news.xml.news_item item in _panel.News)
@@ -668,9 +668,9 @@ namespace ValroRo.BusinessObjects
                                     }
                                     break;
                                 }
-                            case PanelType._110: //blog
+                            case PanelType.news_blog: //blog
                                 {
-                                    ValroRo.SiteModel.content.news.xml.news_blog _panel = (ValroRo.SiteModel.content.news.xml.news_blog)ValroRo.BusinessObjects.DAO.DAOManager.panelcontentdao.Load(PanelType._110, PathToProjectTemporaryRoot, panel.value);
+                                    ValroRo.SiteModel.content.news.xml.news_blog _panel = (ValroRo.SiteModel.content.news.xml.news_blog)ValroRo.BusinessObjects.DAO.DAOManager.panelcontentdao.Load(PanelType.news_blog, PathToProjectTemporaryRoot, panel.value);
                                     if (_panel != null)
                                     {
                                         foreach (ValroRo.SiteModel.content.news.xml.news_item_blog item in _panel.News)
@@ -683,9 +683,9 @@ namespace ValroRo.BusinessObjects
                                     }
                                     break;
                                 }
-                            case PanelType._200: //gallery
+                            case PanelType.gallery: //gallery
                                 {
-                                    ValroRo.SiteModel.content.gallery2.xml.gallery _panel = (ValroRo.SiteModel.content.gallery2.xml.gallery)ValroRo.BusinessObjects.DAO.DAOManager.panelcontentdao.Load(PanelType._200, PathToProjectTemporaryRoot, panel.value);
+                                    ValroRo.SiteModel.content.gallery2.xml.gallery _panel = (ValroRo.SiteModel.content.gallery2.xml.gallery)ValroRo.BusinessObjects.DAO.DAOManager.panelcontentdao.Load(PanelType.gallery, PathToProjectTemporaryRoot, panel.value);
                                     if (_panel != null && _panel.Categoryes != null)
                                     {
                                         for (int i = 0; i < _panel.Categoryes.Count; i++)
@@ -818,9 +818,9 @@ namespace ValroRo.BusinessObjects
 
                             switch (_panel.type)
                             {
-                                case PanelType._100: //news
+                                case PanelType.news: //news
                                     {
-                                        ValroRo.SiteModel.content.news.xml.news _panel_content = (ValroRo.SiteModel.content.news.xml.news)ValroRo.BusinessObjects.DAO.DAOManager.panelcontentdao.Load(PanelType._100, PathToProjectTemporaryRoot, _panel.value);
+                                        ValroRo.SiteModel.content.news.xml.news _panel_content = (ValroRo.SiteModel.content.news.xml.news)ValroRo.BusinessObjects.DAO.DAOManager.panelcontentdao.Load(PanelType.news, PathToProjectTemporaryRoot, _panel.value);
                                         if (_panel_content != null)
                                         {
                                             foreach (ValroRo.SiteModel.content.news.xml.news_item item in _panel_content.News)
@@ -857,9 +857,9 @@ namespace ValroRo.BusinessObjects
                                         }
                                         break;
                                     }
-                                case PanelType._110: //news blog
+                                case PanelType.news_blog: //news blog
                                     {
-                                        ValroRo.SiteModel.content.news.xml.news_blog _panel_content = (ValroRo.SiteModel.content.news.xml.news_blog)ValroRo.BusinessObjects.DAO.DAOManager.panelcontentdao.Load(PanelType._110, PathToProjectTemporaryRoot, _panel.value);
+                                        ValroRo.SiteModel.content.news.xml.news_blog _panel_content = (ValroRo.SiteModel.content.news.xml.news_blog)ValroRo.BusinessObjects.DAO.DAOManager.panelcontentdao.Load(PanelType.news_blog, PathToProjectTemporaryRoot, _panel.value);
                                         if (_panel_content != null)
                                         {
                                             foreach (ValroRo.SiteModel.content.news.xml.news_item_blog item in _panel_content.News)
@@ -884,9 +884,9 @@ namespace ValroRo.BusinessObjects
                                         }
                                         break;
                                     }
-                                case PanelType._200: //gallery
+                                case PanelType.gallery: //gallery
                                     {
-                                        ValroRo.SiteModel.content.gallery2.xml.gallery _panel_content = (ValroRo.SiteModel.content.gallery2.xml.gallery)ValroRo.BusinessObjects.DAO.DAOManager.panelcontentdao.Load(PanelType._200, PathToProjectTemporaryRoot, _panel.value);
+                                        ValroRo.SiteModel.content.gallery2.xml.gallery _panel_content = (ValroRo.SiteModel.content.gallery2.xml.gallery)ValroRo.BusinessObjects.DAO.DAOManager.panelcontentdao.Load(PanelType.gallery, PathToProjectTemporaryRoot, _panel.value);
                                         if (_panel_content != null && _panel_content.Categoryes != null)
                                         {
                                             for (int k2 = 0; k2 < _panel_content.Categoryes.Count; k2++)
@@ -1764,7 +1764,7 @@ namespace ValroRo.BusinessObjects
 
                 _ftp.SourceFile = _newsXml[i];
                 Stream xmlStream = ValroRo.BusinessObjects.Helpers.FTPHelper.DownloadFile(_ftp);
-                ValroRo.SiteModel.content.news.xml.news_blog blog = DAO.DAOManager.panelcontentdao.Load(PanelType._110, xmlStream) as ValroRo.SiteModel.content.news.xml.news_blog;
+                ValroRo.SiteModel.content.news.xml.news_blog blog = DAO.DAOManager.panelcontentdao.Load(PanelType.news_blog, xmlStream) as ValroRo.SiteModel.content.news.xml.news_blog;
 
                 foreach (object item in blog.News)
                 {
@@ -1801,7 +1801,7 @@ namespace ValroRo.BusinessObjects
             if (commentInfo.Parent is ValroRo.SiteModel.content.news.xml.news_item_blog)
             {
                 ValroRo.SiteModel.content.news.xml.news_item_blog newsBlogItem = commentInfo.Parent as ValroRo.SiteModel.content.news.xml.news_item_blog;
-                ValroRo.SiteModel.content.news.xml.news_blog blogItem = DAO.DAOManager.panelcontentdao.Load(PanelType._110, PathToProjectTemporaryRoot, commentInfo.ParentXML) as ValroRo.SiteModel.content.news.xml.news_blog;
+                ValroRo.SiteModel.content.news.xml.news_blog blogItem = DAO.DAOManager.panelcontentdao.Load(PanelType.news_blog, PathToProjectTemporaryRoot, commentInfo.ParentXML) as ValroRo.SiteModel.content.news.xml.news_blog;
 
                 if (blogItem != null)
                 {
@@ -2002,10 +2002,10 @@ namespace ValroRo.BusinessObjects
                 _settings = ValroRo.BusinessObjects.DAO.DAOManager.settingsdao.Load(PathToProjectTemporaryRoot);
                 _settings.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(_object_PropertyChanged);
 
-                ProcessProgressEventArgs _pe = new ProcessProgressEventArgs();
-                _pe.Progress = 100;
-                _pe.CurrentAction = "Loading complete";
-                OnLoadProgressChanged(this, _pe);
+                ProcessProgressEventArgs _pe7 = new ProcessProgressEventArgs();
+                _pe7.Progress = 100;
+                _pe7.CurrentAction = "Loading complete";
+                OnLoadProgressChanged(this, _pe7);
 
                 // The file name is recorded only after every model loaded, and it is reset to
                 // empty on any failure.

@@ -49,7 +49,7 @@ namespace ValroRo.BusinessObjects.DAO
 				log log = Load(_pathToTemporaryRoot);
 
 				string dir = Path.GetDirectoryName(filePath);
-				string root = dir.Remove(0, _pathToTemporaryRoot.Length).Trim('\\').Trim('/');
+				string root = dir.Remove(0, _pathToTemporaryRoot.Length).Trim('\\').Trim('/').Replace('/', '\\');
 				dir = root;
 
 				projectFileInfo descr;

@@ -212,9 +212,9 @@ namespace ValroRo.BusinessObjects.DAO
 				{
 					contentToFileNamePattern = new Dictionary<PanelType, string>();
 					contentToFileNamePattern.Add(PanelType.simple, "simple");
-					contentToFileNamePattern.Add(PanelType.simpleContactForm, "simple_contactform");
+					contentToFileNamePattern.Add(PanelType.simple_contactform, "simple_contactform");
 					contentToFileNamePattern.Add(PanelType.news, "news");
-					contentToFileNamePattern.Add(PanelType.newsBlog, "news_blog");
+					contentToFileNamePattern.Add(PanelType.news_blog, "news_blog");
 					contentToFileNamePattern.Add(PanelType.gallery, "gallery");
 				}
 				return panelcontentdao.contentToFileNamePattern;
@@ -229,9 +229,9 @@ namespace ValroRo.BusinessObjects.DAO
 				{
 					contentTypeToXMLType = new Dictionary<PanelType, Type>();
 					contentTypeToXMLType.Add(PanelType.simple, typeof(simple));
-					contentTypeToXMLType.Add(PanelType.simpleContactForm, typeof(simple_contactform));
+					contentTypeToXMLType.Add(PanelType.simple_contactform, typeof(simple_contactform));
 					contentTypeToXMLType.Add(PanelType.news, typeof(news));
-					contentTypeToXMLType.Add(PanelType.newsBlog, typeof(news_blog));
+					contentTypeToXMLType.Add(PanelType.news_blog, typeof(news_blog));
 					contentTypeToXMLType.Add(PanelType.gallery, typeof(gallery));
 				}
 				return panelcontentdao.contentTypeToXMLType;
@@ -246,9 +246,9 @@ namespace ValroRo.BusinessObjects.DAO
 				{
 					contentTypeToTemplateFile = new Dictionary<PanelType, string>();
 					contentTypeToTemplateFile.Add(PanelType.simple, "simple.xml");
-					contentTypeToTemplateFile.Add(PanelType.simpleContactForm, "simple_contactform.xml");
+					contentTypeToTemplateFile.Add(PanelType.simple_contactform, "simple_contactform.xml");
 					contentTypeToTemplateFile.Add(PanelType.news, "news.xml");
-					contentTypeToTemplateFile.Add(PanelType.newsBlog, "news_blog.xml");
+					contentTypeToTemplateFile.Add(PanelType.news_blog, "news_blog.xml");
 					contentTypeToTemplateFile.Add(PanelType.gallery, "gallery.xml");
 				}
 				return panelcontentdao.contentTypeToTemplateFile;

@@ -6,6 +6,16 @@ namespace ValroRo.BusinessObjects.Helpers
 
     public class FTPHelper
     {
+        /// <summary>
+        /// Puts the port after the host of an "ftp://" URL: "ftp://host/a/" gives
+        /// "ftp://host:2121/a/".
+        /// </summary>
+        private static string WithPort(string url, int port)
+        {
+            int slash = url.IndexOf('/', "ftp://".Length);
+            return slash < 0 ? url + ":" + port : url.Insert(slash, ":" + port);
+        }
+
         public static void UploadFileToFTP(FTPSettings f)
         {
             string target = "{0}/{1}{2}";
@@ -30,7 +40,7 @@ namespace ValroRo.BusinessObjects.Helpers
                 }
             }
 
-            var request = (FtpWebRequest)WebRequest.Create(fullpath);
+            var request = (FtpWebRequest)WebRequest.Create(WithPort(fullpath, f.Port));
             // With KeepAlive off, the control connection closes after this single transfer.
             request.KeepAlive = false;
             request.UseBinary = true;
@@ -67,7 +77,7 @@ namespace ValroRo.BusinessObjects.Helpers
             try
             {
                 // The trailing slash makes the server list the folder itself.
-                FtpWebRequest request = (FtpWebRequest)WebRequest.Create(f.Host.Trim('/') + "/" + f.TargetFolder.Trim('/') + "/");
+                FtpWebRequest request = (FtpWebRequest)WebRequest.Create(WithPort(f.Host.Trim('/') + "/" + f.TargetFolder.Trim('/') + "/", f.Port));
                 request.Method = WebRequestMethods.Ftp.ListDirectory;
                 request.UseBinary = true;
                 request.UsePassive = f.Passive;
@@ -121,7 +131,7 @@ namespace ValroRo.BusinessObjects.Helpers
                 {
                     try
                     {
-                        FtpWebRequest request = (FtpWebRequest)WebRequest.Create(tmpfs.Host.Trim('/') + "/" + tmpfs.TargetFolder.Trim('/'));
+                        FtpWebRequest request = (FtpWebRequest)WebRequest.Create(WithPort(tmpfs.Host.Trim('/') + "/" + tmpfs.TargetFolder.Trim('/'), tmpfs.Port));
                         request.Method = WebRequestMethods.Ftp.MakeDirectory;
                         request.UseBinary = true;
                         request.UsePassive = f.Passive;
@@ -151,7 +161,7 @@ namespace ValroRo.BusinessObjects.Helpers
             if (!f.Host.ToLower().StartsWith("ftp://"))
                 f.Host = "ftp://" + f.Host;
 
-            FtpWebRequest request = (FtpWebRequest)WebRequest.Create(f.Host.Trim('/') + "/" + f.TargetFolder.Trim('/') + "/");
+            FtpWebRequest request = (FtpWebRequest)WebRequest.Create(WithPort(f.Host.Trim('/') + "/" + f.TargetFolder.Trim('/') + "/", f.Port));
 
             request.Method = WebRequestMethods.Ftp.ListDirectory;
             request.UseBinary = true;
@@ -194,7 +204,7 @@ namespace ValroRo.BusinessObjects.Helpers
                 fullpath = "ftp://" + fullpath;
             fullpath = fullpath.Replace('\\', '/');
 
-            var request = (FtpWebRequest)WebRequest.Create(fullpath);
+            var request = (FtpWebRequest)WebRequest.Create(WithPort(fullpath, f.Port));
             request.KeepAlive = false;
             request.UseBinary = true;
             request.UsePassive = f.Passive;
