@@ -53,7 +53,7 @@ namespace ValroRo.BusinessObjects
 
         public  void AddSnapshot(System.Drawing.Image img)
         {
-            img.Save(string.Format(@"{0}\{1}", PathToProjectTemporaryRoot, RenveZoManager.PreviewName), System.Drawing.Imaging.ImageFormat.Png);
+            img.Save(Path.GetFullPath(string.Format(@"{0}\{1}", PathToProjectTemporaryRoot, RenveZoManager.PreviewName)), System.Drawing.Imaging.ImageFormat.Png);
         }
 
         #endregion
@@ -1202,7 +1202,7 @@ namespace ValroRo.BusinessObjects
                     int thumbSize = 64;
                     // The image is opened from disk and disposed right after the thumbnail is
                     // made, so the file is not left locked.
-                    using (System.Drawing.Image img = System.Drawing.Image.FromFile(fileName))
+                    using (System.Drawing.Image img = System.Drawing.Image.FromFile(System.IO.Path.GetFullPath(fileName)))
                     {
                         size = string.Format(@"{0}x{1}", img.Width.ToString(), img.Height.ToString());
                         item = new ValroRo.BusinessObjects.MediaLibraryModel.ImageLibraryItem
@@ -1290,7 +1290,7 @@ namespace ValroRo.BusinessObjects
                     case "png":
                         string size = "N/A";
                         int thumbSize = 64;
-                        using (System.Drawing.Image img = System.Drawing.Image.FromFile(items[i]))
+                        using (System.Drawing.Image img = System.Drawing.Image.FromFile(System.IO.Path.GetFullPath(items[i])))
                         {
                             size = string.Format(@"{0}x{1}", img.Width.ToString(), img.Height.ToString());
                             item = new ValroRo.BusinessObjects.MediaLibraryModel.ImageLibraryItem
@@ -1494,10 +1494,11 @@ namespace ValroRo.BusinessObjects
                     {
                         _procesedFiles.Add(_pf.fileName);
                         string _path = _pf.filePath;
-                        // The "bin\" prefix is dropped because the remote folder corresponds to
+                        // The "bin" folder is dropped because the remote folder corresponds to
                         // the local bin folder. For example, "bin\assets" becomes "\assets", and
-                        // the doubled backslash that results after joining is collapsed below.
-                        if (_path.ToLower().StartsWith(@"bin\"))
+                        // the doubled backslash that results after joining is collapsed below;
+                        // "bin" itself becomes "".
+                        if (_path.ToLower() == "bin" || _path.ToLower().StartsWith(@"bin\"))
                         {
                             _path = _path.Remove(0, 3);
                         }
@@ -1518,7 +1519,7 @@ namespace ValroRo.BusinessObjects
             else
             {
                 List<string> _fl = GetAllFilesRecursive(PathToProjectTemporaryRoot);
-                string _pathToProjectBIN = string.Format(@"{0}\{1}", PathToProjectTemporaryRoot, "bin").Replace(@"\\",@"\");
+                string _pathToProjectBIN = System.IO.Path.Combine(PathToProjectTemporaryRoot, "bin");
                 for (int i=0;i<_fl.Count;i++)
                 {
                     // In a full upload only files under bin are sent. Their remote folder is the
@@ -1533,7 +1534,7 @@ namespace ValroRo.BusinessObjects
                             Port = _settings.ftpsettings.ftpPort,
                             Username = _settings.ftpsettings.ftpLogin,
                             SourceFile = string.Format(@"{0}", _fl[i]),
-                            TargetFolder = string.Format(@"{0}\{1}", _settings.ftpsettings.ftpFolder, System.IO.Path.GetDirectoryName(_fl[i]).Remove(0, _pathToProjectBIN.Length).Trim(new char[] { '\\' })).Replace(@"\\", @"\").Replace('\\', '/')
+                            TargetFolder = string.Format(@"{0}\{1}", _settings.ftpsettings.ftpFolder, System.IO.Path.GetDirectoryName(_fl[i]).Remove(0, _pathToProjectBIN.Length).Trim(new char[] { '\\', '/' })).Replace(@"\\", @"\").Replace('\\', '/')
                         };
                         _queue.Add(_ftp);
                     }

@@ -65,8 +65,11 @@ namespace ValroRo.Mediators
                     new AsyncCallback(
                     delegate(IAsyncResult ar)
                     {
-                        // On failure the error handler may already have closed the form. Invoke on
-                        // a closed or disposed form throws, and that exception is ignored here.
+                        // On failure the error handler has already closed the form and cleared Success,
+                        // so the form is left alone: under Mono an Invoke on a closed form waits for a
+                        // message loop instead of throwing. Invoke on a disposed form throws, and that
+                        // exception is ignored here.
+                        if (!Success) return;
                         try
                         {
                             (processView as Form).Invoke(new MethodInvoker(
@@ -197,6 +200,7 @@ namespace ValroRo.Mediators
                     new AsyncCallback(
                     delegate(IAsyncResult ar)
                     {
+                        if (!Success) return;
                         try
                         {
                             (view as Form).Invoke(new MethodInvoker(
@@ -246,6 +250,7 @@ namespace ValroRo.Mediators
                     new AsyncCallback(
                     delegate(IAsyncResult ar)
                     {
+                        if (!Success) return;
                         try
                         {
                             (processView as Form).Invoke(new MethodInvoker(
@@ -310,6 +315,7 @@ namespace ValroRo.Mediators
                     new AsyncCallback(
                     delegate(IAsyncResult ar)
                     {
+                        if (!Success) return;
                         try
                         {
                             (processView as Form).Invoke(new MethodInvoker(
@@ -372,6 +378,7 @@ namespace ValroRo.Mediators
                     new AsyncCallback(
                     delegate(IAsyncResult ar)
                     {
+                        if (!Success) return;
                         try
                         {
                             (processView as Form).Invoke(new MethodInvoker(

@@ -133,7 +133,7 @@ namespace ManageProject
                         {
                             // newProjectDialog.FileName is the chosen template, and fileName is
                             // the new project name with the project extension added.
-                            IRenveZo _project = RenveZoManager.CreateNewProject(newProjectDialog.FileName, fileName);
+                            string _project = RenveZoManager.CreateNewProject(newProjectDialog.FileName, fileName);
                             SingletonManager.ProjectEditorController.Run(parentControl, _project, regNum);
                         }
                         else

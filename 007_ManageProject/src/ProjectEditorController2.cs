@@ -10,6 +10,7 @@ using ValroRo.UICore.FileNameEditorView;
 using ManageProject.Editors;
 using System.ComponentModel;
 using ValroRo.BusinessObjects;
+using ManageProject.UI.Comments;
 
 namespace ManageProject
 {
@@ -234,7 +235,22 @@ namespace ManageProject
         {
             if (ProjectManipulateMediator.GetNewPosts(SingletonManager.RenveZo))
             {
-                MessageBox.Show("Comments ...");
+                // NewComments is null when the server's panel folder could not be listed.
+                if (SingletonManager.RenveZo.NewComments == null || SingletonManager.RenveZo.NewComments.Count == 0)
+                {
+                    MessageBox.Show("No new comments.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return;
+                }
+                using (NewCommentsView commentsView = new NewCommentsView(SingletonManager.RenveZo.NewComments))
+                {
+                    if (commentsView.ShowDialog() == DialogResult.OK)
+                    {
+                        foreach (CommentInfo comment in commentsView.AcceptedComments)
+                        {
+                            (SingletonManager.RenveZo as RenveZo).AcceptComment(comment);
+                        }
+                    }
+                }
             }
         }
 
@@ -352,11 +368,9 @@ namespace ManageProject
                     return false;
                 }
 
-                if (result == DialogResult.Yes)
+                if (result == DialogResult.Yes && !ProjectManipulateMediator.SaveProject(SingletonManager.RenveZo))
                 {
-                    // Returns straight away after saving, so the view is not disposed on this
-                    // path.
-                    return ProjectManipulateMediator.SaveProject(SingletonManager.RenveZo);
+                    return false;
                 }
             }
 

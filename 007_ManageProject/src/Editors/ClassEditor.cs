@@ -185,7 +185,7 @@ namespace ManageProject.Editors
                                 
                                 switch (_attrType.attrType)
                                 {
-                                    case AttributeType.A_ATTR_CLASS:
+                                    case AttributeType.FC_Subclass:
                                         BaseXMLClass _classObject = _objectValue as BaseXMLClass;
                                         if (_classObject == null)
                                         {
@@ -199,57 +199,57 @@ namespace ManageProject.Editors
                                         IClassEditor _subClassEditor = new ClassEditor(_classObject);
                                         SetupEditor(_subClassEditor);
                                         break;   
-                                    case AttributeType.A_ATTR_STRING:
+                                    case AttributeType.FC_String:
                                         IEditorController _textEditorController = new TextEditorController(objectToEdit, _categoryName);
                                         SetupEditor(_textEditorController);
                                         break;
-                                    case AttributeType.A_ATTR_PASSWORD:
+                                    case AttributeType.FC_Password:
                                         IEditorController _passwordEditorController = new UI.PasswordEditor.PasswordEditorController(objectToEdit, _categoryName);
                                         SetupEditor(_passwordEditorController);
                                         break;
-                                    case AttributeType.A_ATTR_FILE_LINK:
+                                    case AttributeType.FC_MediaPath:
                                         IEditorController _fileEditorController = new FilePathEditorController(objectToEdit, _categoryName);
                                         SetupEditor(_fileEditorController);
                                         break;
-                                    case AttributeType.A_ATTR_MULTITEXT_SELECTION:
+                                    case AttributeType.FC_Enum:
                                         IEditorController _comboEditorController = new UI.ComboEditor.ComboEditorController(objectToEdit, _categoryName);
                                         SetupEditor(_comboEditorController);
                                         break;
 
-                                    case AttributeType.A_ATTR_RICH_EDIT:
+                                    case AttributeType.FC_HTMLContent:
                                         IEditorController _htmlEditor = new htmlEditorController(objectToEdit, _categoryName);
                                         SetupEditor(_htmlEditor);
                                         break;
-                                    case AttributeType.A_ATTR_LIST:
+                                    case AttributeType.FC_ClassCollection:
                                         IEditorController _listEditor = new UI.ListEditor.ListEditorController(objectToEdit, _categoryName);
                                         SetupEditor(_listEditor);
                                         break;
-                                    case AttributeType.A_ATTR_INTEGER:
+                                    case AttributeType.FC_Int:
                                         IEditorController _intEditor = new IntEditorController(objectToEdit, _categoryName, _attrType.MinValue, _attrType.MaxValue);
                                         SetupEditor(_intEditor);
                                         break;
-                                    case AttributeType.A_ATTR_BOOLEAN:
+                                    case AttributeType.FC_Bool:
                                         IEditorController _boolEditor = new UI.BoolEditor.BoolEditorController(objectToEdit, _categoryName);
                                         SetupEditor(_boolEditor);
                                         break;
-                                    case AttributeType.A_ATTR_PRICE:
+                                    case AttributeType.FC_Price:
                                         IEditorController _priceEditorController = new UI.PriceEditor.PriceEditorController(objectToEdit, _categoryName);
                                         SetupEditor(_priceEditorController);
                                         break;
-                                    case AttributeType.A_ATTR_FILE_LINK_TO_XML:
+                                    case AttributeType.FC_LinkToXMLFile:
                                         IEditorController _xmlEditorController = new UI.LinkToXMLEditor.LinkToXMLEditorController(objectToEdit, _categoryName);
                                         SetupEditor(_xmlEditorController);
                                         break;
-                                    // A_ATTR_LIST_IN_LIST is mapped to the color editor.
-                                    case AttributeType.A_ATTR_LIST_IN_LIST:
+                                    // FC_Color is mapped to the color editor.
+                                    case AttributeType.FC_Color:
                                         IEditorController _colorEditorController = new UI.ColorEditor.ColorEditorController(objectToEdit, _categoryName);
                                         SetupEditor(_colorEditorController);
                                         break;
-                                    case AttributeType.A_ATTR_DATE:
+                                    case AttributeType.FC_Datetime:
                                         IEditorController _dateEditorController = new UI.DateEditor.DateEditorController(objectToEdit, _categoryName);
                                         SetupEditor(_dateEditorController);
                                         break;
-                                    case AttributeType.A_ATTR_LIST_IN_LIST_OBJECT:
+                                    case AttributeType.FC_BrowserReference:
                                         IEditorController _refObjEditorController = new UI.ReferenceEditor.ReferenceEditorController(objectToEdit, _categoryName);
                                         SetupEditor(_refObjEditorController);
                                         break;

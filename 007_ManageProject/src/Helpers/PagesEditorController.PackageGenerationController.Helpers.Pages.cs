@@ -1,8 +1,6 @@
 using System;
 using ValroRo.SiteModel.pages.xml;
 using ValroRo.SiteModel;
-using ValroRo.SiteModel.pages.manager;
-using ValroRo.SiteModel.config.xml;
 using ManageProject.Editors.SpecialEditors.PagesEditor.MangePageItems;
 using System.Web.SessionState;
 using System.Text.RegularExpressions;

@@ -11,8 +11,6 @@ using System.IO;
 using System.Web;
 using System.Windows.Forms;
 using TagLib;
-using ValroRo.SiteModel.config.xml;
-using ManageProject.Editors.SpecialEditors.AdditionalPanelEditor;
 using System.Web.SessionState;
 using ManageProject.Helpers;
 using DevExpress.Utils;
@@ -115,9 +113,22 @@ namespace ManageProject.Editors.MediaLibrary
 		return thumbnailSize;
 	}
 
+	/// <summary>
+	/// A picture of ThumbnailSize for an image file; null for a file that is not an image.
+	/// </summary>
 	private Image GetPreview(string fileName)
         { 
-            return null;
+            try
+            {
+                using (Image image = Image.FromFile(Path.GetFullPath(fileName)))
+                {
+                    return new Bitmap(image, ThumbnailSize);
+                }
+            }
+            catch (Exception)
+            {
+                return null;
+            }
         }
     }
 }

@@ -10,7 +10,7 @@ namespace ManageProject.Editors.ModalEditor
     /// <summary>
     /// Shows one object in a modal class editor and reports whether the user confirmed.
     /// </summary>
-    public class ModalEditorController
+    public class ModalEditorController : IModalEditorController
     {
         private BaseXMLClass editingObject;
 

@@ -1,7 +1,6 @@
 using System;
 using ManageProject.Helpers;
 using ValroRo.SiteModel;
-using ValroRo.SiteModel.config.xml;
 
 namespace ManageProject.Editors.UI.DateEditor
 {

@@ -1,6 +1,5 @@
 using ManageProject.Helpers;
 using ValroRo.SiteModel;
-using ValroRo.SiteModel.config.xml;
 
 namespace ManageProject.Editors.UI.IntegerEditor
 {

@@ -4,7 +4,6 @@ using ManageProject.Helpers;
 using ManageProject.Editors.ModalEditor;
 using ValroRo.SiteModel;
 using ValroRo.SiteModel.pages.xml;
-using ValroRo.SiteModel.config.xml;
 
 namespace ManageProject.Editors.UI.LinkToXMLEditor
 {

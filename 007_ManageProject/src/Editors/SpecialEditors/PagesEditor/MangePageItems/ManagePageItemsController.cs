@@ -675,9 +675,9 @@ namespace ManageProject.Editors.SpecialEditors.PagesEditor.MangePageItems
                 }
                 else
                 {
-                    // Removing index 1 shifts a third panel down to index 1. The right-panel block
-                    // below then sees one panel fewer than before.
-                    if (_subpage.Panels.Count > 1)
+                    // Without a center panel there is no right panel either, so every panel
+                    // after the first goes.
+                    while (_subpage.Panels.Count > 1)
                     {
                         _subpage.Panels.RemoveAt(1);
                     }

@@ -7,8 +7,6 @@ using ManageProject.Editors.ModalEditor;
 using System.Web;
 using System.Windows.Forms;
 using TagLib;
-using ValroRo.SiteModel.config.xml;
-using ManageProject.Editors.SpecialEditors.AdditionalPanelEditor;
 using System.Web.SessionState;
 using ManageProject.Helpers;
 using DevExpress.Utils;

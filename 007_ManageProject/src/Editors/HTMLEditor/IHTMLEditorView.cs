@@ -1,0 +1,9 @@
+using System;
+
+namespace ManageProject.Editors.HTMLEditor
+{
+    public interface IHTMLEditorView : IDisposable
+    {
+        string DocumentText { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace ManageProject.Editors.UI.LinkToXMLEditor.XMLReferenceEditor
+{
+    public partial class XMLReferenceEditorView : IXMLReferenceEditorView
+    {
+    }
+}
