@@ -169,15 +169,12 @@ namespace ManageProject.Editors.SpecialEditors.PagesEditor.MangePageItems
         private void SetType(PanelRow row, PanelType type)
         {
             updating = true;
-            row.Type.SelectedIndex = -1;
-            foreach (DisplayValue<object> item in row.Type.Items)
-                if (type.Equals(item.Value))
-                    row.Type.SelectedItem = item;
+            SelectType(row, type);
             row.LastType = type;
             updating = false;
         }
 
-        private void SetTypeByCode(PanelRow row, PanelType type)
+        private static void SelectType(PanelRow row, PanelType type)
         {
             foreach (DisplayValue<object> item in row.Type.Items)
                 if (type.Equals(item.Value))
@@ -248,13 +245,13 @@ namespace ManageProject.Editors.SpecialEditors.PagesEditor.MangePageItems
 
         public bool LeftPanelEnable { get { return left.Enable.Checked; } set { SetEnable(left, value); } }
         public int LeftPanelSize { get { return (int)left.Size.Value; } set { SetSize(left, value); } }
-        public PanelType LeftPanelType { get { return GetRowType(left); } set { SetTypeByCode(left, value); } }
+        public PanelType LeftPanelType { get { return GetRowType(left); } set { SelectType(left, value); } }
         public bool CenterPanelEnable { get { return center.Enable.Checked; } set { SetEnable(center, value); } }
         public int CenterPanelSize { get { return (int)center.Size.Value; } set { SetSize(center, value); } }
-        public PanelType CenterPanelType { get { return GetRowType(center); } set { SetTypeByCode(center, value); } }
+        public PanelType CenterPanelType { get { return GetRowType(center); } set { SelectType(center, value); } }
         public bool RightPanelEnable { get { return right.Enable.Checked; } set { SetEnable(right, value); } }
         public int RightPanelSize { get { return (int)right.Size.Value; } set { SetSize(right, value); } }
-        public PanelType RightPanelType { get { return GetRowType(right); } set { SetTypeByCode(right, value); } }
+        public PanelType RightPanelType { get { return GetRowType(right); } set { SelectType(right, value); } }
 
         public event EventHandler enableCenterPanel;
         public event EventHandler disableCenterPanel;
