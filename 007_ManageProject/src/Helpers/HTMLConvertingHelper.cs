@@ -148,7 +148,7 @@ namespace ManageProject.Helpers
 
             try
             {
-                using (System.Drawing.Image img = System.Drawing.Image.FromFile(filePath))
+                using (System.Drawing.Image img = System.Drawing.Image.FromFile(System.IO.Path.GetFullPath(filePath)))
                 {
                     sizes = String.Format("width=\"{0}\" height=\"{1}\"", img.Width.ToString(), img.Height.ToString());
                 }

@@ -1,0 +1,102 @@
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ValroRo.BusinessObjects;
+using ValroRo.Mediators;
+using ValroRo.UICore.MessageWindows;
+using ValroRo.UICore.ProcessViews2.ProcessView;
+using Xunit;
+
+namespace ProjectWork.Tests
+{
+    /// <summary>Uploads through ProjectManipulateMediator.UploadProject, as the Manage project plugin starts them.</summary>
+    public class UploadTests
+    {
+        [Fact]
+        public void UploadChangedFiles_SendsOnlyLoggedFilesRelativeToBin_AndEmptiesTheLog()
+        {
+            using (FtpServer server = new FtpServer())
+            using (ModalCloser<ErrorView> errors = new ModalCloser<ErrorView>())
+            {
+                RenveZo project = ProjectFiles.Open(server);
+                Assert.False(project.PresentModifiedFiles());
+
+                string photo = Path.Combine(ProjectFiles.NewFolder(), "photo.png");
+                using (Bitmap bmp = new Bitmap(4, 2)) bmp.Save(photo);
+                project.CopyMedia(photo, "photo.png");
+                project.global.bg.color = "#000000";
+                project.SaveXMLs();
+                Assert.True(project.PresentModifiedFiles());
+
+                Assert.True(ProjectManipulateMediator.UploadProject(project, true, ""));
+
+                Assert.Equal(new[] { "assets/photo.png", "data/global.xml", "index.html" }, ProjectFiles.Files(server.Site));
+                Assert.Contains("#000000", File.ReadAllText(Path.Combine(server.Site, "index.html")));
+                Assert.False(project.PresentModifiedFiles());
+            }
+        }
+
+        [Fact]
+        public void FullUpload_SendsEveryFileUnderBinRelativeToBin()
+        {
+            using (FtpServer server = new FtpServer())
+            using (ModalCloser<ErrorView> errors = new ModalCloser<ErrorView>())
+            {
+                RenveZo project = ProjectFiles.Open(server);
+
+                Assert.True(ProjectManipulateMediator.UploadProject(project, false, ""));
+
+                string bin = Path.Combine(ProjectFiles.Root(project), "bin");
+                Assert.Equal(ProjectFiles.Files(bin), ProjectFiles.Files(server.Site));
+                Assert.Contains("data/panels/news_blog[0].xml", ProjectFiles.Files(server.Site));
+                Assert.Equal(File.ReadAllBytes(Path.Combine(bin, "assets", "sample.jpg")), File.ReadAllBytes(Path.Combine(server.Site, "assets", "sample.jpg")));
+            }
+        }
+
+        [Fact]
+        public void FullUpload_CancelStopsBetweenFilesAndKeepsTheLog()
+        {
+            using (FtpServer server = new FtpServer())
+            using (ModalCloser<ErrorView> errors = new ModalCloser<ErrorView>())
+            {
+                RenveZo project = ProjectFiles.Open(server);
+                project.global.bg.color = "#000000";
+                project.SaveXMLs();
+
+                // Events: "Generate file list", "Start uploading", then one per file sent. The
+                // cancel button is clicked on the dialog after the first file, before the worker
+                // goes on.
+                int events = 0;
+                project.ftpUploadProgressChanged += delegate
+                {
+                    if (++events != 3) return;
+                    Form view = Application.OpenForms.OfType<ProcessView>().Single();
+                    view.Invoke(new MethodInvoker(delegate { ((Button)view.Controls.Find("buttonCancel", true)[0]).PerformClick(); }));
+                };
+
+                Assert.False(ProjectManipulateMediator.UploadProject(project, false, ""));
+
+                Assert.Empty(errors.Captions);
+                Assert.Single(ProjectFiles.Files(server.Site));
+                Assert.True(project.PresentModifiedFiles());
+            }
+        }
+
+        [Fact]
+        public void Upload_WithWrongPassword_ShowsTheUploadErrorAndFails()
+        {
+            using (FtpServer server = new FtpServer())
+            using (ModalCloser<ErrorView> errors = new ModalCloser<ErrorView>())
+            {
+                RenveZo project = ProjectFiles.Open(server);
+                project.settings.ftpsettings.ftpPass = "wrong";
+
+                Assert.False(ProjectManipulateMediator.UploadProject(project, false, ""));
+
+                Assert.Equal(new[] { "Upload error" }, errors.Captions);
+                Assert.Empty(ProjectFiles.Files(server.Folder));
+            }
+        }
+    }
+}
