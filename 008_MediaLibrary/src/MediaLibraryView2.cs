@@ -264,7 +264,7 @@ namespace MediaLibrary
             }
             else
             {
-                MessageBox.Show("There are no unused items.", "Inforamtion", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show("Please select items.", "Inforamtion", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
 
