@@ -575,7 +575,8 @@ namespace BackupRestore
           {
             this.State.InstallSettings.databasesettings = bfa_args.databasesettings;
             // The editor's view fills pnlDbSettings so the user can change the database settings
-            // before restoring.
+            // before restoring; it replaces the editor of a file chosen earlier.
+            this.pnlDbSettings.Controls.Clear();
             ClassEditor dbce = new ClassEditor(this.State.InstallSettings.databasesettings);
             dbce.View.Parent = this.pnlDbSettings;
             dbce.View.Dock = DockStyle.Fill;
@@ -585,7 +586,8 @@ namespace BackupRestore
           {
             this.State.InstallSettings.ftpsettings = bfa_args.ftpsettings;
             // The editor's view fills pnlFtpSettings so the user can change the FTP settings
-            // before restoring.
+            // before restoring; it replaces the editor of a file chosen earlier.
+            this.pnlFtpSettings.Controls.Clear();
             ClassEditor ftpce = new ClassEditor(this.State.InstallSettings.ftpsettings);
             ftpce.View.Parent = this.pnlFtpSettings;
             ftpce.View.Dock = DockStyle.Fill;
