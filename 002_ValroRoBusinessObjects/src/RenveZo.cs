@@ -1927,6 +1927,8 @@ namespace ValroRo.BusinessObjects
         {
             try
             {
+                changed = false;
+                changesRegistrator.Clear();
                 using (ZipFile _zip = Ionic.Zip.ZipFile.Read(projectFileName))
                 {
                     for (int i = 0; i < _zip.Count; i++)
