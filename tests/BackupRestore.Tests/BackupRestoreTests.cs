@@ -2,9 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Business.Tests;
-using ManageProject.Editors.UI;
-using ValroRo.BusinessObjects;
+using DevExpress.XtraWizard;
 using ValroRo.Shell;
 using Xunit;
 
@@ -16,42 +14,29 @@ namespace BackupRestore.Tests
     /// </summary>
     public class BackupRestoreTests
     {
-        static string Projects { get { return Path.GetFullPath(RenveZoManager.PathToProjects); } }
+        static string Projects { get { return Site.Projects; } }
 
         /// <summary>A fresh project from the blank template in the projects folder the dialogs list.</summary>
-        static string NewProject()
+        static string NewProject(Action<Ionic.Zip.ZipFile> edit = null)
         {
-            Directory.CreateDirectory(Projects);
-            return ProjectFiles.MakeProject(Projects, "br-" + Guid.NewGuid().ToString("N") + ".fcp");
+            return Site.Zip(Path.Combine(Projects, "br-" + Guid.NewGuid().ToString("N") + ".fcp"), edit);
         }
 
         static string[] Entries(string zipPath)
         {
-            using (Ionic.Zip.ZipFile zip = Ionic.Zip.ZipFile.Read(zipPath))
-                return zip.EntryFileNames.OrderBy(n => n).ToArray();
+            return Site.Entries(zipPath);
         }
 
-        static void Open(Script script)
+        static void Open(Answers script)
         {
-            new MainController().Open("", "", new Panel());
-            Assert.Equal(0, script.Left);
-            Assert.Empty(script.Unexpected);
+            script.Do(() => new MainController().Open("", "", new Panel()));
         }
 
         /// <summary>Installs the plugin where the shell looks and presses its button in the shell behind the licence.</summary>
-        static void FromShell(Script script)
+        static void FromShell(Answers script)
         {
-            string plugins = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Fancy", "Plugins");
-            Directory.CreateDirectory(plugins);
-            File.Copy(typeof(MainController).Assembly.Location, Path.Combine(plugins, "BackupRestore.DLL"), true);
-            using (mainForm form = new mainForm())
-            {
-                new mainController<mainForm>(form);
-                form.Show();
-                form.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(b => b.Text == "Backup/Restore").PerformClick();
-            }
-            Assert.Equal(0, script.Left);
-            Assert.Empty(script.Unexpected);
+            using (mainForm form = Ui.Shell(typeof(MainController).Assembly))
+                script.Do(() => Ui.Buttons(form).Single(b => b.Text == "Backup/Restore").PerformClick());
         }
 
         [Fact]
@@ -59,17 +44,17 @@ namespace BackupRestore.Tests
         {
             string project = NewProject();
             string name = "br-backup-" + Guid.NewGuid().ToString("N");
-            using (Script script = new Script().Next().Choose("Backup website")
-                .Browse("btnEditPathToProject").Pick(Path.GetFileName(project)).Browse("btnEditPathToBackup").Name(name)
+            using (Answers script = new Answers().Next().Choose("Backup website")
+                .Browse("btnEditPathToProject").Pick(Path.GetFileName(project)).Browse("btnEditPathToBackup").Pick(null, name)
                 .Next().Finish().Message())
             {
                 FromShell(script);
-                Assert.Equal(new[] { "pageBackupRestore", "pageBackup", "pageFinish" }, script.Pages);
+                Assert.Equal(new[] { "pageBackupRestore", "pageBackup", "pageFinish" }, script.Notes);
                 Assert.Equal(new[] { "Creating backup complete." }, script.Messages);
             }
             string backup = Path.Combine(Projects, name + ".fcp");
             Assert.Equal(Entries(project), Entries(backup));
-            Assert.Equal(ProjectFiles.Entry(project, "bin/data/settings.xml"), ProjectFiles.Entry(backup, "bin/data/settings.xml"));
+            Assert.Equal(Site.Entry(project, "bin/data/settings.xml"), Site.Entry(backup, "bin/data/settings.xml"));
         }
 
         [Fact]
@@ -77,31 +62,30 @@ namespace BackupRestore.Tests
         {
             using (FtpServer server = new FtpServer())
             {
-                string other = NewProject(), backup = NewProject();
-                server.Use(backup);
+                string other = NewProject(), backup = NewProject(z => server.Use(z));
                 string[] groups = null;
                 string login = null;
                 // A second choice of file replaces the first one's settings.
-                using (Script script = new Script().Next().Choose("Install/Restore website")
+                using (Answers script = new Answers().Next().Choose("Install/Restore website")
                     .Browse("btnSelectBackupFile").Pick(Path.GetFileName(other)).Browse("btnSelectBackupFile").Pick(Path.GetFileName(backup))
                     .Wizard(f =>
                     {
-                        groups = new[] { "pnlFtpSettings", "pnlDbSettings" }.Select(p => Script.Named(f, p).Controls[0].Text).ToArray();
+                        groups = new[] { "pnlFtpSettings", "pnlDbSettings" }.Select(p => Ui.Named<Control>(f, p).Controls[0].Text).ToArray();
                         login = Field(f, "Ftp login").Text;
                         Field(f, "Target folder").Text = "restored";
                     })
                     .Next().Finish())
                 {
                     FromShell(script);
-                    Assert.Equal(new[] { "pageBackupRestore", "pageRestore", "pageFinish" }, script.Pages);
+                    Assert.Equal(new[] { "pageBackupRestore", "pageRestore", "pageFinish" }, script.Notes);
                     Assert.Empty(script.Messages);
                 }
                 Assert.Equal(new[] { "FTP server settings", "Database settings" }, groups);
                 Assert.Equal("fancy", login);
                 // Every file of the backup's site (plus the change log the opened project keeps).
                 string site = Path.Combine(server.Dir, "restored");
-                Assert.Equal(Entries(backup).Where(e => e.StartsWith("bin/") && !e.EndsWith("/")).Select(e => e.Substring(4)).Concat(new[] { "data/log.xml" }).OrderBy(f => f), Files(site));
-                Assert.Equal(ProjectFiles.Entry(backup, "bin/index.html"), File.ReadAllText(Path.Combine(site, "index.html")));
+                Assert.Equal(Entries(backup).Where(e => e.StartsWith("bin/") && !e.EndsWith("/")).Select(e => e.Substring(4)).Concat(new[] { "data/log.xml" }).OrderBy(f => f), Site.Files(site));
+                Assert.Equal(Site.Entry(backup, "bin/index.html"), File.ReadAllText(Path.Combine(site, "index.html")));
             }
         }
 
@@ -112,15 +96,15 @@ namespace BackupRestore.Tests
             string missing = Path.Combine(Projects, "missing.fcp");
             string backup = NewProject();
             string target = Path.Combine(Projects, "br-never-" + Guid.NewGuid().ToString("N") + ".fcp");
-            using (Script script = new Script().Next().Choose("Backup website")
-                .Wizard(f => { Script.Named(f, "btnEditPathToProject").Text = missing; Script.Named(f, "btnEditPathToBackup").Text = target; }).Next().Message()
-                .Wizard(f => { Script.Named(f, "btnEditPathToProject").Text = project; Script.Named(f, "btnEditPathToBackup").Text = ""; }).Next().Message()
+            using (Answers script = new Answers().Next().Choose("Backup website")
+                .Wizard(f => { Ui.Named<Control>(f, "btnEditPathToProject").Text = missing; Ui.Named<Control>(f, "btnEditPathToBackup").Text = target; }).Next().Message()
+                .Wizard(f => { Ui.Named<Control>(f, "btnEditPathToProject").Text = project; Ui.Named<Control>(f, "btnEditPathToBackup").Text = ""; }).Next().Message()
                 .Back().Choose("Install/Restore website").Browse("btnSelectBackupFile").Pick(Path.GetFileName(backup))
                 .Wizard(f => File.Delete(backup)).Next().Message()
                 .Cancel())
             {
                 Open(script);
-                Assert.Equal(new[] { "pageBackupRestore", "pageBackup", "pageBackup", "pageBackup", "pageBackupRestore", "pageRestore", "pageRestore" }, script.Pages);
+                Assert.Equal(new[] { "pageBackupRestore", "pageBackup", "pageBackup", "pageBackup", "pageBackupRestore", "pageRestore", "pageRestore" }, script.Notes);
                 Assert.Equal(new[] { "File not exsits:" + missing, "Choose backup file name", "File not exists: " + backup }, script.Messages);
             }
             Assert.False(File.Exists(target));
@@ -131,15 +115,15 @@ namespace BackupRestore.Tests
         {
             string project = NewProject();
             string target = Path.Combine(Projects, "br-never-" + Guid.NewGuid().ToString("N") + ".fcp");
-            using (Script script = new Script().Next().Choose("Backup website").Back().Choose("Backup website")
-                .Wizard(f => { Script.Named(f, "btnEditPathToProject").Text = project; Script.Named(f, "btnEditPathToBackup").Text = target; })
+            using (Answers script = new Answers().Next().Choose("Backup website").Back().Choose("Backup website")
+                .Wizard(f => { Ui.Named<Control>(f, "btnEditPathToProject").Text = project; Ui.Named<Control>(f, "btnEditPathToBackup").Text = target; })
                 .Next().Back().Back().Choose("Install/Restore website").Back().Choose("Install/Restore website")
                 .Browse("btnSelectBackupFile").Pick(Path.GetFileName(project)).Next().Back().Next()
                 .Cancel())
             {
                 Open(script);
                 Assert.Equal(new[] { "pageBackupRestore", "pageBackup", "pageBackupRestore", "pageBackup", "pageFinish", "pageBackup", "pageBackupRestore",
-                    "pageRestore", "pageBackupRestore", "pageRestore", "pageFinish", "pageRestore", "pageFinish" }, script.Pages);
+                    "pageRestore", "pageBackupRestore", "pageRestore", "pageFinish", "pageRestore", "pageFinish" }, script.Notes);
                 Assert.Empty(script.Messages);
             }
             Assert.False(File.Exists(target));
@@ -148,14 +132,46 @@ namespace BackupRestore.Tests
         /// <summary>The text box of the class editor field with this caption.</summary>
         static Control Field(Form wizard, string caption)
         {
-            baseEditorView field = Script.All(wizard).OfType<baseEditorView>().First(v => Script.Named(v, "lblCaption").Text == caption);
-            return Script.Named(field, "textValue");
+            return Ui.Named<Control>(Ui.Field(wizard, null, caption), "textValue");
+        }
+    }
+
+    /// <summary>
+    /// Steps on the wizard (its pages noted after each Next and Back) for Answers.
+    /// </summary>
+    static class WizardSteps
+    {
+        public static Answers Wizard(this Answers script, Action<Form> act)
+        {
+            return script.Then(f => f.GetType().Name == "MainView", act);
         }
 
-        static string[] Files(string folder)
+        static Answers Go(this Answers script, string button) { return script.Wizard(f => { Press(f, button); script.Notes.Add(Page(f)); }); }
+        public static Answers Next(this Answers script) { return script.Go("Next >"); }
+        public static Answers Back(this Answers script) { return script.Go("< Back"); }
+        public static Answers Finish(this Answers script) { return script.Wizard(f => Press(f, "Finish")); }
+        public static Answers Cancel(this Answers script) { return script.Wizard(f => Press(f, "Cancel")); }
+
+        /// <summary>Chooses the action on the choice page and goes on.</summary>
+        public static Answers Choose(this Answers script, string action)
         {
-            if (!Directory.Exists(folder)) return new string[0];
-            return Directory.GetFiles(folder, "*", SearchOption.AllDirectories).Select(f => f.Substring(folder.Length + 1).Replace('\\', '/')).OrderBy(f => f).ToArray();
+            return script.Wizard(f => Ui.All(f).OfType<RadioButton>().Single(r => r.Text == action).PerformClick()).Next();
+        }
+
+        /// <summary>Presses the "..." button of a path field; the dialog it opens is the next step.</summary>
+        public static Answers Browse(this Answers script, string field)
+        {
+            return script.Wizard(f => Ui.All(Ui.Named<Control>(f, field)).OfType<Button>().Single().PerformClick());
+        }
+
+        static void Press(Form wizard, string button)
+        {
+            Ui.All(wizard).OfType<WizardControl>().Single().Controls.OfType<Button>().Single(b => b.Text == button).PerformClick();
+        }
+
+        static string Page(Form wizard)
+        {
+            return Ui.All(wizard).OfType<WizardControl>().Single().Pages.Single(p => p.Visible).Name;
         }
     }
 }

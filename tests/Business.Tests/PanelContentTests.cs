@@ -14,13 +14,13 @@ namespace Business.Tests
     {
         private static string[] LoggedFiles(RenveZo project)
         {
-            return DAOManager.logdao.Load(ProjectFiles.Root(project)).files.Cast<ValroRo.SiteModel.projectsettings.xml.projectFileInfo>().Select(f => f.fileName).ToArray();
+            return DAOManager.logdao.Load(Site.Root(project)).files.Cast<ValroRo.SiteModel.projectsettings.xml.projectFileInfo>().Select(f => f.fileName).ToArray();
         }
 
         [Fact]
         public void CreateContent_EmptyFromSampleAndByCopying()
         {
-            RenveZo project = ProjectFiles.Open(ProjectFiles.MakeProject(ProjectFiles.NewFolder()));
+            RenveZo project = Site.Open(Site.Project());
 
             string empty = project.CreateEmptyPanelContent(PanelType.news);
             string sample = project.CreateFishPanelContent(PanelType.gallery);
@@ -43,8 +43,8 @@ namespace Business.Tests
         [Fact]
         public void CreateFromSample_WithoutSampleFile_Throws()
         {
-            RenveZo project = ProjectFiles.Open(ProjectFiles.MakeProject(ProjectFiles.NewFolder()));
-            File.Delete(Path.Combine(ProjectFiles.Root(project), "bin", "data", "_templates", "simple.xml"));
+            RenveZo project = Site.Open(Site.Project());
+            File.Delete(Path.Combine(Site.Root(project), "bin", "data", "_templates", "simple.xml"));
 
             Assert.Throws<FileNotFoundException>(() => project.CreateFishPanelContent(PanelType.simple));
         }
@@ -52,7 +52,7 @@ namespace Business.Tests
         [Fact]
         public void LoadAndSaveContent_WritesFileAndLogsIt()
         {
-            RenveZo project = ProjectFiles.Open(ProjectFiles.MakeProject(ProjectFiles.NewFolder()));
+            RenveZo project = Site.Open(Site.Project());
             simple content = (simple)project.LoadPanelContent(PanelType.simple, "simple[0].xml");
             Assert.Equal("Welcome", content.titleblock.strInfo);
 
@@ -60,7 +60,7 @@ namespace Business.Tests
             project.SavePanelContent(content, "simple[0].xml");
 
             Assert.Equal("Hello", ((simple)project.LoadPanelContent(PanelType.simple, "simple[0].xml")).titleblock.strInfo);
-            Assert.Contains("<![CDATA[Hello]]>", File.ReadAllText(Path.Combine(ProjectFiles.Root(project), "bin", "data", "panels", "simple[0].xml")));
+            Assert.Contains("<![CDATA[Hello]]>", File.ReadAllText(Path.Combine(Site.Root(project), "bin", "data", "panels", "simple[0].xml")));
             Assert.Contains("simple[0].xml", LoggedFiles(project));
         }
     }

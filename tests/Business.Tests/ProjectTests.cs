@@ -18,7 +18,7 @@ namespace Business.Tests
         [Fact]
         public void OpenProject_LoadsModelsShowsProgressAndClosesView()
         {
-            string path = ProjectFiles.MakeProject(ProjectFiles.NewFolder());
+            string path = Site.Project();
             RenveZo project = new RenveZo();
             ProcessView view = null;
             string closingCaption = null;
@@ -58,13 +58,13 @@ namespace Business.Tests
         [Fact]
         public void OpenProject_DamagedFile_ShowsErrorViewAndReturnsFalse()
         {
-            string path = Path.Combine(ProjectFiles.NewFolder(), "damaged.fcp");
+            string path = Path.Combine(Site.NewFolder(), "damaged.fcp");
             File.WriteAllText(path, "not a zip");
             RenveZo project = new RenveZo();
-            using (ModalCloser<ErrorView> errors = new ModalCloser<ErrorView>())
+            using (Answers errors = new Answers().Every<ErrorView>())
             {
                 Assert.False(ProjectManipulateMediator.OpenProject(project, path));
-                Assert.Equal(new[] { "Open project error" }, errors.Captions);
+                Assert.Equal(new[] { "Open project error" }, errors.Messages);
             }
             Assert.Equal("", project.ProjectFileName);
         }
@@ -72,9 +72,9 @@ namespace Business.Tests
         [Fact]
         public void SaveProject_ZipHoldsEditsPreviousFileKeptAsBak()
         {
-            string path = ProjectFiles.MakeProject(ProjectFiles.NewFolder());
+            string path = Site.Project();
             byte[] original = File.ReadAllBytes(path);
-            RenveZo project = ProjectFiles.Open(path);
+            RenveZo project = Site.Open(path);
             project.global.sitename.value = "Edited site";
             project.global.bg.color = "#123456";
             Assert.True(project.Changed);
@@ -83,9 +83,9 @@ namespace Business.Tests
 
             Assert.False(project.Changed);
             Assert.Equal(original, File.ReadAllBytes(path + ".bak"));
-            Assert.Contains("value=\"Edited site\"", ProjectFiles.Entry(path, "bin/data/global.xml"));
+            Assert.Contains("value=\"Edited site\"", Site.Entry(path, "bin/data/global.xml"));
             // Saving global.xml also writes its background colour into index.html.
-            string index = ProjectFiles.Entry(path, "bin/index.html");
+            string index = Site.Entry(path, "bin/index.html");
             Assert.Contains("background-color: #123456;", index);
             Assert.Contains("bgcolor: \"#123456\"", index);
         }
@@ -93,10 +93,10 @@ namespace Business.Tests
         [Fact]
         public void SaveAs_WritesProjectUnderNewNameAndLeavesOldFile()
         {
-            string folder = ProjectFiles.NewFolder();
-            string path = ProjectFiles.MakeProject(folder);
+            string folder = Site.NewFolder();
+            string path = Site.Zip(Path.Combine(folder, "site.fcp"));
             byte[] original = File.ReadAllBytes(path);
-            RenveZo project = ProjectFiles.Open(path);
+            RenveZo project = Site.Open(path);
             project.settings.url = "http://127.0.0.1/copy/";
             string newPath = Path.Combine(folder, "copy.fcp");
 
@@ -104,7 +104,7 @@ namespace Business.Tests
             project.ProjectFileName = newPath;
             Assert.True(ProjectManipulateMediator.SaveProject(project));
 
-            Assert.Contains("http://127.0.0.1/copy/", ProjectFiles.Entry(newPath, "bin/data/settings.xml"));
+            Assert.Contains("http://127.0.0.1/copy/", Site.Entry(newPath, "bin/data/settings.xml"));
             Assert.Equal(original, File.ReadAllBytes(path));
             Assert.False(File.Exists(newPath + ".bak"));
             Assert.False(project.Changed);
@@ -113,8 +113,8 @@ namespace Business.Tests
         [Fact]
         public void SavingEditedPages_GivesNewItemIdsAndRewritesReferences()
         {
-            string path = ProjectFiles.MakeProject(ProjectFiles.NewFolder());
-            RenveZo project = ProjectFiles.Open(path);
+            string path = Site.Project();
+            RenveZo project = Site.Open(path);
             news content = (news)project.LoadPanelContent(PanelType.news, "news[0].xml");
             news_item added = new news_item { browsertitle = "Second news" };
             content.News.Add(added);
@@ -130,8 +130,8 @@ namespace Business.Tests
             Assert.Equal("6", item.id);
             Assert.Equal("/latest/news/6", item.reference);
             // The page keeps its reference; links are built from the new name.
-            Assert.Contains("reference=\"/news\"", ProjectFiles.Entry(path, "bin/data/pages.xml"));
-            string references = ProjectFiles.Entry(path, "bin/data/references.xml");
+            Assert.Contains("reference=\"/news\"", Site.Entry(path, "bin/data/pages.xml"));
+            string references = Site.Entry(path, "bin/data/references.xml");
             Assert.Contains("<link id=\"1.0.0.0.6\" address=\"/latest/news/6\" title=\"Second news\" />", references);
             Assert.Contains("<link id=\"1.0.0\" address=\"/latest/news\" title=\"News\" />", references);
         }
@@ -139,7 +139,7 @@ namespace Business.Tests
         [Fact]
         public void CreateNewProject_CopiesTemplateIntoProjectsFolder()
         {
-            string template = ProjectFiles.MakeProject(ProjectFiles.NewFolder(), "blank." + RenveZoManager.TemplateExt);
+            string template = Site.Zip(Path.Combine(Site.NewFolder(), "blank." + RenveZoManager.TemplateExt));
             string name = Guid.NewGuid().ToString("N") + "." + RenveZoManager.ProjectExt;
             Directory.CreateDirectory(RenveZoManager.PathToProjects);
             Assert.False(RenveZoManager.ProjectExists(name));

@@ -12,8 +12,8 @@ namespace Business.Tests
         [Fact]
         public void SettingLibraryAndPreloader_CopiesSwfIntoLibAndLogsIt()
         {
-            string folder = ProjectFiles.NewFolder();
-            RenveZo project = ProjectFiles.Open(ProjectFiles.MakeProject(folder));
+            string folder = Site.NewFolder();
+            RenveZo project = Site.Open(Site.Zip(Path.Combine(folder, "site.fcp")));
             string library = Path.Combine(folder, "my library.swf");
             string preloader = Path.Combine(folder, "loader.swf");
             File.WriteAllText(library, "library movie");
@@ -24,10 +24,10 @@ namespace Business.Tests
             // A missing file is skipped without error or log entry.
             project.Preloader = Path.Combine(folder, "missing.swf");
 
-            string lib = Path.Combine(ProjectFiles.Root(project), "bin", "lib");
+            string lib = Path.Combine(Site.Root(project), "bin", "lib");
             Assert.Equal("library movie", File.ReadAllText(Path.Combine(lib, "library.swf")));
             Assert.Equal("preloader movie", File.ReadAllText(Path.Combine(lib, "preloader.swf")));
-            projectFileInfo[] logged = DAOManager.logdao.Load(ProjectFiles.Root(project)).files.Cast<projectFileInfo>().ToArray();
+            projectFileInfo[] logged = DAOManager.logdao.Load(Site.Root(project)).files.Cast<projectFileInfo>().ToArray();
             Assert.Equal(new[] { "library.swf", "preloader.swf" }, logged.Select(f => f.fileName));
             Assert.All(logged, f => Assert.Equal(@"bin\lib", f.filePath));
         }

@@ -5,7 +5,6 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Business.Tests;
 using ManageProject;
 using ManageProject.Editors;
 using ManageProject.Editors.HTMLEditor;
@@ -34,13 +33,13 @@ namespace ClassEditorTests
     {
         private readonly Form host = new Form { Width = 480, Height = 600 };
         private readonly IRenveZo project = SingletonManager.RenveZo;
-        private readonly string folder = ProjectFiles.NewFolder();
+        private readonly string folder = Site.NewFolder();
         private readonly string projectFile;
         private readonly List<string> changes = new List<string>();
 
         public ClassEditorTests()
         {
-            projectFile = ProjectFiles.MakeProject(folder);
+            projectFile = Site.Zip(Path.Combine(folder, "site.fcp"));
             Assert.True(ProjectManipulateMediator.OpenProject(project, projectFile));
         }
 
@@ -64,7 +63,7 @@ namespace ClassEditorTests
         private string Saved(string entry)
         {
             Assert.True(ProjectManipulateMediator.SaveProject(project));
-            return ProjectFiles.Entry(projectFile, "bin/data/" + entry);
+            return Site.Entry(projectFile, "bin/data/" + entry);
         }
 
         private BaseXMLClass Panel(PanelType type, string file)
@@ -74,7 +73,7 @@ namespace ClassEditorTests
 
         private static string Pictures
         {
-            get { return Path.Combine(ProjectFiles.TemplateFolder, "bin", "assets", "sample.jpg"); }
+            get { return Path.Combine(Site.TemplateFolder, "bin", "assets", "sample.jpg"); }
         }
 
         [Fact]
@@ -109,18 +108,18 @@ namespace ClassEditorTests
             using (Bitmap bitmap = new Bitmap(40, 30)) bitmap.Save(image, ImageFormat.Png);
             project.footer.strFooterInfo = "<img src=\"assets/sample.jpg\">";
             Control footer = Edit(project.footer);
-            using (Ui.Answer(Ui.On<ModalHTMLEditorView>(v => v.DocumentText += "<p>Bye</p><img src=\"" + image + "\">")))
-                Ui.Click(Ui.Field(footer, null, "Footer content"), "Edit");
+            new Answers().On<ModalHTMLEditorView>(v => v.DocumentText += "<p>Bye</p><img src=\"" + image + "\">", "OK")
+                .Do(() => Ui.Click(Ui.Field(footer, null, "Footer content"), "Edit"));
 
             Assert.Equal(7, changes.Count);
             Assert.True(project.Changed);
-            string globalXml = Saved("global.xml"), settingsXml = ProjectFiles.Entry(projectFile, "bin/data/settings.xml");
+            string globalXml = Saved("global.xml"), settingsXml = Site.Entry(projectFile, "bin/data/settings.xml");
             Assert.Contains("<bg enable=\"0\" align_x=\"center\"", globalXml);
             Assert.Contains("color=\"#12AB56\"", globalXml);
             Assert.Contains("<title enable=\"1\" value=\"New title\"", globalXml);
             Assert.Contains("ftpPass=\"secret\"", settingsXml);
             Assert.Contains("ftpPort=\"2121\"", settingsXml);
-            string footerXml = ProjectFiles.Entry(projectFile, "bin/data/footer.xml");
+            string footerXml = Site.Entry(projectFile, "bin/data/footer.xml");
             Assert.Contains("src=\"assets/sample.jpg\"", footerXml);
             Assert.Contains("<p>Bye</p>", footerXml);
             Assert.Contains("src=\"assets/picture.png\"", footerXml);
@@ -130,18 +129,18 @@ namespace ClassEditorTests
             news news = (news)Panel(PanelType.news, "news[0].xml");
             Control item = Edit((BaseXMLClass)news.News[0]);
             Ui.Named<DateTimePicker>(Ui.Field(item, null, "Publish date"), "dateValue").Value = new DateTime(2027, 3, 4, 5, 6, 0);
-            using (Ui.Answer(Ui.On<ChooseItemView>(v => Ui.Named<ListBox>(v, "listItems").SelectedIndex = 3)))
-                Ui.Click(Ui.Field(item, null, "Page URL"), "...");
+            new Answers().On<ChooseItemView>(v => Ui.Named<ListBox>(v, "listItems").SelectedIndex = 3, "OK")
+                .Do(() => Ui.Click(Ui.Field(item, null, "Page URL"), "..."));
             gallery gallery = (gallery)Panel(PanelType.gallery, "gallery[0].xml");
             Control picture = Edit((BaseXMLClass)((category)gallery.Categoryes[0]).Elements[0]);
             Ui.Named<TextBox>(Ui.Field(picture, null, "Price"), "textValue").Text = "12.50";
             project.SavePanelContent(news, "news[0].xml");
             project.SavePanelContent(gallery, "gallery[0].xml");
 
-            string newsXml = File.ReadAllText(Path.Combine(ProjectFiles.Root((RenveZo)project), "bin", "data", "panels", "news[0].xml"));
+            string newsXml = File.ReadAllText(Path.Combine(Site.Root((RenveZo)project), "bin", "data", "panels", "news[0].xml"));
             Assert.Contains("date=\"2027-03-04T05:06:00\"", newsXml);
             Assert.Contains("manualreference=\"/news/news\"", newsXml);
-            Assert.Contains("price=\"12.50\"", File.ReadAllText(Path.Combine(ProjectFiles.Root((RenveZo)project), "bin", "data", "panels", "gallery[0].xml")));
+            Assert.Contains("price=\"12.50\"", File.ReadAllText(Path.Combine(Site.Root((RenveZo)project), "bin", "data", "panels", "gallery[0].xml")));
         }
 
         [Fact]
@@ -152,8 +151,8 @@ namespace ClassEditorTests
             Control image = Ui.Field(Edit(project.@global), "Background settings", "Image");
             string proposed = null;
 
-            using (Ui.Answer(Ui.OpenFile(outside), Ui.Message(DialogResult.No), Ui.On<FileNameEditorView>(v => proposed = v.NewFileName)))
-                Ui.Click(image, "...");
+            new Answers().Files(outside).Message("No").On<FileNameEditorView>(v => proposed = v.NewFileName, "OK")
+                .Do(() => Ui.Click(image, "..."));
 
             Assert.Equal("sample[0].jpg", proposed);
             Assert.Equal("sample[0].jpg", project.@global.bg.value);
@@ -167,11 +166,11 @@ namespace ClassEditorTests
             Control songs = Ui.Field(Edit(project.playlist), null, "List");
             ListView rows = Ui.Named<ListView>(songs, "listItems");
             foreach (string artist in new[] { "First", "Second" })
-                using (Ui.Answer(Ui.On<ModalEditorView>(v => Ui.Named<TextBox>(Ui.Field(v, null, "Artist"), "textValue").Text = artist)))
-                    Ui.Click(songs, "Add");
+                new Answers().On<ModalEditorView>(v => Ui.Named<TextBox>(Ui.Field(v, null, "Artist"), "textValue").Text = artist, "OK")
+                    .Do(() => Ui.Click(songs, "Add"));
             rows.Items[0].Selected = true;
-            using (Ui.Answer(Ui.On<ModalEditorView>(v => Ui.Named<TextBox>(Ui.Field(v, null, "Title"), "textValue").Text = "Song")))
-                Ui.Click(songs, "Edit");
+            new Answers().On<ModalEditorView>(v => Ui.Named<TextBox>(Ui.Field(v, null, "Title"), "textValue").Text = "Song", "OK")
+                .Do(() => Ui.Click(songs, "Edit"));
             Ui.Click(songs, "Down");
             Ui.Click(songs, "Copy");
             Ui.Click(songs, "Paste");
@@ -187,12 +186,11 @@ namespace ClassEditorTests
             Control elements = Ui.Field(Edit(category), null, "Element list");
             string other = Path.Combine(folder, "other.png");
             using (Bitmap bitmap = new Bitmap(40, 30)) bitmap.Save(other, ImageFormat.Png);
-            using (Ui.Answer(Ui.On<MuliuploadView>(v =>
+            new Answers().On<MuliuploadView>(v =>
             {
                 Ui.Named<ListBox>(v, "listFiles").Items.AddRange(new object[] { Pictures, other });
                 Ui.Named<CheckBox>(v, "checkThumb").Checked = true;
-            })))
-                Ui.Click(elements, "Upload");
+            }, "OK").Do(() => Ui.Click(elements, "Upload"));
 
             Assert.Equal(new[] { "sample.jpg", "sample[0].jpg", "other.png" }, category.Elements.Cast<gallery_item_simple_image>().Select(i => i.media));
             Assert.Equal("other_thumb.png", ((gallery_item_simple_image)category.Elements[2]).thumb);
@@ -208,14 +206,14 @@ namespace ClassEditorTests
             type.SelectedIndex = type.FindStringExact("News block");
             Assert.Equal("", panel.value);
 
-            using (Ui.Answer(Ui.Message(DialogResult.Yes), Ui.On<ModalEditorView>(v => Ui.Named<ComboBox>(Ui.Field(v, null, "Textblock position"), "comboValue").SelectedIndex = 1)))
-                Ui.Click(Ui.Field(editor, null, "XML Content"), "Edit content");
+            new Answers().Message("Yes").On<ModalEditorView>(v => Ui.Named<ComboBox>(Ui.Field(v, null, "Textblock position"), "comboValue").SelectedIndex = 1, "OK")
+                .Do(() => Ui.Click(Ui.Field(editor, null, "XML Content"), "Edit content"));
 
             string created = panel.value;
             Assert.NotEqual("", created);
             Assert.NotEqual("top", ((news)Panel(PanelType.news, created)).textblock.position.ToString());
-            using (Ui.Answer(Ui.On<XMLReferenceEditorView>(v => Ui.All(v).OfType<ListBox>().First().SelectedItem = "news[0].xml", "Ok")))
-                Ui.Click(Ui.Field(editor, null, "XML Content"), "Add reference");
+            new Answers().On<XMLReferenceEditorView>(v => Ui.All(v).OfType<ListBox>().First().SelectedItem = "news[0].xml", "Ok")
+                .Do(() => Ui.Click(Ui.Field(editor, null, "XML Content"), "Add reference"));
             Assert.Equal("news[0].xml", panel.value);
             project.pages.ListChanged();
             Assert.Contains("type=\"news\" value=\"news[0].xml\"", Saved("pages.xml"));
@@ -230,14 +228,13 @@ namespace ClassEditorTests
             string[] listed = null;
             bool previews = false;
 
-            using (Ui.Answer(Ui.On<MediaLibraryView>(v =>
+            new Answers().On<MediaLibraryView>(v =>
             {
                 ListView items = Ui.Named<ListView>(v, "listItems");
                 listed = items.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
                 previews = items.Items.Cast<ListViewItem>().All(i => i.ImageIndex >= 0) && items.LargeImageList.ImageSize == new Size(64, 64);
                 items.Items[0].Selected = true;
-            })))
-                Assert.True(picker.SelectMediaItem());
+            }, "OK").Do(() => Assert.True(picker.SelectMediaItem()));
 
             Assert.Equal(new[] { "sample.jpg" }, listed);
             Assert.True(previews);

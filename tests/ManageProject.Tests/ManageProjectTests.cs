@@ -9,6 +9,7 @@ using ValroRo.BusinessObjects;
 using ValroRo.PluginBase;
 using ValroRo.Shell;
 using ValroRo.UICore.OpenDialogVer2;
+using Ionic.Zip;
 using Xunit;
 
 namespace ManageProject.Tests
@@ -17,14 +18,49 @@ namespace ManageProject.Tests
     {
         static readonly string[] Sections = { "Global", "Playlist", "Footer", "Pages", "Settings", "Developers" };
 
-        /// <summary>A shown window with a container filling it, like the shell's.</summary>
-        static Form Host(out Panel container)
+        /// <summary>The developers' .fla sources, added to the template.</summary>
+        static void Fla(ZipFile zip)
         {
-            Form form = new Form { Size = new Size(1200, 800) };
-            container = new Panel { Dock = DockStyle.Fill };
-            form.Controls.Add(container);
-            form.Show();
-            return form;
+            zip.AddEntry("fla/library.fla", "library source");
+            zip.AddEntry("fla/preloader.fla", "preloader source");
+        }
+
+        /// <summary>A fresh project named name.fcp in the projects folder.</summary>
+        static string Project(string name)
+        {
+            Directory.CreateDirectory(Site.Templates);
+            return Site.Zip(Path.Combine(Site.Projects, name + ".fcp"), Fla);
+        }
+
+        /// <summary>The open project's temporary root.</summary>
+        static string Root { get { return Site.Root(SingletonManager.RenveZo); } }
+
+        /// <summary>The plugin's chooser answered with Open or New, matched by name: the shell loads its own copy of the plugin.</summary>
+        static Answers Chooser(bool open)
+        {
+            return new Answers().Then(f => f.GetType().FullName == typeof(UI.Choice.ChoiceView).FullName, f => Ui.Find<Button>(f, open ? "openButton" : "newButton").PerformClick());
+        }
+
+        /// <summary>Opens a project as the shell does: the plugin's Open with the choice and the file answered.</summary>
+        static ProjectEditorView Open(MainController plugin, Control container, string name)
+        {
+            Chooser(true).Pick(name + ".fcp").Do(() => plugin.Open("", "serial", container));
+            return Editor(container);
+        }
+
+        static ProjectEditorView Editor(Control container)
+        {
+            return container.Controls.OfType<ProjectEditorView>().SingleOrDefault();
+        }
+
+        static string[] Captions(ProjectEditorView editor)
+        {
+            return Ui.Find<TabControl>(editor, "tabs").TabPages.Cast<TabPage>().Select(p => p.Text).ToArray();
+        }
+
+        static void Command(ProjectEditorView editor, string name)
+        {
+            Ui.Find<ToolStrip>(editor, "commands").Items[name].PerformClick();
         }
 
         static IEnumerable<Control> All(Control root)
@@ -61,23 +97,16 @@ namespace ManageProject.Tests
         {
             Ui.Run(() =>
             {
-                Site.Project("mp-shell");
-                string plugins = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Fancy", "Plugins");
-                Directory.CreateDirectory(plugins);
-                File.Copy(typeof(MainController).Assembly.Location, Path.Combine(plugins, "ManageProject.DLL"), true);
-
-                using (mainForm form = new mainForm())
+                Project("mp-shell");
+                using (mainForm form = Ui.Shell(typeof(MainController).Assembly))
                 {
-                    new mainController<mainForm>(form);
-                    form.Show();
-
-                    Button[] buttons = form.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().ToArray();
+                    Button[] buttons = Ui.Buttons(form);
                     int[] order = buttons.Select(b => ((IPlugin)b.Tag).SortOrder).ToArray();
                     Assert.Equal(order.OrderBy(o => o), order);
-                    Assert.Equal(buttons.Length, Directory.GetFiles(plugins, "*.DLL").Length);
+                    Assert.Equal(buttons.Length, Directory.GetFiles(Ui.PluginFolder, "*.DLL").Length);
                     Button manage = buttons.Single(b => b.Text == "Manage project");
 
-                    using (Answers answers = new Answers().Choose(true).Pick("mp-shell.fcp"))
+                    using (Answers answers = Chooser(true).Pick("mp-shell.fcp"))
                     {
                         manage.PerformClick();
                         Assert.Equal(0, answers.Left);
@@ -95,35 +124,35 @@ namespace ManageProject.Tests
         {
             Ui.Run(() =>
             {
-                Site.Project("mp-open");
+                Project("mp-open");
                 Panel container;
-                using (Host(out container))
+                using (Ui.Host(out container))
                 {
                     MainController plugin = new MainController();
                     int closings = 0;
                     plugin.pluginClosing += delegate { closings++; };
 
-                    ProjectEditorView editor = Site.Open(plugin, container, "mp-open");
-                    Assert.Equal(Sections, Ui.Captions(editor));
+                    ProjectEditorView editor = Open(plugin, container, "mp-open");
+                    Assert.Equal(Sections, Captions(editor));
                     foreach (TabPage tab in Ui.Find<TabControl>(editor, "tabs").TabPages)
                     {
                         Assert.Single(tab.Controls);
                     }
                     Assert.Equal("mp-open", Ui.Find<GroupBox>(editor, "browserContainer").Text);
                     Discard(plugin);
-                    Assert.Null(Ui.Editor(container));
+                    Assert.Null(Editor(container));
 
                     // Closing the chooser, then cancelling the file dialog: each closes the plugin.
                     using (new Answers().On<UI.Choice.ChoiceView>(f => f.Close()))
                     {
                         plugin.Open("", "serial", container);
                     }
-                    using (new Answers().Choose(true).On<FancyOpenFileDialog>(f => Ui.Find<Button>(f, "buttonCancel").PerformClick()))
+                    using (Chooser(true).Pick(null))
                     {
                         plugin.Open("", "serial", container);
                     }
                     Assert.Equal(2, closings);
-                    Assert.Null(Ui.Editor(container));
+                    Assert.Null(Editor(container));
                 }
             });
         }
@@ -133,22 +162,22 @@ namespace ManageProject.Tests
         {
             Ui.Run(() =>
             {
-                string template = Site.Zip(Path.Combine(Site.Templates, "mptest.ftp"));
-                Site.Project("mp-existing");
+                string template = Site.Zip(Path.Combine(Site.Templates, "mptest.ftp"), Fla);
+                Project("mp-existing");
                 string created = Path.Combine(Site.Projects, "mp-new.fcp");
                 File.Delete(created);
                 Panel container;
-                using (Host(out container))
+                using (Ui.Host(out container))
                 {
                     MainController plugin = new MainController();
-                    using (Answers answers = new Answers().Choose(false).Pick("mptest.ftp", "mp-existing").Message("No").Pick(null, "mp-new"))
+                    using (Answers answers = Chooser(false).Pick("mptest.ftp", "mp-existing").Message("No").Pick(null, "mp-new"))
                     {
                         plugin.Open("", "serial", container);
                         Assert.Equal("File exists. Overrite?", answers.Messages.Single());
                     }
 
                     Assert.Equal(File.ReadAllBytes(template), File.ReadAllBytes(created));
-                    Assert.Equal("mp-new", Ui.Find<GroupBox>(Ui.Editor(container), "browserContainer").Text);
+                    Assert.Equal("mp-new", Ui.Find<GroupBox>(Editor(container), "browserContainer").Text);
                     Assert.Equal("My site", SingletonManager.RenveZo.global.sitename.value);
                     Discard(plugin);
                 }
@@ -161,19 +190,19 @@ namespace ManageProject.Tests
         {
             Ui.Run(() =>
             {
-                Site.Project("mp-save");
+                Project("mp-save");
                 string copy = Path.Combine(Site.Projects, "mp-save-copy.fcp");
                 File.Delete(copy);
                 Panel container;
-                using (Host(out container))
+                using (Ui.Host(out container))
                 {
                     MainController plugin = new MainController();
-                    ProjectEditorView editor = Site.Open(plugin, container, "mp-save");
+                    ProjectEditorView editor = Open(plugin, container, "mp-save");
 
                     Edit(editor, "Edited site");
-                    Assert.Equal("Global *", Ui.Captions(editor)[0]);
-                    Ui.Command(editor, "Save");
-                    Assert.Equal(Sections, Ui.Captions(editor));
+                    Assert.Equal("Global *", Captions(editor)[0]);
+                    Command(editor, "Save");
+                    Assert.Equal(Sections, Captions(editor));
                     Assert.Contains("Edited site", SavedGlobal("mp-save"));
                     // the preview's snapshot is stored before the save
                     Assert.NotNull(Site.Entry(Path.Combine(Site.Projects, "mp-save.fcp"), "preview.png"));
@@ -181,12 +210,12 @@ namespace ManageProject.Tests
                     Edit(editor, "Saved as");
                     using (Answers answers = new Answers().Pick(null, "mp-save-copy"))
                     {
-                        Ui.Command(editor, "Save as...");
+                        Command(editor, "Save as...");
                         Assert.Equal(0, answers.Left);
                     }
                     Assert.Contains("Saved as", Site.Entry(copy, "bin/data/global.xml"));
                     Assert.Contains("Edited site", SavedGlobal("mp-save"));
-                    Assert.Equal(Sections, Ui.Captions(editor));
+                    Assert.Equal(Sections, Captions(editor));
                     Discard(plugin);
                 }
             });
@@ -197,21 +226,21 @@ namespace ManageProject.Tests
         {
             Ui.Run(() =>
             {
-                Site.Project("mp-refresh");
+                Project("mp-refresh");
                 Panel container;
-                using (Host(out container))
+                using (Ui.Host(out container))
                 {
                     MainController plugin = new MainController();
-                    ProjectEditorView editor = Site.Open(plugin, container, "mp-refresh");
+                    ProjectEditorView editor = Open(plugin, container, "mp-refresh");
                     Assert.Equal(SingletonManager.RenveZo.PathToIndexHTML, editor.BrowserURL);
 
                     Edit(editor, "Refreshed");
                     editor.BrowserURL = "about:blank";
-                    Ui.Command(editor, "Refresh preview");
+                    Command(editor, "Refresh preview");
 
-                    Assert.Contains("Refreshed", File.ReadAllText(Path.Combine(Site.Root, "bin", "data", "global.xml")));
+                    Assert.Contains("Refreshed", File.ReadAllText(Path.Combine(Root, "bin", "data", "global.xml")));
                     Assert.Equal(SingletonManager.RenveZo.PathToIndexHTML, editor.BrowserURL);
-                    Assert.Equal(Sections, Ui.Captions(editor));
+                    Assert.Equal(Sections, Captions(editor));
                     Discard(plugin);
                 }
             });
@@ -222,26 +251,26 @@ namespace ManageProject.Tests
         {
             Ui.Run(() =>
             {
-                Site.Project("mp-upload");
+                Project("mp-upload");
                 Panel container;
                 using (FtpServer ftp = new FtpServer())
-                using (Host(out container))
+                using (Ui.Host(out container))
                 {
                     MainController plugin = new MainController();
-                    ProjectEditorView editor = Site.Open(plugin, container, "mp-upload");
+                    ProjectEditorView editor = Open(plugin, container, "mp-upload");
                     ftp.Use(SingletonManager.RenveZo);
 
                     using (Answers answers = new Answers().Message("OK"))
                     {
-                        Ui.Command(editor, "Upload changes");
+                        Command(editor, "Upload changes");
                         Assert.Equal("No files were modified. Can't sync the template.", answers.Messages.Single());
                     }
 
                     Edit(editor, "Uploaded");
-                    Ui.Command(editor, "Refresh preview");
+                    Command(editor, "Refresh preview");
                     using (Answers answers = new Answers().Message("OK"))
                     {
-                        Ui.Command(editor, "Upload changes");
+                        Command(editor, "Upload changes");
                         Assert.Equal("Upload complete.", answers.Messages.Single());
                         Assert.Empty(answers.Unexpected);
                     }
@@ -250,7 +279,7 @@ namespace ManageProject.Tests
 
                     using (Answers answers = new Answers().Message("OK"))
                     {
-                        Ui.Command(editor, "Full upload");
+                        Command(editor, "Full upload");
                         Assert.Equal("Upload complete.", answers.Messages.Single());
                     }
                     Assert.True(File.Exists(Path.Combine(ftp.Dir, "assets", "sample.jpg")));
@@ -265,19 +294,19 @@ namespace ManageProject.Tests
         {
             Ui.Run(() =>
             {
-                Site.Project("mp-comments");
+                Project("mp-comments");
                 Panel container;
                 using (FtpServer ftp = new FtpServer())
-                using (Host(out container))
+                using (Ui.Host(out container))
                 {
                     MainController plugin = new MainController();
-                    ProjectEditorView editor = Site.Open(plugin, container, "mp-comments");
+                    ProjectEditorView editor = Open(plugin, container, "mp-comments");
                     ftp.Use(SingletonManager.RenveZo);
 
                     // nothing on the server yet
                     using (Answers answers = new Answers().Message("OK"))
                     {
-                        Ui.Command(editor, "New comments");
+                        Command(editor, "New comments");
                         Assert.Equal("No new comments.", answers.Messages.Single());
                     }
 
@@ -295,13 +324,13 @@ namespace ManageProject.Tests
                         Ui.Find<Button>(f, "accept").PerformClick();
                     }))
                     {
-                        Ui.Command(editor, "New comments");
+                        Command(editor, "New comments");
                     }
 
                     Assert.Single(listed);
                     Assert.StartsWith("Alice, ", listed[0]);
                     Assert.EndsWith(": Great blog", listed[0]);
-                    string local = File.ReadAllText(Path.Combine(Site.Root, "bin", "data", "panels", "news_blog[0].xml"));
+                    string local = File.ReadAllText(Path.Combine(Root, "bin", "data", "panels", "news_blog[0].xml"));
                     Assert.Matches("accept=\"1\"[^>]*author=\"Alice\"", local);
                     Discard(plugin);
                 }
@@ -313,14 +342,14 @@ namespace ManageProject.Tests
         {
             Ui.Run(() =>
             {
-                Site.Project("mp-dev");
+                Project("mp-dev");
                 string dir = Path.Combine(Path.GetTempPath(), "ManageProjectDev", Guid.NewGuid().ToString("N"));
                 Directory.CreateDirectory(dir);
                 Panel container;
-                using (Host(out container))
+                using (Ui.Host(out container))
                 {
                     MainController plugin = new MainController();
-                    ProjectEditorView editor = Site.Open(plugin, container, "mp-dev");
+                    ProjectEditorView editor = Open(plugin, container, "mp-dev");
                     Ui.Find<TabControl>(editor, "tabs").SelectedIndex = 5;
 
                     foreach (string movie in new[] { "library", "preloader" })
@@ -328,15 +357,15 @@ namespace ManageProject.Tests
                         string fla = Path.Combine(dir, movie + ".fla");
                         string swf = Path.Combine(dir, movie + ".swf");
                         File.WriteAllText(swf, "new " + movie);
-                        using (new Answers().File(fla).File(swf))
+                        using (new Answers().Files(fla).Files(swf))
                         {
                             Ui.Find<Button>(editor, "Export " + movie + " (.fla)").PerformClick();
                             Ui.Find<Button>(editor, "Replace " + movie + " (.swf)").PerformClick();
                         }
                         Assert.Equal(movie + " source", File.ReadAllText(fla));
-                        Assert.Equal("new " + movie, File.ReadAllText(Path.Combine(Site.Root, "bin", "lib", movie + ".swf")));
+                        Assert.Equal("new " + movie, File.ReadAllText(Path.Combine(Root, "bin", "lib", movie + ".swf")));
                     }
-                    Assert.Equal("Developers *", Ui.Captions(editor)[5]);
+                    Assert.Equal("Developers *", Captions(editor)[5]);
                     Discard(plugin);
                 }
             });
@@ -347,31 +376,31 @@ namespace ManageProject.Tests
         {
             Ui.Run(() =>
             {
-                Site.Project("mp-close");
+                Project("mp-close");
                 Panel container;
-                using (Host(out container))
+                using (Ui.Host(out container))
                 {
                     MainController plugin = new MainController();
-                    Edit(Site.Open(plugin, container, "mp-close"), "Discarded");
+                    Edit(Open(plugin, container, "mp-close"), "Discarded");
 
                     using (Answers answers = new Answers().Message("Cancel"))
                     {
                         Assert.False(plugin.Close());
                         Assert.Equal("Project files was changed. Save all changes?", answers.Messages.Single());
                     }
-                    Assert.NotNull(Ui.Editor(container));
+                    Assert.NotNull(Editor(container));
 
                     Discard(plugin);
-                    Assert.Null(Ui.Editor(container));
+                    Assert.Null(Editor(container));
                     Assert.DoesNotContain("Discarded", SavedGlobal("mp-close"));
 
-                    Edit(Site.Open(plugin, container, "mp-close"), "Kept");
+                    Edit(Open(plugin, container, "mp-close"), "Kept");
                     using (new Answers().Message("Yes"))
                     {
                         Assert.True(plugin.Close());
                     }
                     Assert.Contains("Kept", SavedGlobal("mp-close"));
-                    Assert.Null(Ui.Editor(container));
+                    Assert.Null(Editor(container));
                 }
             });
         }

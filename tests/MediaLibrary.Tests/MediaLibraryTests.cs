@@ -4,6 +4,9 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Text;
+using System.Drawing.Imaging;
+using Ionic.Zip;
 using AxWMPLib;
 using ValroRo.BusinessObjects;
 using ValroRo.BusinessObjects.MediaLibraryModel;
@@ -23,16 +26,9 @@ namespace MediaLibrary.Tests
             {
                 Library.Project("ml-shell");
                 // the shell's plugin folder, fresh, holding this plugin only
-                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "MediaLibraryTests", Guid.NewGuid().ToString("N")));
-                string plugins = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Fancy", "Plugins");
-                Directory.CreateDirectory(plugins);
-                File.Copy(typeof(MainController).Assembly.Location, Path.Combine(plugins, "MediaLibrary.DLL"));
-
-                using (mainForm form = new mainForm())
+                using (mainForm form = Ui.Shell(typeof(MainController).Assembly))
                 {
-                    new mainController<mainForm>(form);
-                    form.Show();
-                    Button button = form.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single();
+                    Button button = Ui.Buttons(form).Single();
                     Assert.Equal("Media library", button.Text);
 
                     using (Answers answers = new Answers().Pick("ml-shell.fcp"))
@@ -71,7 +67,7 @@ namespace MediaLibrary.Tests
             Ui.Run(() =>
             {
                 Panel container;
-                using (Library.Host(out container))
+                using (Ui.Host(out container, 1000, 650))
                 using (Answers answers = new Answers().Pick(null))
                 {
                     MainController plugin = new MainController();
@@ -96,7 +92,7 @@ namespace MediaLibrary.Tests
                 File.WriteAllBytes(Path.Combine(outside, "song.mp3"), new byte[] { 0xFF, 0xFB, 0x90, 0x64 });
 
                 Panel container;
-                using (Library.Host(out container))
+                using (Ui.Host(out container, 1000, 650))
                 {
                     Control view = Library.Open(new MainController(), container, "ml-add");
                     using (Answers answers = new Answers().Files(Path.Combine(outside, "sample.jpg"), Path.Combine(outside, "song.mp3")))
@@ -115,7 +111,7 @@ namespace MediaLibrary.Tests
 
                     Ui.Click(view, "btnSave");
                 }
-                string[] entries = Library.Entries(Path.Combine(Library.Projects, "ml-add.fcp"));
+                string[] entries = Site.Entries(Path.Combine(Site.Projects, "ml-add.fcp"));
                 Assert.Contains("bin/assets/song.mp3", entries);
                 Assert.Contains("bin/assets/sample.jpg", entries);
                 Assert.DoesNotContain("bin/assets/sample[0].jpg", entries);
@@ -129,7 +125,7 @@ namespace MediaLibrary.Tests
             Ui.Run(() =>
             {
                 Panel container;
-                using (Library.Host(out container))
+                using (Ui.Host(out container, 1000, 650))
                 {
                     Control view = Library.Open(new MainController(), container, "ml-unused");
                     using (Answers answers = new Answers().Message().Message())
@@ -154,7 +150,7 @@ namespace MediaLibrary.Tests
             Ui.Run(() =>
             {
                 Panel container;
-                using (Library.Host(out container))
+                using (Ui.Host(out container, 1000, 650))
                 {
                     Control view = Library.Open(new MainController(), container, "ml-play");
                     AxWindowsMediaPlayer player = view.Controls.OfType<AxWindowsMediaPlayer>().Single();
@@ -182,6 +178,77 @@ namespace MediaLibrary.Tests
                     }
                 }
             });
+        }
+    }
+
+    /// <summary>
+    /// Projects made from the blank template shipped with the business objects plus media made
+    /// here, in the projects folder the plugin lists.
+    /// </summary>
+    static class Library
+    {
+        public static readonly string[] Grids = { "gridImages", "gridSounds", "gridVideos", "gridFlash", "gridXML" };
+
+        public static byte[] Png(int width, int height)
+        {
+            using (Bitmap bitmap = new Bitmap(width, height))
+            using (MemoryStream stream = new MemoryStream())
+            {
+                using (Graphics g = Graphics.FromImage(bitmap)) g.Clear(Color.SteelBlue);
+                bitmap.Save(stream, ImageFormat.Png);
+                return stream.ToArray();
+            }
+        }
+
+        /// <summary>
+        /// name.fcp: the template (sample.jpg used by the gallery, five used panels) plus pic.png,
+        /// tune.mp3 (in the playlist), clip.flv, anim.swf and an unused panel orphan[0].xml.
+        /// </summary>
+        public static string Project(string name)
+        {
+            return Site.Zip(Path.Combine(Site.Projects, name + ".fcp"), zip =>
+            {
+                zip.AddEntry("bin/assets/pic.png", Png(40, 20));
+                zip.AddEntry("bin/assets/tune.mp3", new byte[] { 0xFF, 0xFB, 0x90, 0x64, 0, 0, 0, 0 });
+                zip.AddEntry("bin/assets/clip.flv", Encoding.ASCII.GetBytes("FLV\x01\x05\0\0\0\x09"));
+                zip.AddEntry("bin/assets/anim.swf", Encoding.ASCII.GetBytes("FWS\x09\0\0\0\0"));
+                zip.AddEntry("bin/data/panels/orphan[0].xml", "<?xml version=\"1.0\"?><data />");
+                zip.UpdateEntry("bin/data/playlist.xml", "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<playlist autostart=\"0\" loop=\"0\"><items><item media=\"tune.mp3\" artist=\"A\" trackname=\"T\" len=\"\" /></items></playlist>");
+            });
+        }
+
+        /// <summary>Makes name.fcp and opens the plugin on it as the shell does; returns the library view.</summary>
+        public static Control Open(MainController plugin, Control container, string name)
+        {
+            Project(name);
+            new Answers().Pick(name + ".fcp").Do(() => plugin.Open("", "serial", container));
+            return container.Controls.Cast<Control>().Single();
+        }
+
+        /// <summary>Items listed in a grid, as "name.ext".</summary>
+        public static string[] Listed(Control view, string grid)
+        {
+            return Ui.Find<DataGridView>(view, grid).Rows.Cast<DataGridViewRow>()
+                .Select(r => (LibraryItem)r.DataBoundItem).Select(i => i.Name + "." + i.Extension).OrderBy(n => n).ToArray();
+        }
+
+        /// <summary>Shows the grid's tab and selects the rows of the named items.</summary>
+        public static DataGridView Select(Control view, string grid, params string[] names)
+        {
+            Ui.Find<TabControl>(view, "xtraTabControl1").SelectedIndex = Array.IndexOf(Grids, grid);
+            DataGridView rows = Ui.Find<DataGridView>(view, grid);
+            rows.ClearSelection();
+            foreach (DataGridViewRow row in rows.Rows)
+            {
+                LibraryItem item = (LibraryItem)row.DataBoundItem;
+                row.Selected = names.Contains(item.Name + "." + item.Extension);
+            }
+            return rows;
+        }
+
+        public static string[] Assets
+        {
+            get { return Directory.GetFiles(Path.GetFullPath(RenveZoManager.RenveZo.PathToAssets)).Select(Path.GetFileName).OrderBy(n => n).ToArray(); }
         }
     }
 }

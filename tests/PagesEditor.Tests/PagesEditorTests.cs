@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
-using Ionic.Zip;
 using ManageProject;
 using ManageProject.Editors.SpecialEditors.PagesEditor;
 using ValroRo.Mediators;
@@ -29,26 +28,8 @@ namespace PagesEditor.Tests
 
         public PagesEditorTests()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "PagesEditorTests", Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            path = Path.Combine(folder, "site.fcp");
-            using (ZipFile zip = new ZipFile())
-            {
-                zip.AddDirectory(TemplateFolder());
-                zip.Save(path);
-            }
+            path = Site.Project();
             Open();
-        }
-
-        private static string TemplateFolder()
-        {
-            for (string dir = AppDomain.CurrentDomain.BaseDirectory; dir != null; dir = Path.GetDirectoryName(dir))
-            {
-                string candidate = Path.Combine(dir, "002_ValroRoBusinessObjects", "template", "blank");
-                if (Directory.Exists(candidate))
-                    return candidate;
-            }
-            throw new DirectoryNotFoundException("template/blank");
         }
 
         private void Open()
@@ -107,15 +88,19 @@ namespace PagesEditor.Tests
         {
             int before = changes;
             tree.FocusedNode = Node(tag);
-            Ui.Answer(() => Ui.Click(host, button), steps);
+            Answers answers = new Answers();
+            foreach (Action<Form> step in steps)
+                answers.Then(step);
+            answers.Do(() => Ui.Click(host, button));
+            // Dialogs are only hidden when closed; disposed here, not by a finalizer at unload.
+            foreach (Form form in answers.Acted)
+                form.Dispose();
             Assert.True(changes > before, button + " left pages unchanged");
         }
 
         private string Entry(string name)
         {
-            using (ZipFile zip = ZipFile.Read(path))
-            using (StreamReader reader = new StreamReader(zip[name].OpenReader()))
-                return reader.ReadToEnd();
+            return Site.Entry(path, name);
         }
 
         [Fact]
@@ -307,5 +292,37 @@ namespace PagesEditor.Tests
             Assert.NotEqual("simple[0].xml", Panel(home, 0).value);
             Assert.Equal(content("simple[0].xml"), content(Panel(home, 0).value));
         }
+    }
+}
+
+/// <summary>Works the page dialog's fields by name.</summary>
+static partial class Ui
+{
+    public static void Set(Control parent, string name, string text)
+    {
+        Find<Control>(parent, name).Text = text;
+    }
+
+    public static void Size(Control parent, string name, int size)
+    {
+        Find<NumericUpDown>(parent, name).Value = size;
+    }
+
+    public static void Type(Control parent, string name, PanelType type)
+    {
+        ComboBox combo = Find<ComboBox>(parent, name);
+        combo.SelectedItem = combo.Items.Cast<ManageProject.Helpers.DisplayValue<object>>().Single(i => type.Equals(i.Value));
+    }
+
+    /// <summary>Opens a panel's content menu (raising beforePopup) and clicks an item if enabled.</summary>
+    public static bool Menu(Control parent, string button, string item)
+    {
+        Button b = Find<Button>(parent, button);
+        b.PerformClick();
+        ToolStripItem menuItem = b.ContextMenuStrip.Items[item];
+        b.ContextMenuStrip.Close();
+        if (menuItem.Enabled)
+            menuItem.PerformClick();
+        return menuItem.Enabled;
     }
 }

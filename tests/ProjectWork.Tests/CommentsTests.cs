@@ -16,12 +16,12 @@ namespace ProjectWork.Tests
         public void NewComments_ListsUnacceptedServerComments_AndAcceptAddsThemToTheLocalBlog()
         {
             using (FtpServer server = new FtpServer())
-            using (ModalCloser<ErrorView> errors = new ModalCloser<ErrorView>())
+            using (Answers errors = new Answers().Every<ErrorView>())
             {
-                RenveZo project = ProjectFiles.Open(server);
-                string panels = Path.Combine(server.Site, "data", "panels");
+                RenveZo project = Site.Open(Site.Project(z => server.Use(z, "site")));
+                string panels = Path.Combine(Path.Combine(server.Dir, "site"), "data", "panels");
                 Directory.CreateDirectory(panels);
-                string blog = File.ReadAllText(Path.Combine(ProjectFiles.Root(project), "bin", "data", "panels", "news_blog[0].xml"));
+                string blog = File.ReadAllText(Path.Combine(Site.Root(project), "bin", "data", "panels", "news_blog[0].xml"));
                 File.WriteAllText(Path.Combine(panels, "news_blog[0].xml"), blog.Replace("</comments>",
                     "<comment accept=\"0\" date=\"2026-02-01T00:00:00\" author=\"Reader\" email=\"r@example.com\" website=\"\"><commentbody><![CDATA[Thanks!]]></commentbody></comment></comments>"));
                 File.WriteAllText(Path.Combine(panels, "news[0].xml"), "not a blog");

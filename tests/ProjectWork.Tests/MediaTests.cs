@@ -34,14 +34,14 @@ namespace ProjectWork.Tests
 
         static string Assets(RenveZo project)
         {
-            return Path.Combine(ProjectFiles.Root(project), "bin", "assets");
+            return Path.Combine(Site.Root(project), "bin", "assets");
         }
 
         [Fact]
         public void GetProjectMedia_ListsAssetsAndPanelsByKind_WithSizeThumbAndUse()
         {
-            RenveZo project = ProjectFiles.Open();
-            string source = ProjectFiles.NewFolder();
+            RenveZo project = Site.Open(Site.Project());
+            string source = Site.NewFolder();
             using (Bitmap bmp = new Bitmap(32, 16)) bmp.Save(Path.Combine(source, "unused.png"));
             File.WriteAllBytes(Path.Combine(source, "tone.mp3"), Mp3(10));
             project.CopyMedia(Path.Combine(source, "unused.png"), "unused.png");
@@ -72,9 +72,9 @@ namespace ProjectWork.Tests
         [Fact]
         public void CopyAndRenameMedia_NumbersAClash_AndDeleteMediaRemovesFileAndEntry()
         {
-            RenveZo project = ProjectFiles.Open();
+            RenveZo project = Site.Open(Site.Project());
             Assert.True(ProjectManipulateMediator.GetProjectMedia(project));
-            string source = Path.Combine(ProjectFiles.NewFolder(), "sample.jpg");
+            string source = Path.Combine(Site.NewFolder(), "sample.jpg");
             File.Copy(Path.Combine(Assets(project), "sample.jpg"), source);
 
             string result;
@@ -95,8 +95,8 @@ namespace ProjectWork.Tests
         [Fact]
         public void Save_FillsAnMp3sLength_AndStoresTheSnapshot()
         {
-            RenveZo project = ProjectFiles.Open();
-            string mp3 = Path.Combine(ProjectFiles.NewFolder(), "tone.mp3");
+            RenveZo project = Site.Open(Site.Project());
+            string mp3 = Path.Combine(Site.NewFolder(), "tone.mp3");
             File.WriteAllBytes(mp3, Mp3(40));
             project.CopyMedia(mp3, "tone.mp3");
             project.playlist.Songs.Add(new song { media = "tone.mp3", trackname = "Tone" });

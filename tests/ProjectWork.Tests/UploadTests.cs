@@ -17,12 +17,12 @@ namespace ProjectWork.Tests
         public void UploadChangedFiles_SendsOnlyLoggedFilesRelativeToBin_AndEmptiesTheLog()
         {
             using (FtpServer server = new FtpServer())
-            using (ModalCloser<ErrorView> errors = new ModalCloser<ErrorView>())
+            using (Answers errors = new Answers().Every<ErrorView>())
             {
-                RenveZo project = ProjectFiles.Open(server);
+                RenveZo project = Site.Open(Site.Project(z => server.Use(z, "site")));
                 Assert.False(project.PresentModifiedFiles());
 
-                string photo = Path.Combine(ProjectFiles.NewFolder(), "photo.png");
+                string photo = Path.Combine(Site.NewFolder(), "photo.png");
                 using (Bitmap bmp = new Bitmap(4, 2)) bmp.Save(photo);
                 project.CopyMedia(photo, "photo.png");
                 project.global.bg.color = "#000000";
@@ -31,8 +31,8 @@ namespace ProjectWork.Tests
 
                 Assert.True(ProjectManipulateMediator.UploadProject(project, true, ""));
 
-                Assert.Equal(new[] { "assets/photo.png", "data/global.xml", "index.html" }, ProjectFiles.Files(server.Site));
-                Assert.Contains("#000000", File.ReadAllText(Path.Combine(server.Site, "index.html")));
+                Assert.Equal(new[] { "assets/photo.png", "data/global.xml", "index.html" }, Site.Files(Path.Combine(server.Dir, "site")));
+                Assert.Contains("#000000", File.ReadAllText(Path.Combine(Path.Combine(server.Dir, "site"), "index.html")));
                 Assert.False(project.PresentModifiedFiles());
             }
         }
@@ -41,16 +41,16 @@ namespace ProjectWork.Tests
         public void FullUpload_SendsEveryFileUnderBinRelativeToBin()
         {
             using (FtpServer server = new FtpServer())
-            using (ModalCloser<ErrorView> errors = new ModalCloser<ErrorView>())
+            using (Answers errors = new Answers().Every<ErrorView>())
             {
-                RenveZo project = ProjectFiles.Open(server);
+                RenveZo project = Site.Open(Site.Project(z => server.Use(z, "site")));
 
                 Assert.True(ProjectManipulateMediator.UploadProject(project, false, ""));
 
-                string bin = Path.Combine(ProjectFiles.Root(project), "bin");
-                Assert.Equal(ProjectFiles.Files(bin), ProjectFiles.Files(server.Site));
-                Assert.Contains("data/panels/news_blog[0].xml", ProjectFiles.Files(server.Site));
-                Assert.Equal(File.ReadAllBytes(Path.Combine(bin, "assets", "sample.jpg")), File.ReadAllBytes(Path.Combine(server.Site, "assets", "sample.jpg")));
+                string bin = Path.Combine(Site.Root(project), "bin");
+                Assert.Equal(Site.Files(bin), Site.Files(Path.Combine(server.Dir, "site")));
+                Assert.Contains("data/panels/news_blog[0].xml", Site.Files(Path.Combine(server.Dir, "site")));
+                Assert.Equal(File.ReadAllBytes(Path.Combine(bin, "assets", "sample.jpg")), File.ReadAllBytes(Path.Combine(Path.Combine(server.Dir, "site"), "assets", "sample.jpg")));
             }
         }
 
@@ -58,9 +58,9 @@ namespace ProjectWork.Tests
         public void FullUpload_CancelStopsBetweenFilesAndKeepsTheLog()
         {
             using (FtpServer server = new FtpServer())
-            using (ModalCloser<ErrorView> errors = new ModalCloser<ErrorView>())
+            using (Answers errors = new Answers().Every<ErrorView>())
             {
-                RenveZo project = ProjectFiles.Open(server);
+                RenveZo project = Site.Open(Site.Project(z => server.Use(z, "site")));
                 project.global.bg.color = "#000000";
                 project.SaveXMLs();
 
@@ -77,8 +77,8 @@ namespace ProjectWork.Tests
 
                 Assert.False(ProjectManipulateMediator.UploadProject(project, false, ""));
 
-                Assert.Empty(errors.Captions);
-                Assert.Single(ProjectFiles.Files(server.Site));
+                Assert.Empty(errors.Messages);
+                Assert.Single(Site.Files(Path.Combine(server.Dir, "site")));
                 Assert.True(project.PresentModifiedFiles());
             }
         }
@@ -87,15 +87,15 @@ namespace ProjectWork.Tests
         public void Upload_WithWrongPassword_ShowsTheUploadErrorAndFails()
         {
             using (FtpServer server = new FtpServer())
-            using (ModalCloser<ErrorView> errors = new ModalCloser<ErrorView>())
+            using (Answers errors = new Answers().Every<ErrorView>())
             {
-                RenveZo project = ProjectFiles.Open(server);
+                RenveZo project = Site.Open(Site.Project(z => server.Use(z, "site")));
                 project.settings.ftpsettings.ftpPass = "wrong";
 
                 Assert.False(ProjectManipulateMediator.UploadProject(project, false, ""));
 
-                Assert.Equal(new[] { "Upload error" }, errors.Captions);
-                Assert.Empty(ProjectFiles.Files(server.Folder));
+                Assert.Equal(new[] { "Upload error" }, errors.Messages);
+                Assert.Empty(Site.Files(server.Dir));
             }
         }
     }
