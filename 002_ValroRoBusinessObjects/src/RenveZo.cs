@@ -528,8 +528,9 @@ namespace ValroRo.BusinessObjects
         }
 
         /// <summary>
-        /// Exceptions from InternalSave are not caught here. The finally still completes the async
-        /// result, so a caller blocked in EndSave is released.
+        /// An exception from InternalSave is reported through saveProcessError and gives a false
+        /// result. The finally still completes the async result, so a caller blocked in EndSave is
+        /// released.
         /// </summary>
         private void SaveProjectCallback(object state)
         {
@@ -538,6 +539,14 @@ namespace ValroRo.BusinessObjects
             try
             {               
                 asyncResult.Result = InternalSave();
+            }
+            catch (Exception ex)
+            {
+                ProcessErrorEventArgs _e = new ProcessErrorEventArgs();
+                _e.Cancel = false;
+                _e.Error = ex.ToString();
+                OnSaveProcessError(this, _e);
+                asyncResult.Result = false;
             }
             finally
             {

@@ -222,6 +222,34 @@ namespace ManageProject.Tests
         }
 
         [Fact]
+        public void AFailedSave_ReturnsFalse_KeepsTheMarks_AndALaterSaveWrites()
+        {
+            Ui.Run(() =>
+            {
+                Project("mp-savefail");
+                string good = Path.Combine(Site.Projects, "mp-savefail-ok.fcp");
+                File.Delete(good);
+                Panel container;
+                using (Ui.Host(out container))
+                {
+                    MainController plugin = new MainController();
+                    ProjectEditorView editor = Open(plugin, container, "mp-savefail");
+
+                    Edit(editor, "Unsaved");
+                    new Answers().Pick(null, "nosuchfolder/x").Do(() => Command(editor, "Save as..."));
+                    Assert.Equal("Global *", Captions(editor)[0]);
+                    Assert.True(SingletonManager.RenveZo.Changed);
+
+                    new Answers().Pick(null, "mp-savefail-ok").Do(() => Command(editor, "Save as..."));
+                    Assert.Contains("Unsaved", Site.Entry(good, "bin/data/global.xml"));
+                    Assert.Equal(Sections, Captions(editor));
+                    Assert.False(SingletonManager.RenveZo.Changed);
+                    Discard(plugin);
+                }
+            });
+        }
+
+        [Fact]
         public void Refresh_WritesTheEditedXml_AndSendsThePreviewToIndex()
         {
             Ui.Run(() =>
