@@ -161,6 +161,20 @@ namespace ClassEditorTests
         }
 
         [Fact]
+        public void AnAssetPickedFromTheAssetsFolderIsUsedAsItIs()
+        {
+            string asset = Path.GetFullPath(Path.Combine(project.PathToAssets, "sample.jpg"));
+            byte[] bytes = File.ReadAllBytes(asset);
+            Control image = Ui.Field(Edit(project.@global), "Background settings", "Image");
+
+            new Answers().Files("sample.jpg").Do(() => Ui.Click(image, "Assets"));
+
+            Assert.Equal("sample.jpg", project.@global.bg.value);
+            Assert.Equal(bytes, File.ReadAllBytes(asset));
+            Assert.False(project.AssetsExist("sample[0].jpg"));
+        }
+
+        [Fact]
         public void AListGainsEditsReordersPastesAndUploadsItems()
         {
             Control songs = Ui.Field(Edit(project.playlist), null, "List");

@@ -22,6 +22,9 @@ static partial class Ui
 
     static Ui()
     {
+        // Mono's file dialog falls back to the desktop when its last folder is gone, and then takes
+        // no typed path unless the desktop folder exists, as it does on a user's machine.
+        System.IO.Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
         Thread thread = new Thread(() => { foreach (Action action in queue.GetConsumingEnumerable()) action(); }) { IsBackground = true };
         thread.SetApartmentState(ApartmentState.STA);
         thread.Start();

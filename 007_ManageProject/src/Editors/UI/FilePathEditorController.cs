@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using ValroRo.SiteModel;
 using System.Windows.Forms;
 using System.IO;
@@ -23,6 +24,14 @@ namespace ManageProject.Editors.UI
             // The dialog filter is read once here, so it reflects the property's mask at
             // construction time.
             string _fileMask = ReflectionHelper.GetMediaFileMask(_obj, _propertyName);
+            // Each pattern also stands in lower and upper case: Mono's file dialog matches names
+            // case-sensitively, Windows' dialog selects the same files either way.
+            string[] _maskParts = _fileMask.Split('|');
+            for (int i = 1; i < _maskParts.Length; i += 2)
+            {
+                _maskParts[i] = String.Join(";", new[] { _maskParts[i], _maskParts[i].ToLower(), _maskParts[i].ToUpper() }.Distinct());
+            }
+            _fileMask = String.Join("|", _maskParts);
 
             object obj = ReflectionHelper.GetValueOfProperty(_obj, _propertyName);
 
@@ -66,10 +75,10 @@ namespace ManageProject.Editors.UI
                             string fileName = Path.GetFileName(dialog.FileName);
                             string pathFileName = Path.GetDirectoryName(dialog.FileName);
 
-                            // Paths are compared case-insensitively with the backslashes at both
-                            // ends trimmed, so a file already in assets is used as is, without
+                            // Full paths are compared case-insensitively with the backslashes at
+                            // both ends trimmed, so a file already in assets is used as is, without
                             // copying.
-                            if (SingletonManager.RenveZo.PathToAssets.ToLower().Trim(new char[] { '\\' }) != pathFileName.ToLower().Trim(new char[] { '\\' }))
+                            if (Path.GetFullPath(SingletonManager.RenveZo.PathToAssets).ToLower().Trim(new char[] { '\\' }) != Path.GetFullPath(pathFileName).ToLower().Trim(new char[] { '\\' }))
                             {
                                 int i = 0;
                                 string newFileName;

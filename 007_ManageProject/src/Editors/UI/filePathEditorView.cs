@@ -12,9 +12,17 @@ namespace ManageProject.Editors.UI
     {
         public filePathEditorView()
         {
-            textValue.Width = 120;
-            Button buttonAssets = new Button { Name = "buttonAssets", Text = "Assets", Location = new Point(250, 3), Size = new Size(45, 22), Anchor = AnchorStyles.Top | AnchorStyles.Right };
-            Button buttonBrowse = new Button { Name = "buttonBrowse", Text = "...", Location = new Point(297, 3), Size = new Size(24, 22), Anchor = AnchorStyles.Top | AnchorStyles.Right };
+            textValue.Anchor = AnchorStyles.Top | AnchorStyles.Left;
+            Button buttonAssets = new Button { Name = "buttonAssets", Text = "Assets", Size = new Size(45, 22) };
+            Button buttonBrowse = new Button { Name = "buttonBrowse", Text = "...", Size = new Size(24, 22) };
+            // Placed at every layout rather than anchored: a row is first laid out narrower than
+            // the box, which anchoring does not undo when the row widens.
+            Layout += delegate
+            {
+                buttonBrowse.Location = new Point(ClientSize.Width - 27, 3);
+                buttonAssets.Location = new Point(buttonBrowse.Left - 47, 3);
+                textValue.Width = Math.Max(0, buttonAssets.Left - 4 - textValue.Left);
+            };
             buttonAssets.Click += delegate { OnChangeFilePath(true); };
             buttonBrowse.Click += delegate { OnChangeFilePath(false); };
             Controls.Add(buttonAssets);
