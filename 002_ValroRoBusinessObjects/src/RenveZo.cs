@@ -1022,6 +1022,7 @@ namespace ValroRo.BusinessObjects
             set
             {
                 ValroRo.BusinessObjects.DAO.DAOManager.preloaderdao.SetFile(value, PathToProjectTemporaryRoot);
+                changed = true;
             }
         }
 
@@ -1034,6 +1035,7 @@ namespace ValroRo.BusinessObjects
             set
             {
                 ValroRo.BusinessObjects.DAO.DAOManager.librarydao.SetFile(value, PathToProjectTemporaryRoot);
+                changed = true;
             }
         }
 
@@ -1824,6 +1826,7 @@ namespace ValroRo.BusinessObjects
                             _comment.accept = 1;
                             _newsItem.Comments.Add(_comment);
                             ValroRo.BusinessObjects.DAO.DAOManager.panelcontentdao.Save(blogItem, PathToProjectTemporaryRoot, commentInfo.ParentXML);
+                            changed = true;
                             return;
                         }
                     }

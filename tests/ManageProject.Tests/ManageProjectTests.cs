@@ -366,7 +366,7 @@ namespace ManageProject.Tests
         }
 
         [Fact]
-        public void Developers_ExportTheFlaSources_AndReplaceTheSwf()
+        public void Developers_ExportTheFlaSources_AndAReplacedSwfIsSavedOnClose()
         {
             Ui.Run(() =>
             {
@@ -394,7 +394,12 @@ namespace ManageProject.Tests
                         Assert.Equal("new " + movie, File.ReadAllText(Path.Combine(Root, "bin", "lib", movie + ".swf")));
                     }
                     Assert.Equal("Developers *", Captions(editor)[5]);
-                    Discard(plugin);
+                    using (Answers answers = new Answers().Message("Yes"))
+                    {
+                        Assert.True(plugin.Close());
+                        Assert.Equal("Project files was changed. Save all changes?", answers.Messages.Single());
+                    }
+                    Assert.Equal("new library", Site.Entry(Path.Combine(Site.Projects, "mp-dev.fcp"), "bin/lib/library.swf"));
                 }
             });
         }
