@@ -200,11 +200,13 @@ namespace ClassEditorTests
             Control elements = Ui.Field(Edit(category), null, "Element list");
             string other = Path.Combine(folder, "other.png");
             using (Bitmap bitmap = new Bitmap(40, 30)) bitmap.Save(other, ImageFormat.Png);
+            // The file dialog, opened in the pictures' folder, lists the lower-case other.png.
             new Answers().On<MuliuploadView>(v =>
             {
-                Ui.Named<ListBox>(v, "listFiles").Items.AddRange(new object[] { Pictures, other });
                 Ui.Named<CheckBox>(v, "checkThumb").Checked = true;
-            }, "OK").Do(() => Ui.Click(elements, "Upload"));
+                Ui.Click(v, "Add files...");
+            }, "OK").Files(folder).Then(f => Assert.Contains("other.png", Ui.All(f).OfType<ListView>().First().Items.Cast<ListViewItem>().Select(i => i.Text)))
+                .Files(Pictures, other).Do(() => Ui.Click(elements, "Upload"));
 
             Assert.Equal(new[] { "sample.jpg", "sample[0].jpg", "other.png" }, category.Elements.Cast<gallery_item_simple_image>().Select(i => i.media));
             Assert.Equal("other_thumb.png", ((gallery_item_simple_image)category.Elements[2]).thumb);

@@ -236,6 +236,17 @@ sealed class Answers : IDisposable
         {
             Ui.All(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text =
                 paths.Length == 1 ? paths[0] : string.Join(" ", paths.Select(p => "\"" + p + "\""));
+            // Mono's dialog makes thumbnails of a folder's pictures on a thread that waits for this one
+            // while holding a lock that accepting takes too; it is let go and stopped first, or both hang.
+            object view = Ui.All(f).First(c => c.GetType().Name == "MWFFileView");
+            object thumbs = view.GetType().GetField("thumbCreator", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+            if (thumbs != null)
+            {
+                object held = thumbs.GetType().GetField("lockobject", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(thumbs);
+                while (!Monitor.TryEnter(held)) Application.DoEvents();
+                thumbs.GetType().GetField("stopped", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(thumbs, true);
+                Monitor.Exit(held);
+            }
             ((Button)f.AcceptButton).PerformClick();
         });
     }

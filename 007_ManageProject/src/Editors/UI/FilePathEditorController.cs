@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using ValroRo.SiteModel;
 using System.Windows.Forms;
 using System.IO;
@@ -23,15 +22,7 @@ namespace ManageProject.Editors.UI
 
             // The dialog filter is read once here, so it reflects the property's mask at
             // construction time.
-            string _fileMask = ReflectionHelper.GetMediaFileMask(_obj, _propertyName);
-            // Each pattern also stands in lower and upper case: Mono's file dialog matches names
-            // case-sensitively, Windows' dialog selects the same files either way.
-            string[] _maskParts = _fileMask.Split('|');
-            for (int i = 1; i < _maskParts.Length; i += 2)
-            {
-                _maskParts[i] = String.Join(";", new[] { _maskParts[i], _maskParts[i].ToLower(), _maskParts[i].ToUpper() }.Distinct());
-            }
-            _fileMask = String.Join("|", _maskParts);
+            string _fileMask = FileMaskHelper.WidenCase(ReflectionHelper.GetMediaFileMask(_obj, _propertyName));
 
             object obj = ReflectionHelper.GetValueOfProperty(_obj, _propertyName);
 

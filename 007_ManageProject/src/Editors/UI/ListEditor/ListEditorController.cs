@@ -77,7 +77,7 @@ namespace ManageProject.Editors.UI.ListEditor
                     using (MuliuploadView dialog = new MuliuploadView())
                     {
                         IMuliuploadView uploadView = dialog;
-                        uploadView.FileMask = ReflectionHelper.GetPropertyMultiCreationFileMask(_obj, _propertyName);
+                        uploadView.FileMask = FileMaskHelper.WidenCase(ReflectionHelper.GetPropertyMultiCreationFileMask(_obj, _propertyName));
                         uploadView.EnableThumb = itemType.GetProperty("thumb") != null;
                         if (uploadView.ShowDialog() != DialogResult.OK || uploadView.SelectedFiles.Count == 0) return;
                         foreach (string file in uploadView.SelectedFiles)
