@@ -576,7 +576,7 @@ namespace BackupRestore
             this.State.InstallSettings.databasesettings = bfa_args.databasesettings;
             // The editor's view fills pnlDbSettings so the user can change the database settings
             // before restoring; it replaces the editor of a file chosen earlier.
-            this.pnlDbSettings.Controls.Clear();
+            while (this.pnlDbSettings.Controls.Count > 0) this.pnlDbSettings.Controls[0].Dispose();
             ClassEditor dbce = new ClassEditor(this.State.InstallSettings.databasesettings);
             dbce.View.Parent = this.pnlDbSettings;
             dbce.View.Dock = DockStyle.Fill;
@@ -587,7 +587,7 @@ namespace BackupRestore
             this.State.InstallSettings.ftpsettings = bfa_args.ftpsettings;
             // The editor's view fills pnlFtpSettings so the user can change the FTP settings
             // before restoring; it replaces the editor of a file chosen earlier.
-            this.pnlFtpSettings.Controls.Clear();
+            while (this.pnlFtpSettings.Controls.Count > 0) this.pnlFtpSettings.Controls[0].Dispose();
             ClassEditor ftpce = new ClassEditor(this.State.InstallSettings.ftpsettings);
             ftpce.View.Parent = this.pnlFtpSettings;
             ftpce.View.Dock = DockStyle.Fill;
