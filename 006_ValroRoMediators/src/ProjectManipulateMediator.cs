@@ -21,7 +21,7 @@ namespace ValroRo.Mediators
                 bool Success = true;
                 processView.Caption = "Opening project";
                 processView.CanselButtonVisible = false;
-                _project.loadProgressChanged += new EventHandler<ProcessProgressEventArgs>(
+                EventHandler<ProcessProgressEventArgs> loadProgressChangedHandler = new EventHandler<ProcessProgressEventArgs>(
                     delegate(Object sender, ProcessProgressEventArgs e)
                     {
                         // Progress events can still arrive after the form has closed or been
@@ -39,7 +39,8 @@ namespace ValroRo.Mediators
                         catch (Exception)
                         { }
                     });
-                _project.loadProcessError += new EventHandler<ProcessErrorEventArgs>(
+                _project.loadProgressChanged += loadProgressChangedHandler;
+                EventHandler<ProcessErrorEventArgs> loadProcessErrorHandler = new EventHandler<ProcessErrorEventArgs>(
                     delegate(object sender, ProcessErrorEventArgs e)
                     {
                         try
@@ -58,6 +59,7 @@ namespace ValroRo.Mediators
                         catch (Exception)
                         { }
                     });
+                _project.loadProcessError += loadProcessErrorHandler;
                 // Start the load only after both handlers are attached, so that early progress or
                 // error events reach the dialog. The completion callback may arrive on another
                 // thread, and it closes the dialog through Invoke.
@@ -83,6 +85,8 @@ namespace ValroRo.Mediators
                         }
                     }), null);
                 (processView as Form).ShowDialog();
+                _project.loadProgressChanged -= loadProgressChangedHandler;
+                _project.loadProcessError -= loadProcessErrorHandler;
                 // Read only after ShowDialog has returned. Each handler that sets Success to false
                 // runs inside an Invoke on the dialog's UI thread, so its write is finished before
                 // this line executes.
@@ -103,11 +107,12 @@ namespace ValroRo.Mediators
                 view.CanselButtonVisible = false;
                 // Unlike the other tasks, a save error shows no message window. It only marks the
                 // result as failed. No Invoke is used because nothing touches the form.
-                _project.saveProcessError += new EventHandler<ProcessErrorEventArgs>(
+                EventHandler<ProcessErrorEventArgs> saveProcessErrorHandler = new EventHandler<ProcessErrorEventArgs>(
                     delegate(Object sender, ProcessErrorEventArgs e)
                     {
                         Success = false;
                     });
+                _project.saveProcessError += saveProcessErrorHandler;
                 // Success is written by the error handler on whatever thread raises it. It is read
                 // after ShowDialog returns, once the completion callback has closed the view.
                 _project.BeginSave(
@@ -126,6 +131,7 @@ namespace ValroRo.Mediators
                         { }
                     }), null);
                 (view as Form).ShowDialog();
+                _project.saveProcessError -= saveProcessErrorHandler;
                 return Success;
             }
         }
@@ -160,7 +166,7 @@ namespace ValroRo.Mediators
                         catch (Exception)
                         { }
                     });
-                _project.ftpUploadProgressChanged += new EventHandler<ProcessProgressEventArgs>(
+                EventHandler<ProcessProgressEventArgs> ftpUploadProgressChangedHandler = new EventHandler<ProcessProgressEventArgs>(
                     delegate(Object sender, ProcessProgressEventArgs e)
                     {
                         try
@@ -175,7 +181,8 @@ namespace ValroRo.Mediators
                         catch (Exception)
                         { }
                     });
-                _project.ftpUploadProcessError += new EventHandler<ProcessErrorEventArgs>(
+                _project.ftpUploadProgressChanged += ftpUploadProgressChangedHandler;
+                EventHandler<ProcessErrorEventArgs> ftpUploadProcessErrorHandler = new EventHandler<ProcessErrorEventArgs>(
                     delegate(object sender, ProcessErrorEventArgs e)
                     {
                         try
@@ -194,6 +201,7 @@ namespace ValroRo.Mediators
                         {
                         }
                     });
+                _project.ftpUploadProcessError += ftpUploadProcessErrorHandler;
                 // OnlyFreshFiles and _serial are passed through unchanged to the project. This
                 // method does not inspect them.
                 _project.BegingFtpUpload(OnlyFreshFiles, _serial,
@@ -213,6 +221,8 @@ namespace ValroRo.Mediators
                         { }
                     }), null);
                 (view as Form).ShowDialog();
+                _project.ftpUploadProgressChanged -= ftpUploadProgressChangedHandler;
+                _project.ftpUploadProcessError -= ftpUploadProcessErrorHandler;
                 return Success;
             }
         }
@@ -226,7 +236,7 @@ namespace ValroRo.Mediators
                 bool Success = true;
                 processView.Caption = "Load database backup";
                 processView.CanselButtonVisible = false;
-                _project.dbDownloadProcessError += new EventHandler<ProcessErrorEventArgs>(
+                EventHandler<ProcessErrorEventArgs> dbDownloadProcessErrorHandler = new EventHandler<ProcessErrorEventArgs>(
                     delegate(object sender, ProcessErrorEventArgs e)
                     {
                         try
@@ -246,6 +256,7 @@ namespace ValroRo.Mediators
                         {
                         }
                     });
+                _project.dbDownloadProcessError += dbDownloadProcessErrorHandler;
                 _project.BeginDatabaseDownload(
                     new AsyncCallback(
                     delegate(IAsyncResult ar)
@@ -263,6 +274,7 @@ namespace ValroRo.Mediators
                         { }
                     }), null);
                 (processView as Form).ShowDialog();
+                _project.dbDownloadProcessError -= dbDownloadProcessErrorHandler;
                 return Success;
             }
         }
@@ -280,7 +292,7 @@ namespace ValroRo.Mediators
                 processView.CanselButtonVisible = false;
                 // Caption and Progress are updated from the event through Invoke, because the
                 // event is raised off the UI thread.
-                _project.getMediaProgressChanged += new EventHandler<ProcessProgressEventArgs>(
+                EventHandler<ProcessProgressEventArgs> getMediaProgressChangedHandler = new EventHandler<ProcessProgressEventArgs>(
                     delegate(Object sender, ProcessProgressEventArgs e)
                     {
                         try
@@ -295,7 +307,8 @@ namespace ValroRo.Mediators
                         catch (Exception)
                         { }
                     });
-                _project.getMediaProcessError += new EventHandler<ProcessErrorEventArgs>(
+                _project.getMediaProgressChanged += getMediaProgressChangedHandler;
+                EventHandler<ProcessErrorEventArgs> getMediaProcessErrorHandler = new EventHandler<ProcessErrorEventArgs>(
                     delegate(object sender, ProcessErrorEventArgs e)
                     {
                         try
@@ -311,6 +324,7 @@ namespace ValroRo.Mediators
                         catch (Exception)
                         { }
                     });
+                _project.getMediaProcessError += getMediaProcessErrorHandler;
                 _project.BeginGetMedia(
                     new AsyncCallback(
                     delegate(IAsyncResult ar)
@@ -328,6 +342,8 @@ namespace ValroRo.Mediators
                         { }
                     }), null);
                 (processView as Form).ShowDialog();
+                _project.getMediaProgressChanged -= getMediaProgressChangedHandler;
+                _project.getMediaProcessError -= getMediaProcessErrorHandler;
                 return Success;
             }
         }
@@ -343,7 +359,7 @@ namespace ValroRo.Mediators
                 bool Success = true;
                 processView.Caption = "Getting new comments";
                 processView.CanselButtonVisible = false;
-                _project.postsDownloadProgressChanged += new EventHandler<ProcessProgressEventArgs>(
+                EventHandler<ProcessProgressEventArgs> postsDownloadProgressChangedHandler = new EventHandler<ProcessProgressEventArgs>(
                     delegate(Object sender, ProcessProgressEventArgs e)
                     {
                         try
@@ -358,7 +374,8 @@ namespace ValroRo.Mediators
                         catch (Exception)
                         { }
                     });
-                _project.postsDownloadProcessError += new EventHandler<ProcessErrorEventArgs>(
+                _project.postsDownloadProgressChanged += postsDownloadProgressChangedHandler;
+                EventHandler<ProcessErrorEventArgs> postsDownloadProcessErrorHandler = new EventHandler<ProcessErrorEventArgs>(
                     delegate(object sender, ProcessErrorEventArgs e)
                     {
                         try
@@ -374,6 +391,7 @@ namespace ValroRo.Mediators
                         catch (Exception)
                         { }
                     });
+                _project.postsDownloadProcessError += postsDownloadProcessErrorHandler;
                 _project.BegingPostsDownload(
                     new AsyncCallback(
                     delegate(IAsyncResult ar)
@@ -391,6 +409,8 @@ namespace ValroRo.Mediators
                         { }
                     }), null);
                 (processView as Form).ShowDialog();
+                _project.postsDownloadProgressChanged -= postsDownloadProgressChangedHandler;
+                _project.postsDownloadProcessError -= postsDownloadProcessErrorHandler;
                 return Success;
             }
         }
