@@ -116,7 +116,7 @@ namespace ValroRo.PluginBase
             // EventArgs instance, so they must not read the second argument.
             if (pluginClosing!= null)
             {
-                pluginClosingEvent(this, null);
+                pluginClosing(this, null);
             }
         }
     }
