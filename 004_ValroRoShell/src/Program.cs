@@ -224,7 +224,7 @@ namespace ValroRo.Shell
                 {
                     foreach (Type type in assembly.GetTypes())
                     {
-                        if (type.IsClass && !type.IsNotPublic) 
+                        if (type.IsClass && !type.IsAbstract && !type.IsNotPublic && type.GetConstructor(Type.EmptyTypes) != null) 
                         {
                             Type[] interfaceTypes = type.GetInterfaces();
                             if (interfaceTypes.Contains(typeof(IPlugin)))
@@ -242,7 +242,8 @@ namespace ValroRo.Shell
                 }
                 catch (ReflectionTypeLoadException error)
                 {
-                    error.Message.ToString();
+                    logger.AddLine($@"Plugin {fileName} not loaded: {error.Message}");
+                    return false;
                 }
             }
             return true;
