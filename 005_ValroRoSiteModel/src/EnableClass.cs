@@ -37,8 +37,8 @@ namespace ValroRo.SiteModel
         public bool EnableThis
         {
             get { return (_enable == 1); }
-            // Writes the field directly, so no PropertyChanged is raised by this setter.
-            set { _enable = (value == true) ? 1 : 0; }
+            // Goes through enable, so the change is raised as "enable".
+            set { enable = (value == true) ? 1 : 0; }
         }
     }
 

@@ -91,6 +91,21 @@ namespace Business.Tests
         }
 
         [Fact]
+        public void EnablingTheLeftSubmenu_MarksProjectChangedAndNarrowsPanels()
+        {
+            string path = Site.Project();
+            RenveZo project = Site.Open(path);
+
+            project.global.leftsubmenu.EnableThis = true;
+
+            Assert.True(project.Changed);
+            Assert.True(ProjectManipulateMediator.SaveProject(project));
+            Assert.Contains("<leftsubmenu enable=\"1\"", Site.Entry(path, "bin/data/global.xml"));
+            // The single panels make room for the menu: 1000 - 200.
+            Assert.Contains("<panel size=\"800\" type=\"news\"", Site.Entry(path, "bin/data/pages.xml"));
+        }
+
+        [Fact]
         public void SaveAs_WritesProjectUnderNewNameAndLeavesOldFile()
         {
             string folder = Site.NewFolder();

@@ -63,7 +63,7 @@ namespace ValroRo.SiteModel.content {
                 if (_sent_message != value)
                 {
                     _sent_message = value;
-                    OnPropertyChanged("_sent_message");
+                    OnPropertyChanged("sent_message");
                 }
             }
         }

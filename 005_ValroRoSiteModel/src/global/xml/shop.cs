@@ -32,8 +32,7 @@ namespace ValroRo.SiteModel.@global.xml
         }
 
         /// <summary>
-        /// Labelled as the site URL; its change notice uses the name paypal_url, so listeners
-        /// waiting for "site_url" get nothing.
+        /// Labelled as the site URL; its change notice uses the name site_url.
         /// </summary>
         [FCTypeAttributes(AttributeType.FC_String, "Your site URL", SortIndex = 70)]
         [XmlAttribute]
@@ -45,7 +44,7 @@ namespace ValroRo.SiteModel.@global.xml
                 if (_site_url!= value)
                 {
                     _site_url= value;
-                    OnPropertyChanged("paypal_url");
+                    OnPropertyChanged("site_url");
                 }
         }}
 

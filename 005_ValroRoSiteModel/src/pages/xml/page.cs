@@ -99,9 +99,8 @@ namespace ValroRo.SiteModel.pages.xml
             }
             set
             {
-                // Writes the field directly, so no "footermenu" change is raised when edited
-                // through this property.
-                _footermenu = value ? 1 : 0;
+                // Goes through footermenu, so the change is raised as "footermenu".
+                footermenu = value ? 1 : 0;
             }
         }
 
@@ -139,10 +138,10 @@ namespace ValroRo.SiteModel.pages.xml
             {
                 return _mainmenu == 1;
             }
-            // Like FooterMenuEnable, bypasses the mainmenu setter and its change notification.
+            // Like FooterMenuEnable, goes through the mainmenu setter and its change notification.
             set
             {
-                _mainmenu = value ? 1 : 0;
+                mainmenu = value ? 1 : 0;
             }
         }
 

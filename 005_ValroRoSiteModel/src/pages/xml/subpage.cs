@@ -183,11 +183,10 @@ namespace ValroRo.SiteModel.pages.xml
             {
                 return this.panels;
             }
-            // Notifies with the lowercase field name "panels", not the property name "Panels".
             set
             {
                 this.panels = value;
-                OnPropertyChanged("panels");
+                OnPropertyChanged("Panels");
             }
         }
 

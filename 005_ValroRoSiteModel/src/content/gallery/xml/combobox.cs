@@ -70,8 +70,7 @@ namespace ValroRo.SiteModel.content.gallery.xml
             set
             {
                 _values = value;
-                // Raises "Subitems", not "Values".
-                OnPropertyChanged("Subitems");
+                OnPropertyChanged("Values");
             }
         }
     }

@@ -241,7 +241,7 @@ namespace ValroRo.SiteModel.content.gallery.xml
         /// <summary>
         /// Keywords information content 
         /// </summary>
-        [FCTypeAttributes(AttributeType.FC_HTMLContent, "short info", SortIndex = 300)]
+        [FCTypeAttributes(AttributeType.FC_HTMLContent, "keywords", SortIndex = 300)]
         [XmlIgnore]
         public string strKeywords
         {
@@ -283,9 +283,8 @@ namespace ValroRo.SiteModel.content.gallery.xml
             get { return _title.Value; }
             set
             {
-                // The change raised for the title text is named "shortinfo", not "title".
                 _title = new XmlDocument().CreateCDataSection(value);
-                OnPropertyChanged("shortinfo");
+                OnPropertyChanged("title");
             }
         }
 

@@ -205,7 +205,7 @@ namespace ValroRo.SiteModel.content.gallery2.xml
                     if(this._title != value)
                     {
                         _title = value;
-                        this.OnPropertyChanged("Title");
+                        this.OnPropertyChanged("title");
                     }
                 }
         }
@@ -271,7 +271,7 @@ namespace ValroRo.SiteModel.content.gallery2.xml
             set
             {
                 _values = value;
-                this.OnPropertyChanged("Combboxes");
+                this.OnPropertyChanged("Comboboxes");
             }
         }
 

@@ -42,7 +42,7 @@ namespace ValroRo.SiteModel.content.news.xml
         }
 
         /// <summary>
-        /// The property is comment_off, but its change notice names comments_off.
+        /// The property is comment_off, though its field and type are named comments_off.
         /// </summary>
         [FCTypeAttributes(AttributeType.FC_Subclass, "comment_off", SortIndex = 600)]
         public comments_off comment_off
@@ -56,7 +56,7 @@ namespace ValroRo.SiteModel.content.news.xml
                 if (_comments_off != value)
                 {
                     _comments_off = value;
-                    this.OnPropertyChanged("comments_off");
+                    this.OnPropertyChanged("comment_off");
                 }
             }
         }

@@ -49,7 +49,7 @@ namespace ValroRo.SiteModel.content.news.xml
                 if (_id != value)
                 {
                     _id = value;
-                    this.OnPropertyChanged("_id");
+                    this.OnPropertyChanged("id");
                 }
             }
         }
@@ -170,7 +170,7 @@ namespace ValroRo.SiteModel.content.news.xml
                 if (this._title != value)
                 {
                     _title = value;
-                    this.OnPropertyChanged("Title");
+                    this.OnPropertyChanged("title");
                 }
             }
         }
@@ -240,7 +240,7 @@ namespace ValroRo.SiteModel.content.news.xml
                 if (this._newsbody != value)
                 {
                     _newsbody = value;
-                    this.OnPropertyChanged("newsbody");
+                    this.OnPropertyChanged("body");
                 }
             }
         }
@@ -257,7 +257,7 @@ namespace ValroRo.SiteModel.content.news.xml
             set
             {
                 _newsbody = new XmlDocument().CreateCDataSection(value);
-                this.OnPropertyChanged("newsbody");
+                this.OnPropertyChanged("body");
             }
         }
 
