@@ -116,13 +116,13 @@ namespace ManageProject
                         fileName = String.Empty;
 
                         // The target name is rebuilt on every close attempt, including cancel. If
-                        // the user declines to overwrite, the close is cancelled and the dialog
-                        // stays open.
+                        // the user declines to overwrite on OK, the close is cancelled and the
+                        // dialog stays open; a cancel is never asked about.
                         newProjectDialog.FormClosing += (sender, e) =>
                         {
                             fileName = String.Format("{0}.{1}", newProjectDialog.NewFileName, RenveZoManager.ProjectExt);
 
-                            if ( RenveZoManager.ProjectExists(fileName))
+                            if (((Form)sender).DialogResult == DialogResult.OK && RenveZoManager.ProjectExists(fileName))
                             {
                                 if (MessageBox.Show("File exists. Overrite?", "Warning", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
                                     e.Cancel = true;

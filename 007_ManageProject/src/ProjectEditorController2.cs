@@ -171,8 +171,8 @@ namespace ManageProject
         }
 
         /// <summary>
-        /// Does nothing when the preloader file does not exist, and any copy or dialog error is
-        /// swallowed without telling the user.
+        /// Does nothing when the preloader file does not exist; a copy or dialog error is shown to
+        /// the user and cancels the export.
         /// </summary>
         void View_GetPreloader(object sender, CancelEventArgs e)
         {
@@ -197,8 +197,11 @@ namespace ManageProject
                     }
                 }
             }
-            catch (Exception)
-            { }
+            catch (Exception ex)
+            {
+                e.Cancel = true;
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         /// <summary>
@@ -227,8 +230,11 @@ namespace ManageProject
                     }
                 }
             }
-            catch (Exception)
-            { }
+            catch (Exception ex)
+            {
+                e.Cancel = true;
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         void View_GetNewComments(object sender, EventArgs e)

@@ -16,6 +16,7 @@ using ManageProject.Editors.UI.ListEditor;
 using ValroRo.BusinessObjects;
 using ValroRo.Mediators;
 using ValroRo.SiteModel;
+using ValroRo.SiteModel.Attributes;
 using ValroRo.SiteModel.content.gallery2.xml;
 using ValroRo.SiteModel.content.news.xml;
 using ValroRo.SiteModel.pages.xml;
@@ -233,6 +234,29 @@ namespace ClassEditorTests
             Assert.Equal("news[0].xml", panel.value);
             project.pages.ListChanged();
             Assert.Contains("type=\"news\" value=\"news[0].xml\"", Saved("pages.xml"));
+        }
+
+        /// <summary>Fields kept as text, none of them set yet.</summary>
+        [FCTypeAttributes(AttributeType.FC_Subclass, "Unset")]
+        public class Unset : BaseXMLClass
+        {
+            [FCTypeAttributes(AttributeType.FC_Int, "Count")]
+            public string count { get; set; }
+            [FCTypeAttributes(AttributeType.FC_LinkToXMLFile, "Content")]
+            public string content { get; set; }
+            [FCTypeAttributes(AttributeType.FC_Datetime, "Date")]
+            public string date { get; set; }
+        }
+
+        [Fact]
+        public void FieldsWithNoValueYetShowZeroNoFileAndToday()
+        {
+            Control editor = null;
+            new Answers().Do(() => editor = Edit(new Unset()));
+
+            Assert.Equal(0, Ui.Named<NumericUpDown>(Ui.Field(editor, null, "Count"), "numericValue").Value);
+            Assert.Equal("", Ui.Named<Label>(Ui.Field(editor, null, "Content"), "lblFileName").Text);
+            Assert.Equal(DateTime.Today, Ui.Named<DateTimePicker>(Ui.Field(editor, null, "Date"), "dateValue").Value.Date);
         }
 
         [Fact]

@@ -64,15 +64,14 @@ namespace ManageProject.Editors
 			string						title		=		ReflectionHelper.GetClassName(objectToEdit);
 
             // Without a class name the editor is left half-built: the view and root container stay
-            // null, so View returns null and setting Dock throws.
+            // null, so View returns null (a parent editor then skips it) and setting Dock throws.
             if (title == null) return;
 
             // Each gallery-folder request from the edited object is answered by registering a new
-            // folder on the shared project and handing its result back through e.Arg1.
-            this.objectToEdit.createGalleryFolder += (sender, e) =>
-            {
-                e.Arg1 = SingletonManager.RenveZo.RegisterGalleryFolder();
-            };
+            // folder on the shared project and handing its result back through e.Arg1. The handler
+            // is removed first, so an object edited again keeps a single one.
+            this.objectToEdit.createGalleryFolder -= CreateGalleryFolder;
+            this.objectToEdit.createGalleryFolder += CreateGalleryFolder;
 
             // The group starts 35 pixels high, and each added editor grows it by its own height,
             // so its height always equals the header plus the stacked children.
@@ -100,6 +99,14 @@ namespace ManageProject.Editors
             }
 		}
 
+
+		/// <summary>
+		/// Answers an edited object's gallery-folder request
+		/// </summary>
+		private static void CreateGalleryFolder(object sender, ArgumentEventArgs<string> e)
+		{
+			e.Arg1 = SingletonManager.RenveZo.RegisterGalleryFolder();
+		}
 
 		/// <summary>
 		/// Creates control representation of base object
@@ -197,7 +204,7 @@ namespace ManageProject.Editors
                                         // Nested objects get their own recursive ClassEditor,
                                         // which becomes a collapsible group inside this one.
                                         IClassEditor _subClassEditor = new ClassEditor(_classObject);
-                                        SetupEditor(_subClassEditor);
+                                        if (_subClassEditor.View != null) SetupEditor(_subClassEditor);
                                         break;   
                                     case AttributeType.FC_String:
                                         IEditorController _textEditorController = new TextEditorController(objectToEdit, _categoryName);

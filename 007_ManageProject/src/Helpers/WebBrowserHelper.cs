@@ -113,8 +113,9 @@ namespace ManageProject.Helpers
 
             // Release the device contexts (DCs)
             ctrlGraphics.ReleaseHdc(ctrlDC);
-            // ctrlGraphics and imageGraphics are never disposed here, only their DCs released.
             imageGraphics.ReleaseHdc(imageDC);
+            ctrlGraphics.Dispose();
+            imageGraphics.Dispose();
 
             // Return the bitmap
 

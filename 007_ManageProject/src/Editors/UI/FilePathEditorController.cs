@@ -138,7 +138,10 @@ namespace ManageProject.Editors.UI
                                             {
                                                 s.artist = f.Tag.Performers[0];
                                             }
-                                            s.trackname = f.Tag.Title;
+                                            if (f.Tag.Title != null)
+                                            {
+                                                s.trackname = f.Tag.Title;
+                                            }
                                             s.len = f.Properties.Duration.ToString();
                                         }
                                     }

@@ -17,12 +17,11 @@ namespace ManageProject.Editors.UI.DateEditor
             {
                 value = ReflectionHelper.GetValueOfProperty(_obj, _propertyName).ToString();
             }
-            // TryParse sets date to DateTime.MinValue on failure, so an empty or bad value shows
-            // as MinValue, not today's date; the catch is never reached.
+            // An empty or bad value shows as today's date; the catch is never reached.
             DateTime date = DateTime.Now;
             try
             {
-                DateTime.TryParse(value, out date);
+                if (!DateTime.TryParse(value, out date)) date = DateTime.Now;
             }
             catch (Exception)
             {

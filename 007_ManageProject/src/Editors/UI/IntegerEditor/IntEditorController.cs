@@ -13,8 +13,8 @@ namespace ManageProject.Editors.UI.IntegerEditor
             view = new intEditorView();
             view.Caption = ReflectionHelper.GetPropertyCaption(_obj, _propertyName);
             int value = 0;
-            // A null property value throws here before TryParse runs.
-            int.TryParse(ReflectionHelper.GetValueOfProperty(_obj, _propertyName).ToString(), out value); 
+            // A null property value fails TryParse and shows as 0 too.
+            int.TryParse(ReflectionHelper.GetValueOfProperty(_obj, _propertyName)?.ToString(), out value); 
             (view as IIntEditorView).Value = value;
             view.propertyValueChanged += (sender, e) =>
                 {

@@ -16,7 +16,7 @@ namespace ManageProject.Editors.UI.LinkToXMLEditor
         public LinkToXMLEditorController(BaseXMLClass _obj, string _propertyName)
         {
             view = new LinkToXMLEditorView();
-            (view as ILinkToXMLEditorView).Value = ReflectionHelper.GetValueOfProperty(_obj, _propertyName).ToString();
+            (view as ILinkToXMLEditorView).Value = ReflectionHelper.GetValueOfProperty(_obj, _propertyName)?.ToString();
             view.Caption = ReflectionHelper.GetPropertyCaption(_obj, _propertyName);
             (view as ILinkToXMLEditorView).propertyValueChanged += (sender, e) =>
                 {
@@ -93,6 +93,7 @@ namespace ManageProject.Editors.UI.LinkToXMLEditor
                     {
                         (view as ILinkToXMLEditorView).Value = dialog.fileName;
                     }
+                    dialog.Dispose();
                 };
         }
     }

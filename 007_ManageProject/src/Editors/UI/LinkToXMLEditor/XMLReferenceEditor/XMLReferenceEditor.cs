@@ -18,6 +18,7 @@ namespace ManageProject.Editors.UI.LinkToXMLEditor.XMLReferenceEditor
             DialogResult dr =(view as Form).ShowDialog();
             // The output is set even on Cancel, so callers must check the returned result.
             _newXmlReference = view.fileName;
+            view.Dispose();
             return (dr == DialogResult.OK);
         }
     }
