@@ -755,7 +755,7 @@ namespace ValroRo.BusinessObjects
 
 
                 // A page with no subpages still gets one link so it can be reached. The first page
-                // maps to "/", and later pages map to their reference with a leading slash.
+                // maps to "/", and later pages map to their reference, which starts with a slash.
                 if ((_page.SubPages == null || _page.SubPages.Count == 0))
                 {
                     if (i == 0)
@@ -772,7 +772,7 @@ namespace ValroRo.BusinessObjects
                     {
                         _references.Links.Add(new SiteModel.references.xml.link
                         {
-                            address = string.Format("/{0}", _page.reference),
+                            address = _page.reference,
                             id = string.Format("{0}.{1}.{2}", i.ToString(), 0.ToString(), 0.ToString()),
                             title = _page.name
                         });
@@ -1109,6 +1109,12 @@ namespace ValroRo.BusinessObjects
             try
             {               
                 asyncResult.Result = GetMediaItems();
+            }
+            catch (Exception ex)
+            {
+                ProcessErrorEventArgs _e = new ProcessErrorEventArgs();
+                _e.Error = ex.ToString();
+                OnGetMediaProcessError(this, _e);
             }
             finally
             {
@@ -1499,11 +1505,11 @@ namespace ValroRo.BusinessObjects
                 List<string> _procesedFiles = new List<string>();
                 foreach (ValroRo.SiteModel.projectsettings.xml.projectFileInfo _pf in _log.files)
                 {
-                    // Duplicates are detected by file name alone. If the same name was logged
-                    // under two folders, only the first folder's file is queued.
-                    if (!_procesedFiles.Contains(_pf.fileName))
+                    // Duplicates are detected by folder and file name, so the same name logged
+                    // under two folders queues both files.
+                    if (!_procesedFiles.Contains(_pf.filePath + "\\" + _pf.fileName))
                     {
-                        _procesedFiles.Add(_pf.fileName);
+                        _procesedFiles.Add(_pf.filePath + "\\" + _pf.fileName);
                         string _path = _pf.filePath;
                         // The "bin" folder is dropped because the remote folder corresponds to
                         // the local bin folder. For example, "bin\assets" becomes "\assets", and
@@ -1777,6 +1783,7 @@ namespace ValroRo.BusinessObjects
                 _ftp.SourceFile = _newsXml[i];
                 Stream xmlStream = ValroRo.BusinessObjects.Helpers.FTPHelper.DownloadFile(_ftp);
                 ValroRo.SiteModel.content.news.xml.news_blog blog = DAO.DAOManager.panelcontentdao.Load(PanelType.news_blog, xmlStream) as ValroRo.SiteModel.content.news.xml.news_blog;
+                xmlStream.Close();
 
                 foreach (object item in blog.News)
                 {
@@ -2055,7 +2062,9 @@ namespace ValroRo.BusinessObjects
         public int AllPanelsSize = 1000;
         public int MinPanelSize = 200;
 
-        protected string RelativePathToDBBackup = @"bin\data\backup";
+        // Kept outside bin: the project file holds the dump, but an upload, which sends only bin,
+        // never publishes it.
+        protected string RelativePathToDBBackup = @"data\backup";
 
         protected string DBBackupName = "backup.sql";
 

@@ -88,6 +88,13 @@ namespace Business.Tests
             string index = Site.Entry(path, "bin/index.html");
             Assert.Contains("background-color: #123456;", index);
             Assert.Contains("bgcolor: \"#123456\"", index);
+
+            // A colour written without the hash starts with a digit.
+            project.global.bg.color = "0a0b0c";
+            Assert.True(ProjectManipulateMediator.SaveProject(project));
+            index = Site.Entry(path, "bin/index.html");
+            Assert.Contains("background-color: 0a0b0c;", index);
+            Assert.Contains("bgcolor: \"0a0b0c\"", index);
         }
 
         [Fact]

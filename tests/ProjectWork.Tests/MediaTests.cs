@@ -9,6 +9,7 @@ using ValroRo.BusinessObjects.MediaLibraryModel;
 using ValroRo.Mediators;
 using ValroRo.SiteModel;
 using ValroRo.SiteModel.playlist.xml;
+using ValroRo.UICore.MessageWindows;
 using Xunit;
 
 namespace ProjectWork.Tests
@@ -67,6 +68,19 @@ namespace ProjectWork.Tests
             Assert.Equal("simple[1].xml", newPanel);
             Assert.False(panels[newPanel]);
             Assert.True(panels["news_blog[0].xml"]);
+        }
+
+        [Fact]
+        public void GetProjectMedia_WithADamagedImage_ShowsTheErrorAndFails()
+        {
+            RenveZo project = Site.Open(Site.Project());
+            File.WriteAllText(Path.Combine(Assets(project), "damaged.jpg"), "not an image");
+
+            using (Answers errors = new Answers().Every<ErrorView>())
+            {
+                Assert.False(ProjectManipulateMediator.GetProjectMedia(project));
+                Assert.Equal(new[] { "Get media error" }, errors.Messages);
+            }
         }
 
         [Fact]

@@ -25,13 +25,18 @@ namespace ProjectWork.Tests
                 string photo = Path.Combine(Site.NewFolder(), "photo.png");
                 using (Bitmap bmp = new Bitmap(4, 2)) bmp.Save(photo);
                 project.CopyMedia(photo, "photo.png");
+                // The same name logged under two folders: both files go.
+                string swf = Path.Combine(Site.NewFolder(), "library.swf");
+                File.WriteAllText(swf, "movie");
+                project.CopyMedia(swf, "library.swf");
+                project.Library = swf;
                 project.global.bg.color = "#000000";
                 project.SaveXMLs();
                 Assert.True(project.PresentModifiedFiles());
 
                 Assert.True(ProjectManipulateMediator.UploadProject(project, true, ""));
 
-                Assert.Equal(new[] { "assets/photo.png", "data/global.xml", "index.html" }, Site.Files(Path.Combine(server.Dir, "site")));
+                Assert.Equal(new[] { "assets/library.swf", "assets/photo.png", "data/global.xml", "index.html", "lib/library.swf" }, Site.Files(Path.Combine(server.Dir, "site")));
                 Assert.Contains("#000000", File.ReadAllText(Path.Combine(Path.Combine(server.Dir, "site"), "index.html")));
                 Assert.False(project.PresentModifiedFiles());
             }
@@ -51,6 +56,33 @@ namespace ProjectWork.Tests
                 Assert.Equal(Site.Files(bin), Site.Files(Path.Combine(server.Dir, "site")));
                 Assert.Contains("data/panels/news_blog[0].xml", Site.Files(Path.Combine(server.Dir, "site")));
                 Assert.Equal(File.ReadAllBytes(Path.Combine(bin, "assets", "sample.jpg")), File.ReadAllBytes(Path.Combine(Path.Combine(server.Dir, "site"), "assets", "sample.jpg")));
+            }
+        }
+
+        /// <summary>Reaches the database download with a local source instead of the vendor's server.</summary>
+        class DownloadingProject : RenveZo
+        {
+            public bool Download(string url) { return InternalDownloadHttpResponce(url); }
+        }
+
+        [Fact]
+        public void FullUpload_AfterADatabaseDownload_LeavesTheDumpOutButTheSaveKeepsIt()
+        {
+            using (FtpServer server = new FtpServer())
+            using (Answers errors = new Answers().Every<ErrorView>())
+            {
+                string path = Site.Project(z => server.Use(z, "site"));
+                DownloadingProject project = new DownloadingProject();
+                Assert.True(ProjectManipulateMediator.OpenProject(project, path));
+                string dump = Path.Combine(Site.NewFolder(), "dump.sql");
+                File.WriteAllText(dump, "CREATE TABLE users (pass TEXT);");
+                Assert.True(project.Download(new System.Uri(dump).AbsoluteUri));
+
+                Assert.True(ProjectManipulateMediator.UploadProject(project, false, ""));
+                Assert.True(ProjectManipulateMediator.SaveProject(project));
+
+                Assert.DoesNotContain(Site.Files(Path.Combine(server.Dir, "site")), f => f.EndsWith("backup.sql"));
+                Assert.Contains(Site.Entries(path), e => e.EndsWith("backup.sql") && Site.Entry(path, e) == "CREATE TABLE users (pass TEXT);");
             }
         }
 

@@ -37,11 +37,11 @@ namespace ValroRo.BusinessObjects.DAO
 			{
 				buffer = sr.ReadToEnd();
 				// Replaces CSS "background-color: x;" and bgcolor: "x" values, keeping the text
-				// around them.
+				// around them; "${1}" keeps a colour's leading digits out of the group number.
 				Regex reBgStyleColor = new Regex(@"(background-color:[\s]*)([^;]*)(;)");
 				Regex reBgColor = new Regex(@"(bgcolor:[\s]*"")([^""]*)("")");
-				buffer = reBgStyleColor.Replace(buffer, string.Format(@"$1{0}$3", obj.bg.color));
-				buffer = reBgColor.Replace(buffer, string.Format(@"$1{0}$3", obj.bg.color));
+				buffer = reBgStyleColor.Replace(buffer, string.Format(@"${{1}}{0}$3", obj.bg.color));
+				buffer = reBgColor.Replace(buffer, string.Format(@"${{1}}{0}$3", obj.bg.color));
 			}
 
 			// An empty index.html is left untouched and is not logged.

@@ -54,10 +54,10 @@ namespace ValroRo.BusinessObjects.Helpers
                 // raises no error.
                 System.IO.FileStream fs = System.IO.File.OpenRead(f.SourceFile);
                 byte[] buffer = new byte[fs.Length];
-                fs.Read(buffer, 0, buffer.Length);
+                using (fs) fs.Read(buffer, 0, buffer.Length);
                 fs.Close();
                 System.IO.Stream reqstr = request.GetRequestStream();
-                reqstr.Write(buffer, 0, buffer.Length);
+                using (reqstr) reqstr.Write(buffer, 0, buffer.Length);
                 reqstr.Close();
             }
         }
@@ -171,7 +171,10 @@ namespace ValroRo.BusinessObjects.Helpers
 
             System.IO.Stream responseStream = response.GetResponseStream();
             System.IO.StreamReader reader = new System.IO.StreamReader(responseStream);
-            string str = reader.ReadToEnd();
+            string str;
+            using (response)
+            using (reader)
+                str = reader.ReadToEnd();
             // Splitting on \n and trimming \r handles both line endings. A trailing newline gives
             // a final empty entry.
             string[] strList = str.Split('\n');

@@ -18,10 +18,10 @@ namespace ValroRo.BusinessObjects.Helpers
         {
             //Post zusammenbauen
             string postData = string.Empty;
-            // Pairs are joined as written, with no URL-encoding of keys or values, so a value
-            // holding '&', '=' or '+' changes the fields the server sees.
+            // Keys and values are URL-encoded as UTF-8, so '&', '=', '+' and non-ASCII letters
+            // reach the server as written.
             foreach (string _key in _requestVariables.AllKeys)
-                postData = postData.Insert(postData.Length, string.Format("&{0}={1}", _key, _requestVariables[_key]));
+                postData = postData.Insert(postData.Length, string.Format("&{0}={1}", System.Net.WebUtility.UrlEncode(_key), System.Net.WebUtility.UrlEncode(_requestVariables[_key])));
 
             // Every pair was prefixed with '&'; trimming drops the leading one, e.g. "&a=1&b=2"
             // becomes "a=1&b=2". An empty collection yields an empty body.
@@ -65,6 +65,8 @@ namespace ValroRo.BusinessObjects.Helpers
 
                 System.IO.StreamReader _sr = new System.IO.StreamReader(_response.GetResponseStream());
                 string _result = _sr.ReadToEnd();
+                _sr.Close();
+                _response.Close();
 
                 return _result.Trim();
             }
