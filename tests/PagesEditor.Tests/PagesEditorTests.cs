@@ -243,6 +243,44 @@ namespace PagesEditor.Tests
         }
 
         [Fact]
+        public void EditPage_WithNoPanels_GetsThemOnOk()
+        {
+            subpage home = Sub("Home");
+            // As a subpage saved with an empty <panels /> list loads.
+            home.Panels.Clear();
+            Press(home, "btnEdit", f =>
+            {
+                Ui.Find<CheckBox>(f, "chkCenterPanel").Checked = true;
+                Ui.Click(f, "btnOK");
+            }, Ui.Yes /* first panel has no content */, Ui.Yes /* second */);
+
+            Assert.Equal(2, home.Panels.Count);
+            Assert.Equal(200, Panel(home, 1).size);
+        }
+
+        [Fact]
+        public void DropOntoItself_KeepsPageAndMenuItemInPlace()
+        {
+            subpage home = Sub("Home");
+            page news = Page("News");
+            Drop(home, home);
+            Drop(news, news);
+
+            Assert.Same(home, Page("Home").SubPages[0]);
+            Assert.Equal(1, pages.Pages.IndexOf(news));
+            Assert.Same(Page("Home"), Node(home).Parent.Tag);
+        }
+
+        /// <summary>Drops the node of dragged onto the node of target, as the tree does.</summary>
+        private void Drop(object dragged, object target)
+        {
+            TreeListNode node = Node(target);
+            System.Drawing.Point at = tree.PointToScreen(new System.Drawing.Point(node.Bounds.X + 5, node.Bounds.Y + node.Bounds.Height / 2));
+            DragEventArgs e = new DragEventArgs(new DataObject(Node(dragged)), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.Move);
+            typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { e });
+        }
+
+        [Fact]
         public void PanelContent_EditCreateEmptyShareAndCopy()
         {
             subpage home = Sub("Home");

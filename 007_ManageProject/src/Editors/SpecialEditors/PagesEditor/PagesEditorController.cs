@@ -261,7 +261,7 @@ namespace ManageProject.Editors.SpecialEditors.PagesEditor
 					if (srcParent != null)
 					{
 						if (e.targetObject is ValroRo.SiteModel.pages.xml.subpage &&
-							srcParent.SubPages.Contains(srcSubpage))
+							srcParent.SubPages.Contains(srcSubpage) && !ReferenceEquals(e.targetObject, srcSubpage))
 						{
 							var trgSubpage = (ValroRo.SiteModel.pages.xml.subpage)e.targetObject;
 							var trgParent = ManageProject.Helpers.PagesHelper.GetParent(_pages, trgSubpage);
@@ -302,7 +302,7 @@ namespace ManageProject.Editors.SpecialEditors.PagesEditor
 						var trgPage = (ValroRo.SiteModel.pages.xml.page)e.targetObject;
 						if (dragPage != null && trgPage != null &&
 							_pages.Pages.Contains(dragPage) &&
-							_pages.Pages.Contains(trgPage))
+							_pages.Pages.Contains(trgPage) && !ReferenceEquals(dragPage, trgPage))
 						{
 							_pages.Pages.Remove(dragPage);
 							// Same removal-first order as for subpages: dragging the second of [P,

@@ -101,10 +101,11 @@ namespace ManageProject.Editors.SpecialEditors.PagesEditor
         /// handler in this panel uses the Tag to tell root, page and subpage apart. Focus comes
         /// back to the node whose Tag is the same object as before, so it survives a rebuild only
         /// if the model keeps the same instances. Any exception is swallowed, which can leave the
-        /// tree half built.
+        /// tree half built; a begun unbound load is still ended.
         /// </summary>
         private void RefreshTreeList(pages _pages)
         {
+            bool unboundLoad = false;
             try
             {
                 object oldselected = null;
@@ -125,6 +126,7 @@ namespace ManageProject.Editors.SpecialEditors.PagesEditor
                 treePages.EndUpdate();
 
                 treePages.BeginUnboundLoad();
+                unboundLoad = true;
                 TreeListNode rootNode = treePages.AppendNode(new object[] { "SiteMap" }, null);
 
                 foreach (object node in _pages.Pages)
@@ -160,10 +162,13 @@ namespace ManageProject.Editors.SpecialEditors.PagesEditor
                     }
                 }
                 treePages.ExpandAll();
+                unboundLoad = false;
                 treePages.EndUnboundLoad();
             }
             catch (Exception)
             {
+                if (unboundLoad)
+                    treePages.EndUnboundLoad();
             }
         }
         /// <summary>

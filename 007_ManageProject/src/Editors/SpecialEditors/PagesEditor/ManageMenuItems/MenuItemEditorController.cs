@@ -41,16 +41,22 @@ namespace ManageProject.Editors.SpecialEditors.PagesEditor.ManageMenuItems
                 _page.MainMenuEnable = view.MainMenu;
                 _page.FooterMenuEnable = view.FooterMenu;
                 _page.reference = "/" + view.SEOUrl.ToLower();
+                (view as Form).Dispose();
 
                 return true;
             }
+            (view as Form).Dispose();
             return false;
         }
 
         private void MenuItemEditorController_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // The check runs on every close, cancel included, so an invalid address also blocks
-            // closing with Cancel. Only the first forbidden symbol found is reported.
+            // Cancel skips the check, so an invalid address never blocks closing without saving.
+            // Only the first forbidden symbol found is reported.
+            if ((view as Form).DialogResult == DialogResult.Cancel)
+            {
+                return;
+            }
             string[] specSymbols = new string[] { "@", "#", "^", "&", "\\", "!", "*", "%", "~", "(", ")", "$", "+", "_", "|", "\"", "/" };
 
             for (int i = 0; i < specSymbols.Length; i++)

@@ -26,7 +26,7 @@ namespace ManageProject.Editors.SpecialEditors.PagesEditor.MangePageItems
 
             // With the left submenu shown, the panels share 800px instead of 1000px, but only for
             // pages with fewer than three panels.
-            if(SingletonManager.RenveZo.global.leftsubmenu.EnableThis && _subpage.Panels.Count < 3)
+            if(SingletonManager.RenveZo.global.leftsubmenu.EnableThis && (_subpage.Panels == null || _subpage.Panels.Count < 3))
             {
                 AllPanelsWidth = 800;
             }
@@ -212,6 +212,16 @@ namespace ManageProject.Editors.SpecialEditors.PagesEditor.MangePageItems
                     }
 
                     //notify user
+                    // A subpage with no panels yet gets its first entry here, so that the warning
+                    // can index it.
+                    if (currentSubPage.Panels == null)
+                    {
+                        currentSubPage.Panels = new ArrayList();
+                    }
+                    if (currentSubPage.Panels.Count < 1)
+                    {
+                        currentSubPage.Panels.Add(new panel());
+                    }
                     if ((currentSubPage.Panels[0] as panel).value == null || (currentSubPage.Panels[0] as panel).value == string.Empty)
                     {
                         if (MessageBox.Show(string.Format("First panel enable, but has no content. Continue?\nPress no for edit page."), "Warning", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
@@ -588,6 +598,8 @@ namespace ManageProject.Editors.SpecialEditors.PagesEditor.MangePageItems
                             Image img = Image.FromStream(imgStream);
                             IImagePreviewView imagePreview = new ImagePreviewView();
                             imagePreview.Run(img as Bitmap);
+                            img.Dispose();
+                            imgStream.Dispose();
                         }
 
                     }
@@ -630,6 +642,7 @@ namespace ManageProject.Editors.SpecialEditors.PagesEditor.MangePageItems
                     System.Resources.ResourceManager resourceManager = Resources.ResourceManager;
                     Image imgG = resourceManager.GetObject(nameResource) as Image;
                     graph.DrawImage(imgG, new Point(0, 0));
+                    graph.Dispose();
                     
                 };
             // The subpage is changed only on OK. Content links and types set by the panel handlers
