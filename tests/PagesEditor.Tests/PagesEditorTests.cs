@@ -229,12 +229,9 @@ namespace PagesEditor.Tests
         {
             subpage blog = Sub("Blog");
             page home = Page("Home");
-            TreeListNode target = Node(home);
-            System.Drawing.Point at = tree.PointToScreen(new System.Drawing.Point(target.Bounds.X + 5, target.Bounds.Y + target.Bounds.Height / 2));
-            DragEventArgs e = new DragEventArgs(new DataObject(Node(blog)), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.Move);
             int before = changes;
 
-            typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { e });
+            Drop(blog, home);
 
             Assert.True(changes > before);
             Assert.Same(blog, home.SubPages[0]);
