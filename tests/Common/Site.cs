@@ -23,7 +23,7 @@ static class Site
         {
             for (string dir = AppDomain.CurrentDomain.BaseDirectory; dir != null; dir = Path.GetDirectoryName(dir))
             {
-                string candidate = Path.Combine(dir, "002_ValroRoBusinessObjects", "template", "blank");
+                string candidate = Path.Combine(dir, "ValroRo.BusinessObjects", "template", "blank");
                 if (Directory.Exists(candidate)) return candidate;
             }
             throw new DirectoryNotFoundException("template/blank");
