@@ -92,10 +92,10 @@ namespace BackupRestore
                 // FTP settings can be shown in the wizard.
                 wnd.fileSelected += delegate(object sender, BackupFileSlectedEventArgs e)
                 {
-                    if (ProjectManipulateMediator.OpenProject(SingletonManager.RenveZo, e.BackupFileName))
+                    if (ProjectManipulateMediator.OpenProject(SingletonManager.Project, e.BackupFileName))
                     {
-                        e.databasesettings = SingletonManager.RenveZo.settings.databasesettings;
-                        e.ftpsettings = SingletonManager.RenveZo.settings.ftpsettings;
+                        e.databasesettings = SingletonManager.Project.settings.databasesettings;
+                        e.ftpsettings = SingletonManager.Project.settings.ftpsettings;
                     }
                     else
                     {
@@ -118,7 +118,7 @@ namespace BackupRestore
                         {
                             // Reopens the project from disk, so anything loaded by an earlier file
                             // selection is replaced.
-                            if (!ProjectManipulateMediator.OpenProject(SingletonManager.RenveZo, 
+                            if (!ProjectManipulateMediator.OpenProject(SingletonManager.Project, 
                                 wnd.State.BackupSettings.ProjectFileName))
                             {
                                 MessageBox.Show("Process interrupted.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -128,7 +128,7 @@ namespace BackupRestore
                             // The database is downloaded only when requested, before saving, so
                             // the copy lands in the saved backup.
                             if (wnd.State.BackupSettings.SyncDatabase &&
-                                !ProjectManipulateMediator.DownloadDBBackup(SingletonManager.RenveZo))
+                                !ProjectManipulateMediator.DownloadDBBackup(SingletonManager.Project))
                             {
                                 MessageBox.Show("Process interrupted.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                 break;
@@ -136,8 +136,8 @@ namespace BackupRestore
 
                             // Saving under the backup name writes the copy there; the shared
                             // project keeps this new file name afterwards.
-                            SingletonManager.RenveZo.ProjectFileName = wnd.State.BackupSettings.BackupFileName;
-                            if (!ProjectManipulateMediator.SaveProject(SingletonManager.RenveZo))
+                            SingletonManager.Project.ProjectFileName = wnd.State.BackupSettings.BackupFileName;
+                            if (!ProjectManipulateMediator.SaveProject(SingletonManager.Project))
                             {
                                 MessageBox.Show("Process interrupted.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                 break;
@@ -150,7 +150,7 @@ namespace BackupRestore
                         {
                             // Uploads whatever project is currently loaded, which is the one
                             // opened when the backup file was selected.
-                            if (!ProjectManipulateMediator.UploadProject(SingletonManager.RenveZo, false,
+                            if (!ProjectManipulateMediator.UploadProject(SingletonManager.Project, false,
                                  regNum))
                             {
                                 MessageBox.Show("Process interrupted.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -530,8 +530,8 @@ namespace BackupRestore
     {
       using (FancyOpenFileDialog opd = new FancyOpenFileDialog())
       {
-        opd.FileExtension = RenveZoManager.ProjectExt;
-        opd.InitialCatalog = RenveZoManager.PathToProjects;
+        opd.FileExtension = ProjectManager.ProjectExt;
+        opd.InitialCatalog = ProjectManager.PathToProjects;
         if (opd.ShowDialog() == DialogResult.OK)
         {
           btnEditPathToProject.Text = opd.FileName;
@@ -543,8 +543,8 @@ namespace BackupRestore
     {
       using (FancySaveFileDialog spd = new FancySaveFileDialog())
       {
-        spd.FileExtension = RenveZoManager.ProjectExt;
-        spd.InitialCatalog = RenveZoManager.PathToProjects;
+        spd.FileExtension = ProjectManager.ProjectExt;
+        spd.InitialCatalog = ProjectManager.PathToProjects;
         if (spd.ShowDialog() == DialogResult.OK)
         {
           btnEditPathToBackup.Text = spd.FileName;
@@ -557,8 +557,8 @@ namespace BackupRestore
       using(IOpenFileDialog opfd = new FancyOpenFileDialog())
       {
         opfd.Title = "Choose renvezo";
-        opfd.FileExtension = RenveZoManager.ProjectExt;
-        opfd.InitialCatalog = RenveZoManager.PathToProjects;
+        opfd.FileExtension = ProjectManager.ProjectExt;
+        opfd.InitialCatalog = ProjectManager.PathToProjects;
         if (opfd.ShowDialog() == DialogResult.OK)
         {
           // The field shows only the file name; the full path is kept in InstallSettings.FileName.

@@ -4,8 +4,8 @@ namespace BackupRestore
 {
     public static class SingletonManager
     {
-        private static IRenveZo renveZo;
-        public static IRenveZo RenveZo
+        private static IProject renveZo;
+        public static IProject Project
         {
             get
             {
@@ -13,7 +13,7 @@ namespace BackupRestore
                 // two threads reading first at once could each create an instance.
                 if (renveZo == null)
                 {
-                    renveZo = new ValroRo.BusinessObjects.RenveZo();
+                    renveZo = new ValroRo.BusinessObjects.Project();
                 }
                 return renveZo;
             }

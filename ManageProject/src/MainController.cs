@@ -85,8 +85,8 @@ namespace ManageProject
                     using (IOpenFileDialog fileDialog = new FancyOpenFileDialog())
                     {
                         fileDialog.Title = "Choose renvezo";
-                        fileDialog.FileExtension = RenveZoManager.ProjectExt;
-                        fileDialog.InitialCatalog = RenveZoManager.PathToProjects;
+                        fileDialog.FileExtension = ProjectManager.ProjectExt;
+                        fileDialog.InitialCatalog = ProjectManager.PathToProjects;
 
                         DialogResult result = fileDialog.ShowDialog();
 
@@ -110,8 +110,8 @@ namespace ManageProject
 
                     using (ICreateNewProjectDialog newProjectDialog = new CreateNewProjectDialog())
                     {
-                        newProjectDialog.FileExtension = RenveZoManager.TemplateExt;
-                        newProjectDialog.InitialCatalog = RenveZoManager.PathToTemplates;
+                        newProjectDialog.FileExtension = ProjectManager.TemplateExt;
+                        newProjectDialog.InitialCatalog = ProjectManager.PathToTemplates;
                         newProjectDialog.Title = "Choose fancy template";
                         fileName = String.Empty;
 
@@ -120,9 +120,9 @@ namespace ManageProject
                         // dialog stays open; a cancel is never asked about.
                         newProjectDialog.FormClosing += (sender, e) =>
                         {
-                            fileName = String.Format("{0}.{1}", newProjectDialog.NewFileName, RenveZoManager.ProjectExt);
+                            fileName = String.Format("{0}.{1}", newProjectDialog.NewFileName, ProjectManager.ProjectExt);
 
-                            if (((Form)sender).DialogResult == DialogResult.OK && RenveZoManager.ProjectExists(fileName))
+                            if (((Form)sender).DialogResult == DialogResult.OK && ProjectManager.ProjectExists(fileName))
                             {
                                 if (MessageBox.Show("File exists. Overrite?", "Warning", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
                                     e.Cancel = true;
@@ -133,7 +133,7 @@ namespace ManageProject
                         {
                             // newProjectDialog.FileName is the chosen template, and fileName is
                             // the new project name with the project extension added.
-                            string _project = RenveZoManager.CreateNewProject(newProjectDialog.FileName, fileName);
+                            string _project = ProjectManager.CreateNewProject(newProjectDialog.FileName, fileName);
                             SingletonManager.ProjectEditorController.Run(parentControl, _project, regNum);
                         }
                         else

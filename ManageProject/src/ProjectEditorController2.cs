@@ -15,7 +15,7 @@ using ManageProject.UI.Comments;
 namespace ManageProject
 {
     /// <summary>
-    /// Opens a project into the shared RenveZo, binds its XML sections to the editor view and
+    /// Opens a project into the shared Project, binds its XML sections to the editor view and
     /// handles save, upload and Flash asset commands.
     /// </summary>
     public class ProjectEditorController2 : IProjectEditorController
@@ -33,7 +33,7 @@ namespace ManageProject
         {
             Serial = _serial;
 
-            if (ProjectManipulateMediator.OpenProject(SingletonManager.RenveZo, _pathToProject))
+            if (ProjectManipulateMediator.OpenProject(SingletonManager.Project, _pathToProject))
             {
                 View = new ProjectEditorView();
                 // The browser title shows the project file name with the current page title, e.g.
@@ -47,13 +47,13 @@ namespace ManageProject
 
                 // Each section may be missing from the project; its tab caption then says "no
                 // data" and no change handler is attached.
-                if (SingletonManager.RenveZo.global != null)
+                if (SingletonManager.Project.global != null)
                 {
-                    View.globalxml = SingletonManager.RenveZo.global;
+                    View.globalxml = SingletonManager.Project.global;
                     View.Caption_globalXML = "Global";
                     // Any property change appends " *" to the caption until a save or refresh
                     // resets it.
-                    SingletonManager.RenveZo.global.PropertyChanged += delegate(object sender, PropertyChangedEventArgs e)
+                    SingletonManager.Project.global.PropertyChanged += delegate(object sender, PropertyChangedEventArgs e)
                       {
                           View.Caption_globalXML = "Global *";
                       };
@@ -63,11 +63,11 @@ namespace ManageProject
                     View.Caption_globalXML = "Global - no data";
                 }
 
-                if (SingletonManager.RenveZo.playlist != null)
+                if (SingletonManager.Project.playlist != null)
                 {
-                    View.playlist = SingletonManager.RenveZo.playlist;
+                    View.playlist = SingletonManager.Project.playlist;
                     View.Caption_playlistXML = "Playlist";
-                    SingletonManager.RenveZo.playlist.PropertyChanged += delegate(object sender, PropertyChangedEventArgs e)
+                    SingletonManager.Project.playlist.PropertyChanged += delegate(object sender, PropertyChangedEventArgs e)
                         {
                             View.Caption_playlistXML = "Playlist *";
                         };
@@ -77,11 +77,11 @@ namespace ManageProject
                     View.Caption_playlistXML = "Playlist - no data";
                 }
 
-                if (SingletonManager.RenveZo.footer != null)
+                if (SingletonManager.Project.footer != null)
                 {
-                    View.footer = SingletonManager.RenveZo.footer;
+                    View.footer = SingletonManager.Project.footer;
                     View.Caption_footerXML = "Footer";
-                    SingletonManager.RenveZo.footer.PropertyChanged += delegate(object sender, PropertyChangedEventArgs e)
+                    SingletonManager.Project.footer.PropertyChanged += delegate(object sender, PropertyChangedEventArgs e)
                         {
                             View.Caption_footerXML = "Footer *";
                         };
@@ -91,11 +91,11 @@ namespace ManageProject
                     View.Caption_footerXML = "Footer - no data";
                 }
 
-                if (SingletonManager.RenveZo.pages != null)
+                if (SingletonManager.Project.pages != null)
                 {
-                    View.pages = SingletonManager.RenveZo.pages;
+                    View.pages = SingletonManager.Project.pages;
                     View.Caption_pagesXML = "Pages";
-                    SingletonManager.RenveZo.pages.PropertyChanged += delegate(object sender, PropertyChangedEventArgs e)
+                    SingletonManager.Project.pages.PropertyChanged += delegate(object sender, PropertyChangedEventArgs e)
                         {
                             View.Caption_pagesXML = "Pages *";
                         };
@@ -107,11 +107,11 @@ namespace ManageProject
 
                 // Settings has no "no data" caption, so a missing settings section keeps the
                 // view's default caption.
-                if (SingletonManager.RenveZo.settings != null)
+                if (SingletonManager.Project.settings != null)
                 {
-                    View.project_settings = SingletonManager.RenveZo.settings;
+                    View.project_settings = SingletonManager.Project.settings;
                     View.Caption_settingsXML = "Settings";
-                    SingletonManager.RenveZo.settings.PropertyChanged += delegate(object sender, PropertyChangedEventArgs e)
+                    SingletonManager.Project.settings.PropertyChanged += delegate(object sender, PropertyChangedEventArgs e)
                         {
                             View.Caption_settingsXML = "Settings *";
                         };
@@ -130,7 +130,7 @@ namespace ManageProject
                 View.SetPreloader += new EventHandler<CancelEventArgs>(View_SetPreloader);
 
                 // Set last so the page loads only after every handler is wired.
-                View.BrowserURL = SingletonManager.RenveZo.PathToIndexHTML;
+                View.BrowserURL = SingletonManager.Project.PathToIndexHTML;
             }
         }
 
@@ -145,7 +145,7 @@ namespace ManageProject
                 dialog.Filter = "swf files *.swf|*.swf";
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
-                    SingletonManager.RenveZo.Preloader = dialog.FileName;
+                    SingletonManager.Project.Preloader = dialog.FileName;
                 }
                 else
                 {
@@ -161,7 +161,7 @@ namespace ManageProject
                 dialog.Filter = "swf files *.swf|*.swf";
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
-                    SingletonManager.RenveZo.Library = dialog.FileName;
+                    SingletonManager.Project.Library = dialog.FileName;
                 }
                 else
                 {
@@ -178,7 +178,7 @@ namespace ManageProject
         {
             try
             {
-                if (File.Exists(SingletonManager.RenveZo.Preloader))
+                if (File.Exists(SingletonManager.Project.Preloader))
                 {
                     using (SaveFileDialog dialog = new SaveFileDialog())
                     {
@@ -188,7 +188,7 @@ namespace ManageProject
                         if (dialog.ShowDialog() == DialogResult.OK)
                         {
                             // Overwrites an existing file at the chosen location.
-                            File.Copy(SingletonManager.RenveZo.Preloader, dialog.FileName, true);
+                            File.Copy(SingletonManager.Project.Preloader, dialog.FileName, true);
                         }
                         else
                         {
@@ -212,7 +212,7 @@ namespace ManageProject
         {
             try
             {
-                if (File.Exists(SingletonManager.RenveZo.Library))
+                if (File.Exists(SingletonManager.Project.Library))
                 {
                     using (SaveFileDialog dialog = new SaveFileDialog())
                     {
@@ -221,7 +221,7 @@ namespace ManageProject
 
                         if (dialog.ShowDialog() == DialogResult.OK)
                         {
-                            File.Copy(SingletonManager.RenveZo.Library, dialog.FileName, true);
+                            File.Copy(SingletonManager.Project.Library, dialog.FileName, true);
                         }
                         else
                         {
@@ -239,21 +239,21 @@ namespace ManageProject
 
         void View_GetNewComments(object sender, EventArgs e)
         {
-            if (ProjectManipulateMediator.GetNewPosts(SingletonManager.RenveZo))
+            if (ProjectManipulateMediator.GetNewPosts(SingletonManager.Project))
             {
                 // NewComments is null when the server's panel folder could not be listed.
-                if (SingletonManager.RenveZo.NewComments == null || SingletonManager.RenveZo.NewComments.Count == 0)
+                if (SingletonManager.Project.NewComments == null || SingletonManager.Project.NewComments.Count == 0)
                 {
                     MessageBox.Show("No new comments.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
-                using (NewCommentsView commentsView = new NewCommentsView(SingletonManager.RenveZo.NewComments))
+                using (NewCommentsView commentsView = new NewCommentsView(SingletonManager.Project.NewComments))
                 {
                     if (commentsView.ShowDialog() == DialogResult.OK)
                     {
                         foreach (CommentInfo comment in commentsView.AcceptedComments)
                         {
-                            (SingletonManager.RenveZo as RenveZo).AcceptComment(comment);
+                            (SingletonManager.Project as Project).AcceptComment(comment);
                         }
                     }
                 }
@@ -265,7 +265,7 @@ namespace ManageProject
         /// </summary>
         void View_FullUpload(object sender, EventArgs e)
         {
-            if (ProjectManipulateMediator.UploadProject(SingletonManager.RenveZo, false, Serial))
+            if (ProjectManipulateMediator.UploadProject(SingletonManager.Project, false, Serial))
             {
                 MessageBox.Show("Upload complete.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
@@ -281,9 +281,9 @@ namespace ManageProject
         /// </summary>
         void View_Upload(object sender, EventArgs e)
         {
-            if (SingletonManager.RenveZo.PresentModifiedFiles())
+            if (SingletonManager.Project.PresentModifiedFiles())
             {
-                if (ProjectManipulateMediator.UploadProject(SingletonManager.RenveZo, true, Serial))
+                if (ProjectManipulateMediator.UploadProject(SingletonManager.Project, true, Serial))
                 {
                     MessageBox.Show("Upload complete.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
@@ -304,14 +304,14 @@ namespace ManageProject
         /// </summary>
         void View_BrowserRefresh(object sender, EventArgs e)
         {
-            SingletonManager.RenveZo.SaveXMLs();
+            SingletonManager.Project.SaveXMLs();
             View.Caption_globalXML = "Global";
             View.Caption_playlistXML = "Playlist";
             View.Caption_footerXML = "Footer";
             View.Caption_pagesXML = "Pages";
             View.Caption_settingsXML = "Settings";
             View.Caption_developers = "Developers";
-            (sender as IProjectEditorView).BrowserURL = SingletonManager.RenveZo.PathToIndexHTML;
+            (sender as IProjectEditorView).BrowserURL = SingletonManager.Project.PathToIndexHTML;
         }
 
         /// <summary>
@@ -321,15 +321,15 @@ namespace ManageProject
         {
             using (FancySaveFileDialog dialog = new FancySaveFileDialog())
             {
-                dialog.FileExtension = RenveZoManager.ProjectExt;
-                dialog.InitialCatalog = RenveZoManager.PathToProjects;
+                dialog.FileExtension = ProjectManager.ProjectExt;
+                dialog.InitialCatalog = ProjectManager.PathToProjects;
                 dialog.Title = "Choose new project name";
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
-                    SingletonManager.RenveZo.ProjectFileName = dialog.FileName;
+                    SingletonManager.Project.ProjectFileName = dialog.FileName;
                     // A browser snapshot is stored with the project before every save.
-                    SingletonManager.RenveZo.AddSnapshot(WebBrowserHelper.takeSnapshot(View.browser));
-                    if (ProjectManipulateMediator.SaveProject(SingletonManager.RenveZo))
+                    SingletonManager.Project.AddSnapshot(WebBrowserHelper.takeSnapshot(View.browser));
+                    if (ProjectManipulateMediator.SaveProject(SingletonManager.Project))
                     {
                         View.Caption_globalXML = "Global";
                         View.Caption_playlistXML = "Playlist";
@@ -348,8 +348,8 @@ namespace ManageProject
         /// </summary>
         void View_Save(object sender, EventArgs e)
         {
-            SingletonManager.RenveZo.AddSnapshot(WebBrowserHelper.takeSnapshot(View.browser));
-            if (ProjectManipulateMediator.SaveProject(SingletonManager.RenveZo))
+            SingletonManager.Project.AddSnapshot(WebBrowserHelper.takeSnapshot(View.browser));
+            if (ProjectManipulateMediator.SaveProject(SingletonManager.Project))
             {
                 View.Caption_globalXML = "Global";
                 View.Caption_playlistXML = "Playlist";
@@ -366,7 +366,7 @@ namespace ManageProject
         /// </summary>
         public bool Close()
         {
-            if (SingletonManager.RenveZo.Changed)
+            if (SingletonManager.Project.Changed)
             {
                 DialogResult result = MessageBox.Show("Project files was changed. Save all changes?", "Warning", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning);
                 if (result == DialogResult.Cancel)
@@ -374,7 +374,7 @@ namespace ManageProject
                     return false;
                 }
 
-                if (result == DialogResult.Yes && !ProjectManipulateMediator.SaveProject(SingletonManager.RenveZo))
+                if (result == DialogResult.Yes && !ProjectManipulateMediator.SaveProject(SingletonManager.Project))
                 {
                     return false;
                 }

@@ -10,13 +10,13 @@ namespace ManageProject
     /// </summary>
     public static class SingletonManager
     {
-        private static IRenveZo renveZo = null;
-        public static IRenveZo RenveZo
+        private static IProject renveZo = null;
+        public static IProject Project
         {
             get
             {
                 if (renveZo == null)
-                    renveZo = new ValroRo.BusinessObjects.RenveZo();
+                    renveZo = new ValroRo.BusinessObjects.Project();
                 return renveZo;
             }
         }

@@ -73,12 +73,12 @@ namespace MediaLibrary
         /// </summary>
         public override void Open(string hardwareId, string regNum, Control parentControl)
         {
-            RenveZo project = RenveZoManager.RenveZo;
+            Project project = ProjectManager.Project;
             using (IOpenFileDialog fileDialog = new FancyOpenFileDialog())
             {
                 fileDialog.Title = "Choose project";
-                fileDialog.FileExtension = RenveZoManager.ProjectExt;
-                fileDialog.InitialCatalog = RenveZoManager.PathToProjects;
+                fileDialog.FileExtension = ProjectManager.ProjectExt;
+                fileDialog.InitialCatalog = ProjectManager.PathToProjects;
 
                 if (fileDialog.ShowDialog() != DialogResult.OK
                     || !ProjectManipulateMediator.OpenProject(project, fileDialog.FileName)
@@ -159,7 +159,7 @@ namespace MediaLibrary
             return string.Format("{0}.{1}", item.Name, item.Extension);
         }
 
-        private static string MediaPath(RenveZo project, LibraryItem item)
+        private static string MediaPath(Project project, LibraryItem item)
         {
             return string.Format(@"{0}\{1}", project.PathToAssets, FileName(item));
         }

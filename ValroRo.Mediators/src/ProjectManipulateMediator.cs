@@ -9,7 +9,7 @@ namespace ValroRo.Mediators
 {
     public class ProjectManipulateMediator
     {
-        public static bool OpenProject(IRenveZo _project, string _pathToProject)
+        public static bool OpenProject(IProject _project, string _pathToProject)
         {
             // The progress view is shown modally below. ShowDialog blocks this method until one of
             // the callbacks closes the form, so the method returns only when the task has
@@ -98,7 +98,7 @@ namespace ValroRo.Mediators
         /// Uses a marquee view with no progress events, so the only thing shown is the caption
         /// until the save completes.
         /// </summary>
-        public static bool SaveProject(IRenveZo _project)
+        public static bool SaveProject(IProject _project)
         {
             using (IMarqueeView view = new MarqueeView())
             {
@@ -136,7 +136,7 @@ namespace ValroRo.Mediators
             }
         }
 
-        public static bool UploadProject(IRenveZo _project, bool OnlyFreshFiles, string _serial)
+        public static bool UploadProject(IProject _project, bool OnlyFreshFiles, string _serial)
         {
             using (IProcessView view = new ValroRo.UICore.ProcessViews2.ProcessView.ProcessView())
             {
@@ -227,7 +227,7 @@ namespace ValroRo.Mediators
             }
         }
 
-        public static bool DownloadDBBackup(IRenveZo _project)
+        public static bool DownloadDBBackup(IProject _project)
         {
             // A marquee view is used because the database download raises no progress events, only
             // errors.
@@ -280,7 +280,7 @@ namespace ValroRo.Mediators
         }
 
         /// <summary>
-        /// The parameter is an IMediaLibrary, not an IRenveZo. The pattern is otherwise the same
+        /// The parameter is an IMediaLibrary, not an IProject. The pattern is otherwise the same
         /// as OpenProject.
         /// </summary>
         public static bool GetProjectMedia(IMediaLibrary _project)
@@ -352,7 +352,7 @@ namespace ValroRo.Mediators
         /// Reports new comments using the posts download events. The dialog closes on completion or
         /// after an error has been shown.
         /// </summary>
-        public static bool GetNewPosts(IRenveZo _project)
+        public static bool GetNewPosts(IProject _project)
         {
             using (IProcessView processView = new ValroRo.UICore.ProcessViews2.ProcessView.ProcessView())
             {

@@ -12,7 +12,7 @@ namespace Business.Tests
 {
     public class PanelContentTests
     {
-        private static string[] LoggedFiles(RenveZo project)
+        private static string[] LoggedFiles(Project project)
         {
             return DAOManager.logdao.Load(Site.Root(project)).files.Cast<ValroRo.SiteModel.projectsettings.xml.projectFileInfo>().Select(f => f.fileName).ToArray();
         }
@@ -20,7 +20,7 @@ namespace Business.Tests
         [Fact]
         public void CreateContent_EmptyFromSampleAndByCopying()
         {
-            RenveZo project = Site.Open(Site.Project());
+            Project project = Site.Open(Site.Project());
 
             string empty = project.CreateEmptyPanelContent(PanelType.news);
             string sample = project.CreateFishPanelContent(PanelType.gallery);
@@ -43,7 +43,7 @@ namespace Business.Tests
         [Fact]
         public void CreateFromSample_WithoutSampleFile_Throws()
         {
-            RenveZo project = Site.Open(Site.Project());
+            Project project = Site.Open(Site.Project());
             File.Delete(Path.Combine(Site.Root(project), "bin", "data", "_templates", "simple.xml"));
 
             Assert.Throws<FileNotFoundException>(() => project.CreateFishPanelContent(PanelType.simple));
@@ -52,7 +52,7 @@ namespace Business.Tests
         [Fact]
         public void LoadAndSaveContent_WritesFileAndLogsIt()
         {
-            RenveZo project = Site.Open(Site.Project());
+            Project project = Site.Open(Site.Project());
             simple content = (simple)project.LoadPanelContent(PanelType.simple, "simple[0].xml");
             Assert.Equal("Welcome", content.titleblock.strInfo);
 

@@ -19,7 +19,7 @@ namespace Business.Tests
         public void OpenProject_LoadsModelsShowsProgressAndClosesView()
         {
             string path = Site.Project();
-            RenveZo project = new RenveZo();
+            Project project = new Project();
             ProcessView view = null;
             string closingCaption = null;
             int closingProgress = -1;
@@ -60,7 +60,7 @@ namespace Business.Tests
         {
             string path = Path.Combine(Site.NewFolder(), "damaged.fcp");
             File.WriteAllText(path, "not a zip");
-            RenveZo project = new RenveZo();
+            Project project = new Project();
             using (Answers errors = new Answers().Every<ErrorView>())
             {
                 Assert.False(ProjectManipulateMediator.OpenProject(project, path));
@@ -74,7 +74,7 @@ namespace Business.Tests
         {
             string path = Site.Project();
             byte[] original = File.ReadAllBytes(path);
-            RenveZo project = Site.Open(path);
+            Project project = Site.Open(path);
             project.global.sitename.value = "Edited site";
             project.global.bg.color = "#123456";
             Assert.True(project.Changed);
@@ -101,7 +101,7 @@ namespace Business.Tests
         public void EnablingTheLeftSubmenu_MarksProjectChangedAndNarrowsPanels()
         {
             string path = Site.Project();
-            RenveZo project = Site.Open(path);
+            Project project = Site.Open(path);
 
             project.global.leftsubmenu.EnableThis = true;
 
@@ -118,7 +118,7 @@ namespace Business.Tests
             string folder = Site.NewFolder();
             string path = Site.Zip(Path.Combine(folder, "site.fcp"));
             byte[] original = File.ReadAllBytes(path);
-            RenveZo project = Site.Open(path);
+            Project project = Site.Open(path);
             project.settings.url = "http://127.0.0.1/copy/";
             string newPath = Path.Combine(folder, "copy.fcp");
 
@@ -136,7 +136,7 @@ namespace Business.Tests
         public void SavingEditedPages_GivesNewItemIdsAndRewritesReferences()
         {
             string path = Site.Project();
-            RenveZo project = Site.Open(path);
+            Project project = Site.Open(path);
             news content = (news)project.LoadPanelContent(PanelType.news, "news[0].xml");
             news_item added = new news_item { browsertitle = "Second news" };
             content.News.Add(added);
@@ -161,15 +161,15 @@ namespace Business.Tests
         [Fact]
         public void CreateNewProject_CopiesTemplateIntoProjectsFolder()
         {
-            string template = Site.Zip(Path.Combine(Site.NewFolder(), "blank." + RenveZoManager.TemplateExt));
-            string name = Guid.NewGuid().ToString("N") + "." + RenveZoManager.ProjectExt;
-            Directory.CreateDirectory(RenveZoManager.PathToProjects);
-            Assert.False(RenveZoManager.ProjectExists(name));
+            string template = Site.Zip(Path.Combine(Site.NewFolder(), "blank." + ProjectManager.TemplateExt));
+            string name = Guid.NewGuid().ToString("N") + "." + ProjectManager.ProjectExt;
+            Directory.CreateDirectory(ProjectManager.PathToProjects);
+            Assert.False(ProjectManager.ProjectExists(name));
 
-            string created = RenveZoManager.CreateNewProject(template, name);
+            string created = ProjectManager.CreateNewProject(template, name);
             try
             {
-                Assert.True(RenveZoManager.ProjectExists(name));
+                Assert.True(ProjectManager.ProjectExists(name));
                 Assert.Equal(File.ReadAllBytes(template), File.ReadAllBytes(created));
             }
             finally

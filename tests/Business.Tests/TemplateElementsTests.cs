@@ -13,7 +13,7 @@ namespace Business.Tests
         public void SettingLibraryAndPreloader_CopiesSwfIntoLibAndLogsIt()
         {
             string folder = Site.NewFolder();
-            RenveZo project = Site.Open(Site.Zip(Path.Combine(folder, "site.fcp")));
+            Project project = Site.Open(Site.Zip(Path.Combine(folder, "site.fcp")));
             string library = Path.Combine(folder, "my library.swf");
             string preloader = Path.Combine(folder, "loader.swf");
             File.WriteAllText(library, "library movie");

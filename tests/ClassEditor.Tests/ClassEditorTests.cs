@@ -33,7 +33,7 @@ namespace ClassEditorTests
     public class ClassEditorTests : IDisposable
     {
         private readonly Form host = new Form { Width = 480, Height = 600 };
-        private readonly IRenveZo project = SingletonManager.RenveZo;
+        private readonly IProject project = SingletonManager.Project;
         private readonly string folder = Site.NewFolder();
         private readonly string projectFile;
         private readonly List<string> changes = new List<string>();
@@ -138,10 +138,10 @@ namespace ClassEditorTests
             project.SavePanelContent(news, "news[0].xml");
             project.SavePanelContent(gallery, "gallery[0].xml");
 
-            string newsXml = File.ReadAllText(Path.Combine(Site.Root((RenveZo)project), "bin", "data", "panels", "news[0].xml"));
+            string newsXml = File.ReadAllText(Path.Combine(Site.Root((Project)project), "bin", "data", "panels", "news[0].xml"));
             Assert.Contains("date=\"2027-03-04T05:06:00\"", newsXml);
             Assert.Contains("manualreference=\"/news/news\"", newsXml);
-            Assert.Contains("price=\"12.50\"", File.ReadAllText(Path.Combine(Site.Root((RenveZo)project), "bin", "data", "panels", "gallery[0].xml")));
+            Assert.Contains("price=\"12.50\"", File.ReadAllText(Path.Combine(Site.Root((Project)project), "bin", "data", "panels", "gallery[0].xml")));
         }
 
         [Fact]

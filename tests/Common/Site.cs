@@ -33,10 +33,10 @@ static class Site
     /// <summary>The projects folder the plugins' dialogs list (~/FancyProjects), made if missing.</summary>
     public static string Projects
     {
-        get { return Directory.CreateDirectory(Path.GetFullPath(RenveZoManager.PathToProjects)).FullName; }
+        get { return Directory.CreateDirectory(Path.GetFullPath(ProjectManager.PathToProjects)).FullName; }
     }
 
-    public static string Templates { get { return Path.GetFullPath(RenveZoManager.PathToTemplates); } }
+    public static string Templates { get { return Path.GetFullPath(ProjectManager.PathToTemplates); } }
 
     /// <summary>A fresh folder under the temporary folder.</summary>
     public static string NewFolder()
@@ -63,15 +63,15 @@ static class Site
         return Zip(Path.Combine(NewFolder(), "site.fcp"), edit);
     }
 
-    public static RenveZo Open(string path)
+    public static Project Open(string path)
     {
-        RenveZo project = new RenveZo();
+        Project project = new Project();
         Assert.True(ProjectManipulateMediator.OpenProject(project, path));
         return project;
     }
 
     /// <summary>The project's temporary root, from the path the project gives.</summary>
-    public static string Root(IRenveZo project)
+    public static string Root(IProject project)
     {
         return Path.GetDirectoryName(Path.GetDirectoryName(Path.GetFullPath(project.PathToIndexHTML)));
     }
@@ -132,7 +132,7 @@ sealed class FtpServer : IDisposable
     }
 
     /// <summary>Points the project's FTP settings at this server and folder.</summary>
-    public void Use(IRenveZo project, string folder = "")
+    public void Use(IProject project, string folder = "")
     {
         project.settings.ftpsettings.ftpIp = "127.0.0.1";
         project.settings.ftpsettings.ftpPort = Port;

@@ -33,7 +33,7 @@ namespace ManageProject.Tests
         }
 
         /// <summary>The open project's temporary root.</summary>
-        static string Root { get { return Site.Root(SingletonManager.RenveZo); } }
+        static string Root { get { return Site.Root(SingletonManager.Project); } }
 
         /// <summary>The plugin's chooser answered with Open or New, matched by name: the shell loads its own copy of the plugin.</summary>
         static Answers Chooser(bool open)
@@ -82,7 +82,7 @@ namespace ManageProject.Tests
 
         /// <summary>
         /// Closes the plugin, discarding unsaved edits (the shared project also counts the edits
-        /// an earlier test discarded: loading a project does not reset RenveZo.Changed).
+        /// an earlier test discarded: loading a project does not reset Project.Changed).
         /// </summary>
         static void Discard(MainController plugin)
         {
@@ -178,7 +178,7 @@ namespace ManageProject.Tests
 
                     Assert.Equal(File.ReadAllBytes(template), File.ReadAllBytes(created));
                     Assert.Equal("mp-new", Ui.Find<GroupBox>(Editor(container), "browserContainer").Text);
-                    Assert.Equal("My site", SingletonManager.RenveZo.global.sitename.value);
+                    Assert.Equal("My site", SingletonManager.Project.global.sitename.value);
                     Discard(plugin);
                 }
                 File.Delete(template);
@@ -238,12 +238,12 @@ namespace ManageProject.Tests
                     Edit(editor, "Unsaved");
                     new Answers().Pick(null, "nosuchfolder/x").Do(() => Command(editor, "Save as..."));
                     Assert.Equal("Global *", Captions(editor)[0]);
-                    Assert.True(SingletonManager.RenveZo.Changed);
+                    Assert.True(SingletonManager.Project.Changed);
 
                     new Answers().Pick(null, "mp-savefail-ok").Do(() => Command(editor, "Save as..."));
                     Assert.Contains("Unsaved", Site.Entry(good, "bin/data/global.xml"));
                     Assert.Equal(Sections, Captions(editor));
-                    Assert.False(SingletonManager.RenveZo.Changed);
+                    Assert.False(SingletonManager.Project.Changed);
                     Discard(plugin);
                 }
             });
@@ -260,14 +260,14 @@ namespace ManageProject.Tests
                 {
                     MainController plugin = new MainController();
                     ProjectEditorView editor = Open(plugin, container, "mp-refresh");
-                    Assert.Equal(SingletonManager.RenveZo.PathToIndexHTML, editor.BrowserURL);
+                    Assert.Equal(SingletonManager.Project.PathToIndexHTML, editor.BrowserURL);
 
                     Edit(editor, "Refreshed");
                     editor.BrowserURL = "about:blank";
                     Command(editor, "Refresh preview");
 
                     Assert.Contains("Refreshed", File.ReadAllText(Path.Combine(Root, "bin", "data", "global.xml")));
-                    Assert.Equal(SingletonManager.RenveZo.PathToIndexHTML, editor.BrowserURL);
+                    Assert.Equal(SingletonManager.Project.PathToIndexHTML, editor.BrowserURL);
                     Assert.Equal(Sections, Captions(editor));
                     Discard(plugin);
                 }
@@ -286,7 +286,7 @@ namespace ManageProject.Tests
                 {
                     MainController plugin = new MainController();
                     ProjectEditorView editor = Open(plugin, container, "mp-upload");
-                    ftp.Use(SingletonManager.RenveZo);
+                    ftp.Use(SingletonManager.Project);
 
                     using (Answers answers = new Answers().Message("OK"))
                     {
@@ -329,7 +329,7 @@ namespace ManageProject.Tests
                 {
                     MainController plugin = new MainController();
                     ProjectEditorView editor = Open(plugin, container, "mp-comments");
-                    ftp.Use(SingletonManager.RenveZo);
+                    ftp.Use(SingletonManager.Project);
 
                     // nothing on the server yet
                     using (Answers answers = new Answers().Message("OK"))

@@ -47,7 +47,7 @@ namespace MediaLibrary.Tests
 
                     LibraryItem[] items = Library.Grids.SelectMany(g => Ui.Find<DataGridView>(view, g).Rows.Cast<DataGridViewRow>().Select(r => (LibraryItem)r.DataBoundItem)).ToArray();
                     Assert.Equal(new[] { "anim", "clip", "orphan[0]", "pic" }, items.Where(i => !i.Used).Select(i => i.Name).OrderBy(n => n));
-                    Assert.Equal(new FileInfo(Path.Combine(Path.GetFullPath(RenveZoManager.RenveZo.PathToAssets), "tune.mp3")).Length.ToString(), items.Single(i => i.Name == "tune").Size);
+                    Assert.Equal(new FileInfo(Path.Combine(Path.GetFullPath(ProjectManager.Project.PathToAssets), "tune.mp3")).Length.ToString(), items.Single(i => i.Name == "tune").Size);
                     ImageLibraryItem pic = items.OfType<ImageLibraryItem>().Single(i => i.Name == "pic");
                     Assert.Equal("40x20", pic.ImageSize);
                     Assert.Equal(64, pic.Thumb.Height);
@@ -248,7 +248,7 @@ namespace MediaLibrary.Tests
 
         public static string[] Assets
         {
-            get { return Directory.GetFiles(Path.GetFullPath(RenveZoManager.RenveZo.PathToAssets)).Select(Path.GetFileName).OrderBy(n => n).ToArray(); }
+            get { return Directory.GetFiles(Path.GetFullPath(ProjectManager.Project.PathToAssets)).Select(Path.GetFileName).OrderBy(n => n).ToArray(); }
         }
     }
 }

@@ -36,8 +36,8 @@ namespace PagesEditor.Tests
         {
             if (host != null)
                 host.Dispose();
-            Assert.True(ProjectManipulateMediator.OpenProject(SingletonManager.RenveZo, path));
-            pages = SingletonManager.RenveZo.pages;
+            Assert.True(ProjectManipulateMediator.OpenProject(SingletonManager.Project, path));
+            pages = SingletonManager.Project.pages;
             pages.PropertyChanged += delegate { changes++; };
             PagesEditorController controller = new PagesEditorController(pages);
             host = new Form() { Width = 400, Height = 500 };
@@ -122,10 +122,10 @@ namespace PagesEditor.Tests
             Assert.Equal(1000, Panel(added, 0).size);
             string file = Panel(added, 0).value;
             Assert.Matches(@"^news\[\d+\]\.xml$", file);
-            Assert.True(SingletonManager.RenveZo.PanelContentFileExists(file));
-            Assert.True(SingletonManager.RenveZo.Changed);
+            Assert.True(SingletonManager.Project.PanelContentFileExists(file));
+            Assert.True(SingletonManager.Project.Changed);
 
-            Assert.True(ProjectManipulateMediator.SaveProject(SingletonManager.RenveZo));
+            Assert.True(ProjectManipulateMediator.SaveProject(SingletonManager.Project));
             Assert.Contains("name=\"Headlines\"", Entry("bin/data/pages.xml"));
             Assert.Contains("address=\"/news/headlines\" title=\"Latest headlines\"", Entry("bin/data/references.xml"));
             Assert.Contains("First news", Entry("bin/data/panels/" + file));
@@ -316,12 +316,12 @@ namespace PagesEditor.Tests
             Ui.Ok /* content copied */);
 
             Assert.False(centerEditOffered);
-            string root = Path.GetDirectoryName(Path.GetDirectoryName(Path.GetFullPath(SingletonManager.RenveZo.PathToIndexHTML)));
+            string root = Path.GetDirectoryName(Path.GetDirectoryName(Path.GetFullPath(SingletonManager.Project.PathToIndexHTML)));
             Func<string, string> content = name => File.ReadAllText(Path.Combine(root, "bin", "data", "panels", name));
             Assert.DoesNotContain("position=\"top\"", content("simple[0].xml"));
 
             Assert.Matches(@"^simple\[\d+\]\.xml$", Panel(home, 1).value);
-            Assert.True(SingletonManager.RenveZo.PanelContentFileExists(Panel(home, 1).value));
+            Assert.True(SingletonManager.Project.PanelContentFileExists(Panel(home, 1).value));
             Assert.Equal(PanelType.news, Panel(home, 2).type);
             Assert.Equal(newsPanel.value, Panel(home, 2).value);
             Assert.NotEqual("simple[0].xml", Panel(home, 0).value);

@@ -18,7 +18,7 @@ namespace ProjectWork.Tests
             using (FtpServer server = new FtpServer())
             using (Answers errors = new Answers().Every<ErrorView>())
             {
-                RenveZo project = Site.Open(Site.Project(z => server.Use(z, "site")));
+                Project project = Site.Open(Site.Project(z => server.Use(z, "site")));
                 string panels = Path.Combine(Path.Combine(server.Dir, "site"), "data", "panels");
                 Directory.CreateDirectory(panels);
                 string blog = File.ReadAllText(Path.Combine(Site.Root(project), "bin", "data", "panels", "news_blog[0].xml"));

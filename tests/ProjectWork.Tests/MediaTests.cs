@@ -33,7 +33,7 @@ namespace ProjectWork.Tests
             return data;
         }
 
-        static string Assets(RenveZo project)
+        static string Assets(Project project)
         {
             return Path.Combine(Site.Root(project), "bin", "assets");
         }
@@ -41,7 +41,7 @@ namespace ProjectWork.Tests
         [Fact]
         public void GetProjectMedia_ListsAssetsAndPanelsByKind_WithSizeThumbAndUse()
         {
-            RenveZo project = Site.Open(Site.Project());
+            Project project = Site.Open(Site.Project());
             string source = Site.NewFolder();
             using (Bitmap bmp = new Bitmap(32, 16)) bmp.Save(Path.Combine(source, "unused.png"));
             File.WriteAllBytes(Path.Combine(source, "tone.mp3"), Mp3(10));
@@ -73,7 +73,7 @@ namespace ProjectWork.Tests
         [Fact]
         public void GetProjectMedia_WithADamagedImage_ShowsTheErrorAndFails()
         {
-            RenveZo project = Site.Open(Site.Project());
+            Project project = Site.Open(Site.Project());
             File.WriteAllText(Path.Combine(Assets(project), "damaged.jpg"), "not an image");
 
             using (Answers errors = new Answers().Every<ErrorView>())
@@ -86,7 +86,7 @@ namespace ProjectWork.Tests
         [Fact]
         public void CopyAndRenameMedia_NumbersAClash_AndDeleteMediaRemovesFileAndEntry()
         {
-            RenveZo project = Site.Open(Site.Project());
+            Project project = Site.Open(Site.Project());
             Assert.True(ProjectManipulateMediator.GetProjectMedia(project));
             string source = Path.Combine(Site.NewFolder(), "sample.jpg");
             File.Copy(Path.Combine(Assets(project), "sample.jpg"), source);
@@ -109,7 +109,7 @@ namespace ProjectWork.Tests
         [Fact]
         public void Save_FillsAnMp3sLength_AndStoresTheSnapshot()
         {
-            RenveZo project = Site.Open(Site.Project());
+            Project project = Site.Open(Site.Project());
             string mp3 = Path.Combine(Site.NewFolder(), "tone.mp3");
             File.WriteAllBytes(mp3, Mp3(40));
             project.CopyMedia(mp3, "tone.mp3");

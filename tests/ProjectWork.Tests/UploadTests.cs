@@ -19,7 +19,7 @@ namespace ProjectWork.Tests
             using (FtpServer server = new FtpServer())
             using (Answers errors = new Answers().Every<ErrorView>())
             {
-                RenveZo project = Site.Open(Site.Project(z => server.Use(z, "site")));
+                Project project = Site.Open(Site.Project(z => server.Use(z, "site")));
                 Assert.False(project.PresentModifiedFiles());
 
                 string photo = Path.Combine(Site.NewFolder(), "photo.png");
@@ -48,7 +48,7 @@ namespace ProjectWork.Tests
             using (FtpServer server = new FtpServer())
             using (Answers errors = new Answers().Every<ErrorView>())
             {
-                RenveZo project = Site.Open(Site.Project(z => server.Use(z, "site")));
+                Project project = Site.Open(Site.Project(z => server.Use(z, "site")));
 
                 Assert.True(ProjectManipulateMediator.UploadProject(project, false, ""));
 
@@ -60,7 +60,7 @@ namespace ProjectWork.Tests
         }
 
         /// <summary>Reaches the database download with a local source instead of the vendor's server.</summary>
-        class DownloadingProject : RenveZo
+        class DownloadingProject : Project
         {
             public bool Download(string url) { return InternalDownloadHttpResponce(url); }
         }
@@ -92,7 +92,7 @@ namespace ProjectWork.Tests
             using (FtpServer server = new FtpServer())
             using (Answers errors = new Answers().Every<ErrorView>())
             {
-                RenveZo project = Site.Open(Site.Project(z => server.Use(z, "site")));
+                Project project = Site.Open(Site.Project(z => server.Use(z, "site")));
                 project.global.bg.color = "#000000";
                 project.SaveXMLs();
 
@@ -121,7 +121,7 @@ namespace ProjectWork.Tests
             using (FtpServer server = new FtpServer())
             using (Answers errors = new Answers().Every<ErrorView>())
             {
-                RenveZo project = Site.Open(Site.Project(z => server.Use(z, "site")));
+                Project project = Site.Open(Site.Project(z => server.Use(z, "site")));
                 project.settings.ftpsettings.ftpPass = "wrong";
 
                 Assert.False(ProjectManipulateMediator.UploadProject(project, false, ""));

@@ -105,7 +105,7 @@ namespace ManageProject.Editors
 		/// </summary>
 		private static void CreateGalleryFolder(object sender, ArgumentEventArgs<string> e)
 		{
-			e.Arg1 = SingletonManager.RenveZo.RegisterGalleryFolder();
+			e.Arg1 = SingletonManager.Project.RegisterGalleryFolder();
 		}
 
 		/// <summary>

@@ -90,7 +90,7 @@ namespace ManageProject.Helpers
                 if (!File.Exists(_url)) continue;
 
                 string _newUrl;
-                SingletonManager.RenveZo.CopyAndRenameMedia(_url, out _newUrl);
+                SingletonManager.Project.CopyAndRenameMedia(_url, out _newUrl);
 
                 _result = _result.Replace(_url, _newUrl);
             }
@@ -123,7 +123,7 @@ namespace ManageProject.Helpers
         public static string ConvertToAbsolute(string _source)
         {
             string _result = _source;
-            string _filePath = Path.GetDirectoryName(SingletonManager.RenveZo.PathToIndexHTML) + @"\";
+            string _filePath = Path.GetDirectoryName(SingletonManager.Project.PathToIndexHTML) + @"\";
             String _src = "src=\"assets/";
             while (_result.Contains(_src))
             {

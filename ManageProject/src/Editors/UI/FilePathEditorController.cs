@@ -50,7 +50,7 @@ namespace ManageProject.Editors.UI
                         // folder used outside assets is reused.
                         if (e.GetFromAssets)
                         {
-                            dialog.InitialDirectory = SingletonManager.RenveZo.PathToAssets;
+                            dialog.InitialDirectory = SingletonManager.Project.PathToAssets;
                         }
                         else if (LastInitialCatalog != null && LastInitialCatalog != "")
                         {
@@ -69,14 +69,14 @@ namespace ManageProject.Editors.UI
                             // Full paths are compared case-insensitively with the backslashes at
                             // both ends trimmed, so a file already in assets is used as is, without
                             // copying.
-                            if (Path.GetFullPath(SingletonManager.RenveZo.PathToAssets).ToLower().Trim(new char[] { '\\' }) != Path.GetFullPath(pathFileName).ToLower().Trim(new char[] { '\\' }))
+                            if (Path.GetFullPath(SingletonManager.Project.PathToAssets).ToLower().Trim(new char[] { '\\' }) != Path.GetFullPath(pathFileName).ToLower().Trim(new char[] { '\\' }))
                             {
                                 int i = 0;
                                 string newFileName;
                                 // Yes overwrites, Cancel aborts without copying, No proposes a
                                 // free name and asks again until the name is unused or Yes is
                                 // chosen.
-                                while (SingletonManager.RenveZo.AssetsExist(fileName))
+                                while (SingletonManager.Project.AssetsExist(fileName))
                                 {
                                     DialogResult result = MessageBox.Show("File with same filename already exsists! Overwrite?", "Question", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                                     if (result == DialogResult.Cancel)
@@ -99,7 +99,7 @@ namespace ManageProject.Editors.UI
                                             newFileName = String.Format("{0}[{1}]{2}", Path.GetFileNameWithoutExtension(fileName), i.ToString(), Path.GetExtension(fileName));
                                             i++;
                                         }
-                                        while (SingletonManager.RenveZo.AssetsExist(newFileName));
+                                        while (SingletonManager.Project.AssetsExist(newFileName));
 
                                         FileNameEditorView ed = new FileNameEditorView();
                                         ed.NewFileName = newFileName;
@@ -113,7 +113,7 @@ namespace ManageProject.Editors.UI
                                     }
                                 }
 
-                                SingletonManager.RenveZo.CopyMedia(dialog.FileName, fileName);
+                                SingletonManager.Project.CopyMedia(dialog.FileName, fileName);
 
                                 e.ResultFileName = Path.GetFileName(fileName);
                             }

@@ -14,8 +14,8 @@ namespace ManageProject.UI.Choice
         {
             IChoiceView view = new ChoiceView();
 
-            view.OpenProjectButtonEnable = Directory.GetFiles(RenveZoManager.PathToProjects, String.Format("*.{0}", RenveZoManager.ProjectExt)).Length > 0;
-            view.NewProjectButtonEnable = Directory.GetFiles(RenveZoManager.PathToTemplates, string.Format("*.{0}", RenveZoManager.TemplateExt)).Length > 0;
+            view.OpenProjectButtonEnable = Directory.GetFiles(ProjectManager.PathToProjects, String.Format("*.{0}", ProjectManager.ProjectExt)).Length > 0;
+            view.NewProjectButtonEnable = Directory.GetFiles(ProjectManager.PathToTemplates, string.Format("*.{0}", ProjectManager.TemplateExt)).Length > 0;
 
             view.ShowDialog();
             return view.ChoiceState;

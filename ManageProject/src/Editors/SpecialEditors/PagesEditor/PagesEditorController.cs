@@ -32,7 +32,7 @@ namespace ManageProject.Editors.SpecialEditors.PagesEditor
 									{
 										Panels = new System.Collections.ArrayList { new ValroRo.SiteModel.pages.xml.panel()
 										{
-											size = SingletonManager.RenveZo.global.leftsubmenu.EnableThis? 800:1000,
+											size = SingletonManager.Project.global.leftsubmenu.EnableThis? 800:1000,
 											type = ValroRo.SiteModel.PanelType.leftMenu
 										} 
 										},

@@ -22,7 +22,7 @@ namespace ManageProject.Editors.UI.HTMLContentEditor
             // The content is shown on the site's background colour when it can be read.
             try
             {
-                (view as IHTMLEditorView).BGColor = ColorHelper.HexToColor(SingletonManager.RenveZo.@global.bg.color);
+                (view as IHTMLEditorView).BGColor = ColorHelper.HexToColor(SingletonManager.Project.@global.bg.color);
             }
             catch (Exception)
             {
@@ -39,7 +39,7 @@ namespace ManageProject.Editors.UI.HTMLContentEditor
                     {
                         // The assets folder as ConvertToAbsolute spells it, so images already in
                         // the assets are not copied in again.
-                        string assets = Path.GetDirectoryName(SingletonManager.RenveZo.PathToIndexHTML) + @"\assets";
+                        string assets = Path.GetDirectoryName(SingletonManager.Project.PathToIndexHTML) + @"\assets";
                         e.NewValue = HTMLConvertingHelper.ConvertToRelative(editor.DocumentText, assets);
                     }
                 };

@@ -38,7 +38,7 @@ namespace ManageProject.Editors.UI.LinkToXMLEditor
                     // as "".
                     if (fileName is string)
                     {
-                        if (!SingletonManager.RenveZo.PanelContentFileExists(fileName.ToString()))
+                        if (!SingletonManager.Project.PanelContentFileExists(fileName.ToString()))
                         {
                             // YES creates the file from a template, NO creates an empty file,
                             // Cancel stops with nothing changed.
@@ -51,7 +51,7 @@ namespace ManageProject.Editors.UI.LinkToXMLEditor
                             {
                                 try
                                 {
-                                    fileName = SingletonManager.RenveZo.CreateFishPanelContent((PanelType)type);
+                                    fileName = SingletonManager.Project.CreateFishPanelContent((PanelType)type);
                                 }
                                 catch (System.IO.FileNotFoundException ex)
                                 {
@@ -64,10 +64,10 @@ namespace ManageProject.Editors.UI.LinkToXMLEditor
                             }
                             else
                             {
-                                fileName = SingletonManager.RenveZo.CreateEmptyPanelContent((PanelType)type);
+                                fileName = SingletonManager.Project.CreateEmptyPanelContent((PanelType)type);
                             }
                         }
-                        panelContent = SingletonManager.RenveZo.LoadPanelContent((PanelType)type, fileName.ToString());
+                        panelContent = SingletonManager.Project.LoadPanelContent((PanelType)type, fileName.ToString());
                         if (panelContent != null)
                         {
                             ModalEditorController modalEdit = new ModalEditorController();
@@ -76,7 +76,7 @@ namespace ManageProject.Editors.UI.LinkToXMLEditor
                                 // The file is saved and the reference updated only when the modal
                                 // editor confirms; a new file made above stays on disk even if
                                 // editing is cancelled.
-                                SingletonManager.RenveZo.SavePanelContent(panelContent, fileName.ToString());
+                                SingletonManager.Project.SavePanelContent(panelContent, fileName.ToString());
                                 (view as ILinkToXMLEditorView).Value = fileName.ToString();
                             }
                         }
@@ -87,7 +87,7 @@ namespace ManageProject.Editors.UI.LinkToXMLEditor
                     XMLReferenceEditor.XMLReferenceEditorView dialog = new XMLReferenceEditor.XMLReferenceEditorView();
                     object type = ReflectionHelper.GetValueOfProperty(_obj, "type");
                     // Only content files of the object's panel type are offered.
-                    List<string> filesData = SingletonManager.RenveZo.GetContentFiles((ValroRo.SiteModel.PanelType)type);
+                    List<string> filesData = SingletonManager.Project.GetContentFiles((ValroRo.SiteModel.PanelType)type);
                     dialog.dataSource = filesData;
                     if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {

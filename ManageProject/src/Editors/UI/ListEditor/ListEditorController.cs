@@ -57,7 +57,7 @@ namespace ManageProject.Editors.UI.ListEditor
             listView.paste += (sender, e) =>
                 {
                     bool pasted = false;
-                    foreach (object item in RenveZoManager.ItemsClipboard)
+                    foreach (object item in ProjectManager.ItemsClipboard)
                     {
                         if (itemTypes.Contains(item.GetType()))
                         {
@@ -84,7 +84,7 @@ namespace ManageProject.Editors.UI.ListEditor
                         {
                             BaseXMLClass item = (BaseXMLClass)Activator.CreateInstance(itemType);
                             string assetPath;
-                            SingletonManager.RenveZo.CopyAndRenameMedia(file, out assetPath);
+                            SingletonManager.Project.CopyAndRenameMedia(file, out assetPath);
                             ReflectionHelper.ChangeObjectProperty(item, baseField, Path.GetFileName(assetPath));
                             if (uploadView.AutogenerateThumb)
                             {
@@ -156,7 +156,7 @@ namespace ManageProject.Editors.UI.ListEditor
                 return "";
             }
             string assetPath;
-            SingletonManager.RenveZo.CopyAndRenameMedia(thumbFile, out assetPath);
+            SingletonManager.Project.CopyAndRenameMedia(thumbFile, out assetPath);
             File.Delete(thumbFile);
             return Path.GetFileName(assetPath);
         }

@@ -25,7 +25,7 @@ namespace ManageProject.Editors.UI.ReferenceEditor
             (view as IReferenceEditorView).chooseReference += (sender, e) =>
                 {
                     List<DisplayValue<object>> references = new List<DisplayValue<object>>();
-                    foreach (page _page in SingletonManager.RenveZo.pages.Pages)
+                    foreach (page _page in SingletonManager.Project.pages.Pages)
                     {
                         references.Add(new DisplayValue<object> { Display = string.Format("{0} ({1})", _page.name, _page.reference), Value = _page.reference });
                         foreach (subpage _subpage in _page.SubPages)

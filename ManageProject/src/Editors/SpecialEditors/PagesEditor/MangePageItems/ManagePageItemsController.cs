@@ -26,7 +26,7 @@ namespace ManageProject.Editors.SpecialEditors.PagesEditor.MangePageItems
 
             // With the left submenu shown, the panels share 800px instead of 1000px, but only for
             // pages with fewer than three panels.
-            if(SingletonManager.RenveZo.global.leftsubmenu.EnableThis && (_subpage.Panels == null || _subpage.Panels.Count < 3))
+            if(SingletonManager.Project.global.leftsubmenu.EnableThis && (_subpage.Panels == null || _subpage.Panels.Count < 3))
             {
                 AllPanelsWidth = 800;
             }
@@ -73,7 +73,7 @@ namespace ManageProject.Editors.SpecialEditors.PagesEditor.MangePageItems
             // to the left panel.
             view.disableCenterPanel += (sender, e) =>
             {
-                if (SingletonManager.RenveZo.global.leftsubmenu.EnableThis)
+                if (SingletonManager.Project.global.leftsubmenu.EnableThis)
                 {
                     AllPanelsWidth = 800;
                 }
@@ -88,7 +88,7 @@ namespace ManageProject.Editors.SpecialEditors.PagesEditor.MangePageItems
             };
             view.disableRightPanel += (sender, e) =>
             {
-                if (SingletonManager.RenveZo.global.leftsubmenu.EnableThis)
+                if (SingletonManager.Project.global.leftsubmenu.EnableThis)
                 {
                     AllPanelsWidth = 800;
                 }
@@ -104,7 +104,7 @@ namespace ManageProject.Editors.SpecialEditors.PagesEditor.MangePageItems
             };
             view.enableCenterPanel += (sender, e) =>
             {
-                if (SingletonManager.RenveZo.global.leftsubmenu.EnableThis)
+                if (SingletonManager.Project.global.leftsubmenu.EnableThis)
                 {
                     AllPanelsWidth = 800;
                 }
@@ -366,14 +366,14 @@ namespace ManageProject.Editors.SpecialEditors.PagesEditor.MangePageItems
                     return;
 
                 string pathToEditingContent = (currentSubPage.Panels[panelIndex] as panel).value;
-                if (!SingletonManager.RenveZo.PanelContentFileExists(pathToEditingContent))
+                if (!SingletonManager.Project.PanelContentFileExists(pathToEditingContent))
                 {
                     MessageBox.Show("File with content not found. Please create new file.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
                 // Content is loaded with the type stored on the model panel, not the type
                 // currently chosen in the view.
-                BaseXMLClass editing = SingletonManager.RenveZo.LoadPanelContent((currentSubPage.Panels[panelIndex] as panel).type, pathToEditingContent);
+                BaseXMLClass editing = SingletonManager.Project.LoadPanelContent((currentSubPage.Panels[panelIndex] as panel).type, pathToEditingContent);
                 if (editing != null)
                 {
                     IModalEditorController controller = new ModalEditorController();
@@ -381,7 +381,7 @@ namespace ManageProject.Editors.SpecialEditors.PagesEditor.MangePageItems
                     // the edits to the loaded object are dropped.
                     if (controller.Edit(editing))
                     {
-                        SingletonManager.RenveZo.SavePanelContent(editing, pathToEditingContent);
+                        SingletonManager.Project.SavePanelContent(editing, pathToEditingContent);
                     }
                 }
             };
@@ -414,11 +414,11 @@ namespace ManageProject.Editors.SpecialEditors.PagesEditor.MangePageItems
                     {
                         currentSubPage.Panels.Add(new panel());
                     }
-                    string newPanelPathToContent = SingletonManager.RenveZo.CreateEmptyPanelContent(the_PanelType);
+                    string newPanelPathToContent = SingletonManager.Project.CreateEmptyPanelContent(the_PanelType);
                     // Doubled backslashes in the returned path are collapsed to single ones before
                     // the path is loaded and stored.
                     newPanelPathToContent = newPanelPathToContent.Replace(@"\\", @"\");
-                    BaseXMLClass newContent = SingletonManager.RenveZo.LoadPanelContent(the_PanelType, newPanelPathToContent);                                    
+                    BaseXMLClass newContent = SingletonManager.Project.LoadPanelContent(the_PanelType, newPanelPathToContent);                                    
                     if (newContent != null)
                     {
                         IModalEditorController controller = new ModalEditorController();
@@ -426,7 +426,7 @@ namespace ManageProject.Editors.SpecialEditors.PagesEditor.MangePageItems
                         // the created file unlinked.
                         if (controller.Edit(newContent))
                         {
-                            SingletonManager.RenveZo.SavePanelContent(newContent, newPanelPathToContent);
+                            SingletonManager.Project.SavePanelContent(newContent, newPanelPathToContent);
                             (currentSubPage.Panels[panelIndex] as panel).value = newPanelPathToContent;
                         }
                     }
@@ -463,20 +463,20 @@ namespace ManageProject.Editors.SpecialEditors.PagesEditor.MangePageItems
                     {
                         // A missing template file is shown to the user and aborts the creation. No
                         // panel value changes.
-                        newPanelPathToContent = SingletonManager.RenveZo.CreateFishPanelContent(the_PanelType);
+                        newPanelPathToContent = SingletonManager.Project.CreateFishPanelContent(the_PanelType);
                     }
                     catch(FileNotFoundException exc)
                     {
                         MessageBox.Show(exc.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
                     }
-                    BaseXMLClass newContent = SingletonManager.RenveZo.LoadPanelContent(the_PanelType, newPanelPathToContent);
+                    BaseXMLClass newContent = SingletonManager.Project.LoadPanelContent(the_PanelType, newPanelPathToContent);
                     if (newContent != null)
                     {
                         IModalEditorController controller = new ModalEditorController();
                         if (controller.Edit(newContent))
                         {
-                            SingletonManager.RenveZo.SavePanelContent(newContent, newPanelPathToContent);
+                            SingletonManager.Project.SavePanelContent(newContent, newPanelPathToContent);
                             (currentSubPage.Panels[panelIndex] as panel).value = newPanelPathToContent;
                         }
                     }
@@ -574,14 +574,14 @@ namespace ManageProject.Editors.SpecialEditors.PagesEditor.MangePageItems
 
                     // Only content files of the panel type chosen in the view are offered for
                     // copying.
-                    List<string> contentFiles = SingletonManager.RenveZo.GetContentFiles(the_PanelType);
+                    List<string> contentFiles = SingletonManager.Project.GetContentFiles(the_PanelType);
                     selectionView.dataSource = contentFiles;
 
                     if(selectionView.ShowDialog() == DialogResult.OK)
                     {
                         // The copy is made with the model panel's type and its new path replaces
                         // the old link. The source file stays in place.
-                        string newContentFile = SingletonManager.RenveZo.CreatePanelContentByCopying((currentSubPage.Panels[panelIndex] as panel).type, selectionView.fileName);
+                        string newContentFile = SingletonManager.Project.CreatePanelContentByCopying((currentSubPage.Panels[panelIndex] as panel).type, selectionView.fileName);
                         MessageBox.Show(string.Format("Content copied. Content file name: {0}", newContentFile), "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         (currentSubPage.Panels[panelIndex] as panel).value = newContentFile;
                     }
@@ -590,9 +590,9 @@ namespace ManageProject.Editors.SpecialEditors.PagesEditor.MangePageItems
                 {
                     // The preview opens only when a header path is set and the asset exists.
                     // Otherwise the request is ignored without a message.
-                    if (view.PathToHeader != null && view.PathToHeader != string.Empty && SingletonManager.RenveZo.AssetsExist(view.PathToHeader))
+                    if (view.PathToHeader != null && view.PathToHeader != string.Empty && SingletonManager.Project.AssetsExist(view.PathToHeader))
                     {
-                        Stream imgStream = SingletonManager.RenveZo.GetFileFromAssets(view.PathToHeader);
+                        Stream imgStream = SingletonManager.Project.GetFileFromAssets(view.PathToHeader);
                         if (imgStream != null)
                         {
                             Image img = Image.FromStream(imgStream);
@@ -612,7 +612,7 @@ namespace ManageProject.Editors.SpecialEditors.PagesEditor.MangePageItems
                     // right enabled gives "3".
                     string rightElement = "1";                    
 
-                    if (SingletonManager.RenveZo.global.leftsubmenu.EnableThis)
+                    if (SingletonManager.Project.global.leftsubmenu.EnableThis)
                     {
                         leftMenuEnable = "yes";
                     }

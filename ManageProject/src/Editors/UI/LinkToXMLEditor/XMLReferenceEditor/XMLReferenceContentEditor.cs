@@ -19,7 +19,7 @@ namespace ManageProject.Editors.UI.LinkToXMLEditor.XMLReferenceEditor
         public bool Run(string _xmlReference, PanelType _panelContentType, string pathToMedia, out string _newXmlReference)
         {
             _newXmlReference = "";
-            if (!SingletonManager.RenveZo.PanelContentFileExists(_xmlReference))
+            if (!SingletonManager.Project.PanelContentFileExists(_xmlReference))
             {
                 DialogResult result = MessageBox.Show("File with content not found. Do you want create new by template? Press YES for create by template, Press NO for create empty content file.", "Question", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                 if (result == DialogResult.Cancel)
@@ -29,17 +29,17 @@ namespace ManageProject.Editors.UI.LinkToXMLEditor.XMLReferenceEditor
 
                 if (result == DialogResult.Yes)
                 {
-                    _newXmlReference = SingletonManager.RenveZo.CreateFishPanelContent(_panelContentType);
+                    _newXmlReference = SingletonManager.Project.CreateFishPanelContent(_panelContentType);
                 }
                 else
                 {
-                    _newXmlReference = SingletonManager.RenveZo.CreateEmptyPanelContent(_panelContentType);
+                    _newXmlReference = SingletonManager.Project.CreateEmptyPanelContent(_panelContentType);
                 }
             }
 
             // A newly created file takes precedence over the given reference.
             string reference = _newXmlReference != "" ? _newXmlReference : _xmlReference;
-            BaseXMLClass _content = SingletonManager.RenveZo.LoadPanelContent(_panelContentType, reference);
+            BaseXMLClass _content = SingletonManager.Project.LoadPanelContent(_panelContentType, reference);
             if (_content != null)
             {
                 ModalEditorController editor = new ModalEditorController();
@@ -47,7 +47,7 @@ namespace ManageProject.Editors.UI.LinkToXMLEditor.XMLReferenceEditor
                 {
                     // Saved only when the edit is confirmed; a newly created file stays on disk
                     // even when the edit is cancelled.
-                    SingletonManager.RenveZo.SavePanelContent(_content, reference);
+                    SingletonManager.Project.SavePanelContent(_content, reference);
                     return true;
                 }
             }

@@ -13,7 +13,7 @@ namespace ManageProject.Editors.UI.LinkToXMLEditor.XMLReferenceEditor
         public bool Run(string _xmlReference, ValroRo.SiteModel.PanelType _panelContentType, out string _newXmlReference)
         {
             XMLReferenceEditorView view = new XMLReferenceEditorView();
-            List<string> filesData = SingletonManager.RenveZo.GetContentFiles(_panelContentType);
+            List<string> filesData = SingletonManager.Project.GetContentFiles(_panelContentType);
             view.dataSource = filesData;
             DialogResult dr =(view as Form).ShowDialog();
             // The output is set even on Cancel, so callers must check the returned result.

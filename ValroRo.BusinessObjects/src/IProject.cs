@@ -21,7 +21,7 @@ namespace ValroRo.BusinessObjects
 	/// Contract for an open site project: its XML models, async load, save, FTP upload and
 	/// downloads, and access to assets, media and panel content.
 	/// </summary>
-	public interface IRenveZo
+	public interface IProject
 	{
 		SiteModel.@global.xml.globalxml @global { get; }
 		SiteModel.playlist.xml.playlist playlist { get; }

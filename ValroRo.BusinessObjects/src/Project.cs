@@ -19,7 +19,7 @@ using ValroRo.BusinessObjects.Helpers;
 
 namespace ValroRo.BusinessObjects
 {
-    public class RenveZo : IMediaLibrary, IRenveZo, IDisposable
+    public class Project : IMediaLibrary, IProject, IDisposable
     {
 
         #region Resources
@@ -53,7 +53,7 @@ namespace ValroRo.BusinessObjects
 
         public  void AddSnapshot(System.Drawing.Image img)
         {
-            img.Save(Path.GetFullPath(string.Format(@"{0}\{1}", PathToProjectTemporaryRoot, RenveZoManager.PreviewName)), System.Drawing.Imaging.ImageFormat.Png);
+            img.Save(Path.GetFullPath(string.Format(@"{0}\{1}", PathToProjectTemporaryRoot, ProjectManager.PreviewName)), System.Drawing.Imaging.ImageFormat.Png);
         }
 
         #endregion
@@ -1473,7 +1473,7 @@ namespace ValroRo.BusinessObjects
             {
                 // Any non-zero code or exception from the check is reported through the error
                 // event and stops the upload before the file list is built.
-                int check = RenveZoManager.CheckTemplate(TemplateID, OrderID, _serial, settings.ftpsettings.ftpIp);
+                int check = ProjectManager.CheckTemplate(TemplateID, OrderID, _serial, settings.ftpsettings.ftpIp);
                 if (check != 0)
                 {
                     ProcessErrorEventArgs _e = new ProcessErrorEventArgs();

@@ -4,7 +4,7 @@ namespace ValroRo.BusinessObjects
     using System.Collections;
     using System.IO;
 
-    public static class RenveZoManager
+    public static class ProjectManager
     {
         #region Properties
 
@@ -131,17 +131,17 @@ namespace ValroRo.BusinessObjects
             return result;
         }
 
-        private static RenveZo renveZo = null;
+        private static Project renveZo = null;
         /// <summary>
         /// A single shared project instance, created on first use.
         /// </summary>
-        public static RenveZo RenveZo
+        public static Project Project
         {
             get
             {
                 if (renveZo == null)
                 {
-                    renveZo = new RenveZo();
+                    renveZo = new Project();
                 }
                 return renveZo;
             }
@@ -150,9 +150,9 @@ namespace ValroRo.BusinessObjects
         private static ArrayList itemsClipboard = new ArrayList();
         public static ArrayList ItemsClipboard
         {
-            get { return RenveZoManager.itemsClipboard; }
+            get { return ProjectManager.itemsClipboard; }
             // Assigning a new list drops all current clipboard items at once.
-            set { RenveZoManager.itemsClipboard = value; }
+            set { ProjectManager.itemsClipboard = value; }
         }
         public static void ClearClipboard()
         {
