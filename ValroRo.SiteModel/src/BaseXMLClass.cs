@@ -27,11 +27,11 @@ namespace ValroRo.SiteModel
             // handle an empty result.
             if (createGalleryFolder != null)
             {
-                ArgumentEventArgs<string> _oe = new ArgumentEventArgs<string>();
+                ArgumentEventArgs<string> _args = new ArgumentEventArgs<string>();
                 // The handler is expected to fill Arg1; whatever it leaves there is returned as
                 // the folder name.
-                createGalleryFolder(this, _oe);
-                _folderName = _oe.Arg1;
+                createGalleryFolder(this, _args);
+                _folderName = _args.Arg1;
             }
             else
               _folderName = string.Empty;
