@@ -13,9 +13,7 @@ namespace ValroRo.SiteModel.XMLGenerators
             get
             {
                 // Each read builds a new subpage, so sample pages never share one.
-                page p = new page() { footermenu = 1, mainmenu = 1, name = "Menu Item name", SubPages = new ArrayList() { subpage } };
-
-                return p;
+                return new page() { footermenu = 1, mainmenu = 1, name = "Menu Item name", SubPages = new ArrayList() { subpage } };
             }
         }
 
@@ -25,15 +23,13 @@ namespace ValroRo.SiteModel.XMLGenerators
             {
                 // Panel widths are 220 + 560 + 220 = 1000. Keep that total in mind when changing
                 // one of them.
-                subpage r = new subpage()
+                return new subpage()
                 {
                     footermenu = 1,
                     name = "Page name",
                     pageheader = new pageheader() { enable = 0 },
                     Panels = new ArrayList() { leftPanel, centerPanel, rightPanel }
                 };
-
-                return r;
             }
         }
 
