@@ -102,7 +102,7 @@ namespace ValroRo.SiteModel.content.configitems
     #region comments_off
     /// <summary>
     /// Enabled by default. Because this switch is named "off", enabling it presumably means
-    /// comments are off, though the shown code does not say.
+    /// comments are off.
     /// </summary>
     [FCTypeAttributes(AttributeType.FC_Subclass, "Comments_off")]
     [System.SerializableAttribute()]
