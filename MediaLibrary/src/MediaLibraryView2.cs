@@ -104,18 +104,18 @@ namespace MediaLibrary
                 // The checks are independent ifs rather than else-ifs. An item matching several of
                 // these types is listed on each matching tab, and an item matching none is kept
                 // only in the full list.
-                foreach (LibraryItem gender in datasource)
+                foreach (LibraryItem item in datasource)
                 {
-                    if (gender is ImageLibraryItem)
-                        images.Add((gender as ImageLibraryItem));
-                    if (gender is SoundLibraryItem)
-                        sounds.Add((gender as SoundLibraryItem));
-                    if (gender is VideoLibraryItem)
-                        videos.Add((gender as VideoLibraryItem));
-                    if (gender is XMLLibraryItem)
-                        xml.Add((gender as XMLLibraryItem));
-                    if (gender is FlashLibraryItem)
-                        flash.Add((gender as FlashLibraryItem));
+                    if (item is ImageLibraryItem)
+                        images.Add((item as ImageLibraryItem));
+                    if (item is SoundLibraryItem)
+                        sounds.Add((item as SoundLibraryItem));
+                    if (item is VideoLibraryItem)
+                        videos.Add((item as VideoLibraryItem));
+                    if (item is XMLLibraryItem)
+                        xml.Add((item as XMLLibraryItem));
+                    if (item is FlashLibraryItem)
+                        flash.Add((item as FlashLibraryItem));
                 }
                 // Each grid is bound to a fresh list, so adding to or removing from the assigned
                 // list afterwards does not change what the grids show. The setter must be called
