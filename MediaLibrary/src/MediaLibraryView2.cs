@@ -107,15 +107,15 @@ namespace MediaLibrary
                 foreach (LibraryItem item in datasource)
                 {
                     if (item is ImageLibraryItem)
-                        images.Add((item as ImageLibraryItem));
+                        images.Add(item as ImageLibraryItem);
                     if (item is SoundLibraryItem)
-                        sounds.Add((item as SoundLibraryItem));
+                        sounds.Add(item as SoundLibraryItem);
                     if (item is VideoLibraryItem)
-                        videos.Add((item as VideoLibraryItem));
+                        videos.Add(item as VideoLibraryItem);
                     if (item is XMLLibraryItem)
-                        xml.Add((item as XMLLibraryItem));
+                        xml.Add(item as XMLLibraryItem);
                     if (item is FlashLibraryItem)
-                        flash.Add((item as FlashLibraryItem));
+                        flash.Add(item as FlashLibraryItem);
                 }
                 // Each grid is bound to a fresh list, so adding to or removing from the assigned
                 // list afterwards does not change what the grids show. The setter must be called
