@@ -334,7 +334,7 @@ namespace MediaLibrary
             {
                 if (item is ImageLibraryItem)
                 {
-                    OnEditImage(this, new ItemProcessingEventArgs() { item = item as ImageLibraryItem });
+                    OnEditImage(this, new ItemProcessingEventArgs() { item = item });
                     return;
                 }
             }            
