@@ -183,7 +183,7 @@ namespace MediaLibrary
             this.btnPlayMp3.Name = "btnPlayMp3";
             this.btnPlayMp3.Size = new System.Drawing.Size(41, 41);
             this.btnPlayMp3.TabIndex = 4;
-            this.btnPlayMp3.Click += new System.EventHandler(this.simpleButton1_Click);
+            this.btnPlayMp3.Click += new System.EventHandler(this.btnPlayMp3_Click);
             // 
             // panelControl2
             // 

@@ -297,7 +297,7 @@ namespace MediaLibrary
             OnAddItems(this, null);
         }
 
-        private void simpleButton1_Click(object sender, EventArgs e)
+        private void btnPlayMp3_Click(object sender, EventArgs e)
         {
             List<LibraryItem> selected = GetSelected();
             // Selection order decides the result: the first sound or video found is played, and
