@@ -255,7 +255,7 @@ namespace MediaLibrary
             this.viewImages.OptionsView.ShowFilterPanelMode = DevExpress.XtraGrid.Views.Base.ShowFilterPanelMode.Never;
             this.viewImages.OptionsView.ShowGroupPanel = false;
             this.viewImages.OptionsView.ShowIndicator = false;
-            this.viewImages.ShowingEditor += new System.ComponentModel.CancelEventHandler(this.gridView1_ShowingEditor);
+            this.viewImages.ShowingEditor += new System.ComponentModel.CancelEventHandler(this.view_ShowingEditor);
             // 
             // imagesColumnName
             // 
@@ -356,7 +356,7 @@ namespace MediaLibrary
             this.viewSound.OptionsView.ShowFilterPanelMode = DevExpress.XtraGrid.Views.Base.ShowFilterPanelMode.Never;
             this.viewSound.OptionsView.ShowGroupPanel = false;
             this.viewSound.OptionsView.ShowIndicator = false;
-            this.viewSound.ShowingEditor += new System.ComponentModel.CancelEventHandler(this.gridView1_ShowingEditor);
+            this.viewSound.ShowingEditor += new System.ComponentModel.CancelEventHandler(this.view_ShowingEditor);
             // 
             // gridColumn1
             // 
@@ -445,7 +445,7 @@ namespace MediaLibrary
             this.viewVideos.OptionsView.ShowFilterPanelMode = DevExpress.XtraGrid.Views.Base.ShowFilterPanelMode.Never;
             this.viewVideos.OptionsView.ShowGroupPanel = false;
             this.viewVideos.OptionsView.ShowIndicator = false;
-            this.viewVideos.ShowingEditor += new System.ComponentModel.CancelEventHandler(this.gridView1_ShowingEditor);
+            this.viewVideos.ShowingEditor += new System.ComponentModel.CancelEventHandler(this.view_ShowingEditor);
             // 
             // gridColumn5
             // 
@@ -523,7 +523,7 @@ namespace MediaLibrary
             this.viewFlash.OptionsView.ShowFilterPanelMode = DevExpress.XtraGrid.Views.Base.ShowFilterPanelMode.Never;
             this.viewFlash.OptionsView.ShowGroupPanel = false;
             this.viewFlash.OptionsView.ShowIndicator = false;
-            this.viewFlash.ShowingEditor += new System.ComponentModel.CancelEventHandler(this.gridView1_ShowingEditor);
+            this.viewFlash.ShowingEditor += new System.ComponentModel.CancelEventHandler(this.view_ShowingEditor);
             // 
             // gridColumn9
             // 
@@ -601,7 +601,7 @@ namespace MediaLibrary
             this.viewXml.OptionsView.ShowFilterPanelMode = DevExpress.XtraGrid.Views.Base.ShowFilterPanelMode.Never;
             this.viewXml.OptionsView.ShowGroupPanel = false;
             this.viewXml.OptionsView.ShowIndicator = false;
-            this.viewXml.ShowingEditor += new System.ComponentModel.CancelEventHandler(this.gridView1_ShowingEditor);
+            this.viewXml.ShowingEditor += new System.ComponentModel.CancelEventHandler(this.view_ShowingEditor);
             // 
             // gridColumn13
             // 

@@ -242,7 +242,7 @@ namespace MediaLibrary
         #endregion
 
         #region Controls Events
-        private void gridView1_ShowingEditor(object sender, CancelEventArgs e)
+        private void view_ShowingEditor(object sender, CancelEventArgs e)
         {
             // Every view routes here, so all five grids are read-only and cells never open an
             // editor.
