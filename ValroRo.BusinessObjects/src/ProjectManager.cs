@@ -131,7 +131,7 @@ namespace ValroRo.BusinessObjects
             return result;
         }
 
-        private static Project renveZo = null;
+        private static Project project = null;
         /// <summary>
         /// A single shared project instance, created on first use.
         /// </summary>
@@ -139,11 +139,11 @@ namespace ValroRo.BusinessObjects
         {
             get
             {
-                if (renveZo == null)
+                if (project == null)
                 {
-                    renveZo = new Project();
+                    project = new Project();
                 }
-                return renveZo;
+                return project;
             }
         }
 
