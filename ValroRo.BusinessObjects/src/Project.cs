@@ -1495,10 +1495,10 @@ namespace ValroRo.BusinessObjects
             List<ValroRo.BusinessObjects.Helpers.FTPSettings> _queue = new List<ValroRo.BusinessObjects.Helpers.FTPSettings>();
             ValroRo.SiteModel.projectsettings.xml.log _log = ValroRo.BusinessObjects.DAO.DAOManager.logdao.Load(PathToProjectTemporaryRoot);
 
-            ProcessProgressEventArgs _pe1 = new ProcessProgressEventArgs();
-            _pe1.CurrentAction = "Generate file list";
-            _pe1.Progress = 0;
-            OnFtpUploadProgressChanged(this, _pe1);
+            ProcessProgressEventArgs listProgress = new ProcessProgressEventArgs();
+            listProgress.CurrentAction = "Generate file list";
+            listProgress.Progress = 0;
+            OnFtpUploadProgressChanged(this, listProgress);
 
             if (_onlyFreshFiles)
             {
@@ -1563,10 +1563,10 @@ namespace ValroRo.BusinessObjects
                 return false;
             }
 
-            ProcessProgressEventArgs _pe2 = new ProcessProgressEventArgs();
-            _pe2.CurrentAction = "Start uploading";
-            _pe2.Progress = 0;
-            OnFtpUploadProgressChanged(this, _pe2);
+            ProcessProgressEventArgs startProgress = new ProcessProgressEventArgs();
+            startProgress.CurrentAction = "Start uploading";
+            startProgress.Progress = 0;
+            OnFtpUploadProgressChanged(this, startProgress);
 
             for (int i = 0; i < _queue.Count; i++)
             {
@@ -1589,12 +1589,12 @@ namespace ValroRo.BusinessObjects
                     return false;
                 }
 
-                ProcessProgressEventArgs _pe = new ProcessProgressEventArgs();
-                _pe.CurrentAction = System.IO.Path.GetFileName(_queue[i].SourceFile);
+                ProcessProgressEventArgs fileProgress = new ProcessProgressEventArgs();
+                fileProgress.CurrentAction = System.IO.Path.GetFileName(_queue[i].SourceFile);
                 // Per-file progress is scaled to 95 so that 100 is reported only after the log is
                 // cleared.
-                _pe.Progress = (int)(i * 95 / ((double)_queue.Count));
-                OnFtpUploadProgressChanged(this, _pe);
+                fileProgress.Progress = (int)(i * 95 / ((double)_queue.Count));
+                OnFtpUploadProgressChanged(this, fileProgress);
             }
             // The log is emptied only after every file was sent. An error or cancel returns
             // earlier and keeps the log, so a later fresh-files upload resends the same files.
@@ -1602,10 +1602,10 @@ namespace ValroRo.BusinessObjects
             ValroRo.BusinessObjects.DAO.DAOManager.logdao.Save(_log, PathToProjectTemporaryRoot);
             System.Threading.Thread.Sleep(300);
 
-            ProcessProgressEventArgs _pe3 = new ProcessProgressEventArgs();
-            _pe3.CurrentAction = "Upload completed.";
-            _pe3.Progress = 100;
-            OnFtpUploadProgressChanged(this, _pe3);
+            ProcessProgressEventArgs doneProgress = new ProcessProgressEventArgs();
+            doneProgress.CurrentAction = "Upload completed.";
+            doneProgress.Progress = 100;
+            OnFtpUploadProgressChanged(this, doneProgress);
             System.Threading.Thread.Sleep(300);
 
             return true;
@@ -1774,11 +1774,11 @@ namespace ValroRo.BusinessObjects
             }
             for (int i = 0; i < _newsXml.Count; i++)
             {
-                ProcessProgressEventArgs _pe3 = new ProcessProgressEventArgs();
+                ProcessProgressEventArgs fileProgress = new ProcessProgressEventArgs();
                 // Progress counts files and is reported before each one, so it never reaches 100
                 // here.
-                _pe3.Progress = (int)(i * 100 / ((double)_newsXml.Count));
-                OnPostsDownloadProgressChanged(this, _pe3);
+                fileProgress.Progress = (int)(i * 100 / ((double)_newsXml.Count));
+                OnPostsDownloadProgressChanged(this, fileProgress);
 
                 _ftp.SourceFile = _newsXml[i];
                 Stream xmlStream = ValroRo.BusinessObjects.Helpers.FTPHelper.DownloadFile(_ftp);
@@ -1960,12 +1960,12 @@ namespace ValroRo.BusinessObjects
                             throw new InvalidDataException(string.Format("Project entry '{0}' points outside of the project folder.", _zip[i].FileName));
                         }
                         _zip[i].Extract(PathToProjectTemporaryRoot, ExtractExistingFileAction.OverwriteSilently);
-                        ProcessProgressEventArgs _pe = new ProcessProgressEventArgs();
+                        ProcessProgressEventArgs unpackProgress = new ProcessProgressEventArgs();
                         // Extraction covers 0 to 75 percent of the progress. The model files then
                         // report fixed steps from 80 to 100.
-                        _pe.Progress = (int)(i * 75 / ((double)_zip.Count));
-                        _pe.CurrentAction = "Unpacking project";
-                        OnLoadProgressChanged(this, _pe);
+                        unpackProgress.Progress = (int)(i * 75 / ((double)_zip.Count));
+                        unpackProgress.CurrentAction = "Unpacking project";
+                        OnLoadProgressChanged(this, unpackProgress);
                         // Cancellation is checked after each extracted entry, so a cancelled load
                         // leaves a partly extracted folder and no loaded models.
                         if (LoadCanceled) return false;
@@ -1975,10 +1975,10 @@ namespace ValroRo.BusinessObjects
 
                 if (LoadCanceled) return false;
 
-                ProcessProgressEventArgs _pe2 = new ProcessProgressEventArgs();
-                _pe2.Progress = 80;
-                _pe2.CurrentAction = "Load global.xml";
-                OnLoadProgressChanged(this, _pe2);
+                ProcessProgressEventArgs globalProgress = new ProcessProgressEventArgs();
+                globalProgress.Progress = 80;
+                globalProgress.CurrentAction = "Load global.xml";
+                OnLoadProgressChanged(this, globalProgress);
 
                 // Fields are set directly rather than through the properties, with a handler
                 // attached to each one so later edits are tracked.
@@ -1987,47 +1987,47 @@ namespace ValroRo.BusinessObjects
 
                 if (LoadCanceled) return false;
 
-                ProcessProgressEventArgs _pe3 = new ProcessProgressEventArgs();
-                _pe3.Progress = 85;
-                _pe3.CurrentAction = "Load playlist.xml";
-                OnLoadProgressChanged(this, _pe3);
+                ProcessProgressEventArgs playlistProgress = new ProcessProgressEventArgs();
+                playlistProgress.Progress = 85;
+                playlistProgress.CurrentAction = "Load playlist.xml";
+                OnLoadProgressChanged(this, playlistProgress);
 
                 _playlist = ValroRo.BusinessObjects.DAO.DAOManager.playlistdao.Load(PathToProjectTemporaryRoot);
                 _playlist.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(_object_PropertyChanged);
 
                 if (LoadCanceled) return false;
 
-                ProcessProgressEventArgs _pe4 = new ProcessProgressEventArgs();
-                _pe4.Progress = 90;
-                _pe4.CurrentAction = "Load footer.xml";
-                OnLoadProgressChanged(this, _pe4);
+                ProcessProgressEventArgs footerProgress = new ProcessProgressEventArgs();
+                footerProgress.Progress = 90;
+                footerProgress.CurrentAction = "Load footer.xml";
+                OnLoadProgressChanged(this, footerProgress);
 
                 _footer = ValroRo.BusinessObjects.DAO.DAOManager.footerdao.Load(PathToProjectTemporaryRoot);
                 _footer.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(_object_PropertyChanged);
 
 
-                ProcessProgressEventArgs _pe5 = new ProcessProgressEventArgs();
-                _pe5.Progress = 95;
-                _pe5.CurrentAction = "Load pages.xml";
-                OnLoadProgressChanged(this, _pe5);
+                ProcessProgressEventArgs pagesProgress = new ProcessProgressEventArgs();
+                pagesProgress.Progress = 95;
+                pagesProgress.CurrentAction = "Load pages.xml";
+                OnLoadProgressChanged(this, pagesProgress);
 
                 _pages = ValroRo.BusinessObjects.DAO.DAOManager.pagesdao.Load(PathToProjectTemporaryRoot);
                 _pages.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(_object_PropertyChanged);
 
                 if (LoadCanceled) return false;
 
-                ProcessProgressEventArgs _pe6 = new ProcessProgressEventArgs();
-                _pe6.Progress = 100;
-                _pe6.CurrentAction = "Load settings.xml";
-                OnLoadProgressChanged(this, _pe6);
+                ProcessProgressEventArgs settingsProgress = new ProcessProgressEventArgs();
+                settingsProgress.Progress = 100;
+                settingsProgress.CurrentAction = "Load settings.xml";
+                OnLoadProgressChanged(this, settingsProgress);
 
                 _settings = ValroRo.BusinessObjects.DAO.DAOManager.settingsdao.Load(PathToProjectTemporaryRoot);
                 _settings.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(_object_PropertyChanged);
 
-                ProcessProgressEventArgs _pe7 = new ProcessProgressEventArgs();
-                _pe7.Progress = 100;
-                _pe7.CurrentAction = "Loading complete";
-                OnLoadProgressChanged(this, _pe7);
+                ProcessProgressEventArgs doneProgress = new ProcessProgressEventArgs();
+                doneProgress.Progress = 100;
+                doneProgress.CurrentAction = "Loading complete";
+                OnLoadProgressChanged(this, doneProgress);
 
                 // The file name is recorded only after every model loaded, and it is reset to
                 // empty on any failure.
