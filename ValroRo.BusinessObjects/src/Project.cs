@@ -943,7 +943,7 @@ namespace ValroRo.BusinessObjects
                                                     // runs on them.
                                                     if (item != null)
                                                     {
-                                                        if (item.id.Trim().ToString() == string.Empty) item.id = (++id).ToString();
+                                                        if (item.id.Trim() == string.Empty) item.id = (++id).ToString();
                                                         
                                                         item.reference = string.Format("/{0}/{1}/{2}/{3}", page_ref, _subpage_ref, category_ref, item.id);
 

@@ -49,8 +49,7 @@ namespace ValroRo.BusinessObjects.DAO
 				log log = Load(_pathToTemporaryRoot);
 
 				string dir = Path.GetDirectoryName(filePath);
-				string root = dir.Remove(0, _pathToTemporaryRoot.Length).Trim('\\').Trim('/').Replace('/', '\\');
-				dir = root;
+				dir = dir.Remove(0, _pathToTemporaryRoot.Length).Trim('\\').Trim('/').Replace('/', '\\');
 
 				projectFileInfo descr;
 				

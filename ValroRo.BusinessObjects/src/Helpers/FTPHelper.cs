@@ -18,11 +18,8 @@ namespace ValroRo.BusinessObjects.Helpers
 
         public static void UploadFileToFTP(FTPSettings f)
         {
-            string target = "{0}/{1}{2}";
-            string target2 = f.Host;
-
-            string fullpath = string.Format(target,
-                target2.Trim('/'),
+            string fullpath = string.Format("{0}/{1}{2}",
+                f.Host.Trim('/'),
                 f.TargetFolder == "" ? "" : f.TargetFolder + "/",
                 System.IO.Path.GetFileName(f.SourceFile));
 
@@ -195,11 +192,8 @@ namespace ValroRo.BusinessObjects.Helpers
         /// </summary>
         public static System.IO.Stream DownloadFile(FTPSettings f)
         {
-            string target = "{0}/{1}{2}";
-            string target2 = f.Host;
-
-            string fullpath = string.Format(target,
-                target2.Trim('/'),
+            string fullpath = string.Format("{0}/{1}{2}",
+                f.Host.Trim('/'),
                 f.TargetFolder == "" ? "" : f.TargetFolder + "/",
                 System.IO.Path.GetFileName(f.SourceFile));
 
