@@ -4,18 +4,18 @@ namespace BackupRestore
 {
     public static class SingletonManager
     {
-        private static IProject renveZo;
+        private static IProject project;
         public static IProject Project
         {
             get
             {
                 // Created lazily on first read and then reused. The null check is not locked, so
                 // two threads reading first at once could each create an instance.
-                if (renveZo == null)
+                if (project == null)
                 {
-                    renveZo = new ValroRo.BusinessObjects.Project();
+                    project = new ValroRo.BusinessObjects.Project();
                 }
-                return renveZo;
+                return project;
             }
         }
     }
