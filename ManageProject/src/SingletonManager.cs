@@ -10,14 +10,14 @@ namespace ManageProject
     /// </summary>
     public static class SingletonManager
     {
-        private static IProject renveZo = null;
+        private static IProject project = null;
         public static IProject Project
         {
             get
             {
-                if (renveZo == null)
-                    renveZo = new ValroRo.BusinessObjects.Project();
-                return renveZo;
+                if (project == null)
+                    project = new ValroRo.BusinessObjects.Project();
+                return project;
             }
         }
 
