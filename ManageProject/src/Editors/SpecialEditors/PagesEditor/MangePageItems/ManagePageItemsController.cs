@@ -508,11 +508,11 @@ namespace ManageProject.Editors.SpecialEditors.PagesEditor.MangePageItems
                     {
                         currentSubPage.Panels.Add(new panel());
                     }
-                    using (IChoosePanelView view2 = new ChoosePanelView())
+                    using (IChoosePanelView choosePanelView = new ChoosePanelView())
                     {
-                        view2.Datasource = _pages;
+                        choosePanelView.Datasource = _pages;
 
-                        if(view2.ShowDialog() == DialogResult.OK)
+                        if(choosePanelView.ShowDialog() == DialogResult.OK)
                         {
                             // Setting the type in the view raises panelTypeChanging. Turning the
                             // flag off keeps that handler from asking for confirmation, so the
@@ -523,23 +523,23 @@ namespace ManageProject.Editors.SpecialEditors.PagesEditor.MangePageItems
                             {
                                 case 0:
                                     {
-                                        view.LeftPanelType = view2.SelectedPanel.type;
+                                        view.LeftPanelType = choosePanelView.SelectedPanel.type;
                                     }
                                     break;
                                 case 1:
                                     {
-                                        view.CenterPanelType = view2.SelectedPanel.type;
+                                        view.CenterPanelType = choosePanelView.SelectedPanel.type;
                                     }
                                     break;
                                 case 2:
                                     {
-                                        view.RightPanelType = view2.SelectedPanel.type;
+                                        view.RightPanelType = choosePanelView.SelectedPanel.type;
                                     }
                                     break;
                             }
                             ChangeTypeNotification = true;
-                            (currentSubPage.Panels[panelIndex] as panel).type = view2.SelectedPanel.type;
-                            (currentSubPage.Panels[panelIndex] as panel).value = view2.SelectedPanel.value;
+                            (currentSubPage.Panels[panelIndex] as panel).type = choosePanelView.SelectedPanel.type;
+                            (currentSubPage.Panels[panelIndex] as panel).value = choosePanelView.SelectedPanel.value;
                         }
                     }
                 };
