@@ -69,8 +69,7 @@ namespace ManageProject
         {
             get
             {
-                Bitmap _bitmap = new Bitmap(Resources.manage);
-                return _bitmap;
+                return new Bitmap(Resources.manage);
             }
         }
 
