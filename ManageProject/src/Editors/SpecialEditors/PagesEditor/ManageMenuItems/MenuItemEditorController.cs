@@ -29,7 +29,7 @@ namespace ManageProject.Editors.SpecialEditors.PagesEditor.ManageMenuItems
             view.FooterMenu = _page.FooterMenuEnable;
             view.MainMenu = _page.MainMenuEnable;
             view.MenuItemName = _page.name;
-            // Slashes at either end are stripped for editing; line 471 adds one leading slash back
+            // Slashes at either end are stripped for editing; the save below adds one leading slash back
             // and lowercases the value. Example: "/About/" is shown as "About" and saved as
             // "/about".
             view.SEOUrl = _page.reference.Trim('/');
